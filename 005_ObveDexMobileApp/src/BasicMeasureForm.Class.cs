@@ -1,0 +1,9 @@
+namespace ObveDex.Mobile.App
+{
+	/// <summary>
+	/// Class BasicMeasureForm.
+	/// </summary>
+	public class BasicMeasureForm
+	{
+	}
+}

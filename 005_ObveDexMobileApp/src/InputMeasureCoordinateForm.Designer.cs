@@ -1,0 +1,92 @@
+namespace ObveDex.Mobile.App
+{
+	partial class InputMeasureCoordinateForm
+	{
+		/// <summary>
+		/// 必要なデザイナ変数です。
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary>
+		/// 使用中のリソースをすべてクリーンアップします。
+		/// </summary>
+		/// <param name="disposing">マネージ リソースが破棄される場合 true、破棄されない場合は false です。</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Windows フォーム デザイナで生成されたコード
+
+		/// <summary>
+		/// デザイナ サポートに必要なメソッドです。
+		/// このメソッドの内容をコード エディタで変更しないでください。
+		/// </summary>
+		private void InitializeComponent()
+		{
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(InputMeasureCoordinateForm));
+            this.panel_Top.SuspendLayout();
+            this.panel_Bottom.SuspendLayout();
+            this.panel_Button.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // comboBox_Name
+            // 
+            resources.ApplyResources(this.comboBox_Name, "comboBox_Name");
+            // 
+            // comboBox_N
+            // 
+            resources.ApplyResources(this.comboBox_N, "comboBox_N");
+            // 
+            // comboBox_E
+            // 
+            resources.ApplyResources(this.comboBox_E, "comboBox_E");
+            // 
+            // comboBox_Z
+            // 
+            resources.ApplyResources(this.comboBox_Z, "comboBox_Z");
+            // 
+            // comboBox_Note
+            // 
+            resources.ApplyResources(this.comboBox_Note, "comboBox_Note");
+            // 
+            // comboBox_Code
+            // 
+            resources.ApplyResources(this.comboBox_Code, "comboBox_Code");
+            // 
+            // panel_Top
+            // 
+            resources.ApplyResources(this.panel_Top, "panel_Top");
+            // 
+            // panel_Bottom
+            // 
+            resources.ApplyResources(this.panel_Bottom, "panel_Bottom");
+            // 
+            // panel_ButtonOK
+            // 
+            resources.ApplyResources(this.panel_ButtonOK, "panel_ButtonOK");
+            // 
+            // $this
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.HelpContents = "surv_collect_msr";
+            this.Name = "InputMeasureCoordinateForm";
+            this.SIPEntType = ObveDex.Mobile.UIParts.SIPEntType.Default_Numerical;
+            this.ButtonOKClick += new System.EventHandler(this.form_ButtonOK_Click);
+            this.ButtonCancelClick += new System.EventHandler(this.form_ButtonCancel_Click);
+            this.panel_Top.ResumeLayout(false);
+            this.panel_Bottom.ResumeLayout(false);
+            this.panel_Bottom.PerformLayout();
+            this.panel_Button.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,28 @@
+namespace ObveDex.Mobile.App
+{
+    /// <summary>測距精度</summary>
+    public enum MeasureAccuracy
+    {
+        /// <summary>精密</summary>
+        Accurate = 0,
+        /// <summary>通常</summary>
+        Normal = 1,
+        /// <summary>粗</summary>
+        coarse = 2,
+        /// <summary>不明</summary>
+        Unknown = 3
+    }
+
+    /// <summary>ターゲット種別</summary>
+    public enum MeasureTarget
+    {
+        /// <summary>プリズム</summary>
+        Prism = 0,   // プリズム                                 
+        /// <summary>ダイレクトリフレクション</summary>
+        DirectReflection = 1,   // ダイレクトリフレクション                    
+        /// <summary>反射シート</summary>
+        RefSheet = 2,   // 反射シート                               
+        /// <summary>不明</summary>
+        Unknown = 3
+    }
+}
