@@ -20,7 +20,7 @@ namespace ObveDex.Mobile.App
 		/// <param name="unitSerialNumber"></param>
 		/// <param name="size"></param>
 		/// <returns></returns>
-		[DllImport("awclib.dll", EntryPoint = "GetSerialNumber", SetLastError = true)]
+		[DllImport("awclib.dll", EntryPoint = "GetSerialNumber", SetLastError = true, CharSet = CharSet.Unicode)]
 		[return: MarshalAs(UnmanagedType.Bool)]
 		private static extern bool GetSerialNumber([Out, MarshalAs(UnmanagedType.LPWStr)] char[] unitSerialNumber, uint size);
 		/// <summary>

@@ -581,7 +581,7 @@ namespace ObveDex.Mobile.Common
 		/// The same native export is used by GetInformation.GetSerialNumber; both decode the buffer
 		/// the same way.
 		/// </summary>
-		[DllImport("awclib.dll", EntryPoint = "GetSerialNumber", SetLastError = true)]
+		[DllImport("awclib.dll", EntryPoint = "GetSerialNumber", SetLastError = true, CharSet = CharSet.Unicode)]
 		[return: MarshalAs(UnmanagedType.Bool)]
 		private static extern bool AWCLIB_GetSerialNumber([Out, MarshalAs(UnmanagedType.LPWStr)] char[] unitSerialNumber, uint size);
 		#endregion
