@@ -260,9 +260,9 @@ namespace ObveDex.Mobile.App
                 // back to the default resource string.
                 switch (ObveDex.Mobile.UIParts.ConstantData.DistanceUnit)
                 {
-                    case DistanceUnit.m:       return Resources.UnitStr;
-                    case DistanceUnit.f_us:    return " sqF";
-                    case DistanceUnit.f_int:   return " sqf";
+                    case DistanceUnit.Meter:       return Resources.UnitStr;
+                    case DistanceUnit.UFeet:    return " sqF";
+                    case DistanceUnit.IFeet:   return " sqf";
                 }
 
                 return Resources.UnitStr;
@@ -407,18 +407,18 @@ namespace ObveDex.Mobile.App
             LogRecord logRecord = new LogRecord(m_Data.DataCenter.LogWriter, m_Data.DataCenter.CurrentStation);
 
             // タグ「閉合図形面積出力（内部面積の計算）」
-            logRecord.LogStart((LT.CalcArea));			//T=108
+            logRecord.LogStart((TagNo.CalcArea));			//T=108
 
             // ATR「閉合図形面積」	
-            logRecord.LogOutValue<string>((LA.CalcArea.CalcTotalArea), AppResources.ToStringArea(m_Areas));
+            logRecord.LogOutValue<string>((AtrNo.CalcArea_TotalArea), AppResources.ToStringArea(m_Areas));
 
             // ATR「閉合図形外周長」	
-            logRecord.LogOutValue((LA.CalcArea.CalcTotalLen), m_Length);
+            logRecord.LogOutValue((AtrNo.CalcArea_TotalLen), m_Length);
 
             // ATR「メモ」
             if (memo != string.Empty)
             {
-                logRecord.LogOutValue<string>((LA.Base.Memo), memo);
+                logRecord.LogOutValue<string>((AtrNo.Memo), memo);
             }
 
             // 選択した座標点のループ
@@ -427,7 +427,7 @@ namespace ObveDex.Mobile.App
                 SurroundData surroundData = m_ListSurroundData[i];
 
                 // タグ「閉合図形選択座標値出力」
-                logRecord.LogStart((LT.CalcAreaPoint));			//T=109
+                logRecord.LogStart((TagNo.CalcAreaPoint));			//T=109
 
                 // 親タグの子タグ出力（選択点座標値、点名を計算点として使用）
                 logRecord.LogChildCalArea(surroundData.SurveyCoordinate.PointName, surroundData.Coordinate);

@@ -3,16 +3,11 @@ using ObveDex.Mobile.Common;
 using Ntt = ObveDex.Mobile.App;
 using Nc = ObveDex.Mobile.Common;
 using NcCalc = ObveDex.Mobile.Common.Calculation;
-using NcDD = ObveDex.Mobile.Common.Dada;
 #if _AndroidMobile
 using Ndc = ObveDex.Mobile.DataCenter;
 #else
-using Ndc = ObveDex.Mobile.SurveyDataCenter;
-using Ns = ObveDex.Mobile.SurveyCommon;
-using Nuc = ObveDex.Mobile.UIControl;
-using Nuf = ObveDex.Mobile.UIForm;
+using Ndc = ObveDex.Mobile.App;
 using Nui = ObveDex.Mobile.UIParts;
-using NtTrimBasic = ObveDex.Mobile.BrimetoModuleLib;
 #endif
 
 namespace ObveDex.Mobile.App
@@ -912,7 +907,7 @@ namespace ObveDex.Mobile.App
 										AngleDistResult_Ha = ResultAngle;
 										break;
 								case AngleWay.dHA:
-										m_Status = NcCalc.BasicCalc2D.GetAngleDistFromCoord(CoordP1.Coordinate, CoordP2.Coordinate, CoordP3.Coordinate, ref dHa, ref dHdP1toP2, ref dHdP1toP3);
+										m_Status = NcCalc.BasicCalc2D.GetAngleDistFromCoord(CoordP1.Coordinate, CoordP2.Coordinate, CoordP3.Coordinate, out dHa, out dHdP1toP2, out dHdP1toP3);
 										m_AngleDistResult_dHa.dHa = dHa.Normalization();
 										m_AngleDistResult_dHa.HdP1ToP2 = dHdP1toP2;
 										m_AngleDistResult_dHa.HdP1ToP3 = dHdP1toP3;

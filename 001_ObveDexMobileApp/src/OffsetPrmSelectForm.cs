@@ -295,7 +295,7 @@ namespace ObveDex.Mobile.App
                 {
                     // The start stays at the origin, so only the end point is updated later.
                     this.m_LineEntity
-                        = this.m_CadDraw.DrawLine(stPoint, center, CadDraw.CadDrawColor.Aqua, Cad.CadLineEntity.LineStyle.Center);
+                        = this.m_CadDraw.DrawLine(stPoint, center, CadDraw.CadDrawColor.Aqua, Cad.CadEntity.LineStyle.Center);
                 }
                 else
                 {

@@ -11,7 +11,6 @@ using ObveDex.Mobile.App.Properties;
 
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DataCenter;
-using ObveDex.Mobile.Win32API;
 using ObveDex.Mobile.UIParts;
 
 namespace ObveDex.Mobile.App

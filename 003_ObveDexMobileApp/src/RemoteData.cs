@@ -3,6 +3,7 @@ using ObveDex.Mobile.DataCenter;
 using ObveDex.Mobile.SQLite3;
 using System.Windows.Forms;
 using ObveDex.Mobile.Common;
+using ObveDex.Mobile.UIParts;
 using ObveDex.Mobile.SharedData;
 
 namespace ObveDex.Mobile.App

@@ -72,31 +72,31 @@ namespace ObveDex.Mobile.App
             m_Message = Resources.ErrMes_Dfault;
             switch (status)
             {
-                case PolygonAreaStatus.ePolygonArea_ErrorInvalidCoord:
+                case PolygonAreaStatus.ErrorInvalidCoord:
                     m_Message = Resources.ErrMes_ErrorInvalidCoord;
                     break;
-                case PolygonAreaStatus.ePolygonArea_ErrorZHasNotValue:
+                case PolygonAreaStatus.ErrorZHasNotValue:
                     m_Message = Resources.ErrMes_ErrorZHasNotValue;
                     break;
-                case PolygonAreaStatus.ePolygonArea_ErrorSameCoord:
+                case PolygonAreaStatus.ErrorSameCoord:
                     m_Message = Resources.ErrMes_ErrorSameCoord;
                     break;
-                case PolygonAreaStatus.ePolygonArea_ErrorInvalidCoordNum:
+                case PolygonAreaStatus.ErrorInvalidCoordNum:
                     m_Message = Resources.ErrMes_ErrorInvalidCoordNum;
                     break;
-                case PolygonAreaStatus.ePolygonArea_ErrorInvalidCrossLine:
+                case PolygonAreaStatus.ErrorInvalidCrossLine:
                     m_Message = Resources.ErrMes_ErrorInvalidCrossLine;
                     break;
-                case PolygonAreaStatus.ePolygonArea_ErrorLineIsOverBorder:
+                case PolygonAreaStatus.ErrorLineIsOverBorder:
                     m_Message = Resources.ErrMes_ErrorLineIsOverBorder;
                     break;
-                case PolygonAreaStatus.ePolygonArea_ErrorOverMaximumCrossLine:
+                case PolygonAreaStatus.ErrorOverMaximamCrossLine:
                     m_Message = Resources.ErrMes_ErrorOverMaximamCrossLine;
                     break;
-                case PolygonAreaStatus.ePolygonArea_ErrorPtIsOverBorder:
+                case PolygonAreaStatus.ErrorPtIsOverBorder:
                     m_Message = Resources.ErrMes_ErrorPtIsOverBorder;
                     break;
-                case PolygonAreaStatus.ePolygonArea_WarningTriangleIsNotFull:
+                case PolygonAreaStatus.ErrorTriangleIsnotFull:
                     // A warning status is also raised through this exception, with the warning
                     // text.
                     m_Message = Resources.WarMes_TriangleIsNotFull;
@@ -167,7 +167,7 @@ namespace ObveDex.Mobile.App
                 }
                 else
                 {
-                    return PolygonAreaStatus.ePolygonArea_ErrorNone;
+                    return PolygonAreaStatus.General;
                 }
             }
         }

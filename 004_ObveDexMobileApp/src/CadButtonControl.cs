@@ -77,6 +77,17 @@ namespace ObveDex.Mobile.App
             /// 幅の広い回転ボタン付きパネル
             /// </summary>
             WideCadButtonRotation,
+            // 画面側が使う名前(回転できる地図画面は回転ボタン付き、Cogoの小さな地図は小さいパネル)
+            All = WideCadButtonRotation,
+            Select = WideCadButtonRotation,
+            Standard = WideCadButton,
+            DisPlay = WideCadButton,
+            PanMode = WideCadButton,
+            ExceptPan = TinyCadButton,
+            LineAndPoint = TinyCadButton,
+            SaveALL = TinyCadButton,
+            Small = TinyCadButton,
+            DispDisp = TinyCadButton,
         }
 
         /// <summary>

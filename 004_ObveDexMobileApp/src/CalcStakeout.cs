@@ -1,6 +1,5 @@
 using System;
 using ObveDex.Mobile.Common;
-using ObveDex.Mobile.Common.ClientServer;
 using ObveDex.Mobile.Common.Calculation;
 
 namespace ObveDex.Mobile.App

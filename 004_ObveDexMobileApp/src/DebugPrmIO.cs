@@ -2,7 +2,7 @@ using System;
 
 using ObveDex.Mobile.UIParts;
 using ObveDex.Mobile.Common;
-using ObveDex.Mobile.Communications.TSControl;
+using static ObveDex.Mobile.Communications.TSControl;
 
 namespace ObveDex.Mobile.App
 {

@@ -173,7 +173,7 @@ namespace ObveDex.Mobile.App
     {
       Line2D target2Instrument = new Line2D(m_Instrument, target);
       Coordinate ic = new Coordinate();
-      BasicCalc2D.GetIntersectPT(target2Instrument, m_Stakeout, out ic);
+      BasicCalc2D.GetIntersectPT(target2Instrument, m_Stakeout, ref ic);
       Distance d = m_Instrument.CalcHorizontalDistance(ic);
       if (m_Instrument.CalcHorizontalDistance(target) > d)
       {

@@ -232,7 +232,7 @@ namespace ObveDex.Mobile.App
         public void ReadKubun()
         {
             // Stored as an int; Takaku is used when no value has been saved yet.
-            KanKubun = (ObveDex.Mobile.DBManager.TkSurveyType)RegistryMgr.GetValue(m_KubunKey, m_KubunSec, (int)ObveDex.Mobile.DBManager.TkSurveyType.Takaku);
+            KanKubun = (ObveDex.Mobile.DBManager.TkSurveyType)RegistryMgr.GetValue(m_KubunKey, m_KubunSec, (int)ObveDex.Mobile.DBManager.TkSurveyType.Traverse);
         }
         /// <summary>
         /// 観測種類の保存
@@ -270,13 +270,13 @@ namespace ObveDex.Mobile.App
             // or read before this call.
             switch (KanKubun)
             {
-                case TkSurveyType.Takaku:
+                case TkSurveyType.Traverse:
                     keyEx = m_Takaku;
                     break;
-                case TkSurveyType.Kyokai:
+                case TkSurveyType.Brder:
                     keyEx = m_Kyokai;
                     break;
-                case TkSurveyType.Housya:
+                case TkSurveyType.Radial:
                     keyEx = m_Housya;
                     break;
             }
@@ -393,13 +393,13 @@ namespace ObveDex.Mobile.App
             string sub = "";
             switch (kanKubun)
             {
-                case TkSurveyType.Takaku:
+                case TkSurveyType.Traverse:
                     root = m_TakakuKey;
                     break;
-                case TkSurveyType.Kyokai:
+                case TkSurveyType.Brder:
                     root = m_KyokaiKey;
                     break;
-                case TkSurveyType.Housya:
+                case TkSurveyType.Radial:
                     root = m_HousyaKey;
                     break;
             }

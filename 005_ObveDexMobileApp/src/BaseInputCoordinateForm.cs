@@ -413,11 +413,11 @@ namespace ObveDex.Mobile.App
 			// apply to the converted number, not to the value as displayed.
 			switch (ConstantData.DistanceUnit)
 			{
-				case DistanceUnit.UsFeet:
-					temp = (Distance)temp.ToIFeet();
-					break;
-				case DistanceUnit.Feet:
+				case DistanceUnit.UFeet:
 					temp = (Distance)temp.ToUFeet();
+					break;
+				case DistanceUnit.IFeet:
+					temp = (Distance)temp.ToIFeet();
 					break;
 				default:
 					break;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ObveDex.Mobile.Common;
-using ObveDex.Mobile.Radio;
 using ObveDex.Mobile.UIParts;
 
 namespace ObveDex.Mobile.App

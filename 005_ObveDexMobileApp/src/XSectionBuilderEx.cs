@@ -31,7 +31,7 @@ namespace ObveDex.Mobile.App
 			XSection xsec = new XSection();
 			// 横断作成
 			if( XSectionControlEx.CalcXSection( instance, 
-				cumulativeDist, xsec, instance.XSectType ) == CalcResultStatus.FAILED ||
+				cumulativeDist, xsec, instance.XSectType ) == CalcResultStatus.Error ||
 				xsec.ComposedPoints.Count == 0 )
 			{
 				return false;

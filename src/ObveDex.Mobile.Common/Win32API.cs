@@ -47,6 +47,9 @@ namespace ObveDex.Mobile.Common
 		[DllImport("coredll.dll", EntryPoint = "SetWindowLongW")]
 		public static extern int SetWindowLong(IntPtr hWnd, int nIndex, uint dwNewLong);
 
+		[DllImport("coredll.dll")]
+		public static extern IntPtr GetCapture();
+
 		[DllImport("coredll.dll", EntryPoint = "CallWindowProcW")]
 		public static extern int CallWindowProc(IntPtr lpPrevWndFunc, IntPtr hWnd, uint msg, uint wParam, int lParam);
 	}

@@ -6,41 +6,7 @@ namespace ObveDex.Mobile.App.Properties {
     // class via a tool like ResGen or Visual Studio.
     // To add or remove a member, edit your .ResX file then rerun ResGen
     // with the /str option, or rebuild your VS project.
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
-        private static global::System.Resources.ResourceManager resourceMan;
-        private static global::System.Globalization.CultureInfo resourceCulture;
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal Resources() {
-        }
-        /// <summary>
-        ///   Returns the cached ResourceManager instance used by this class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
-            get {
-                if ((resourceMan == null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ObveDex.Mobile.App.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp;
-                }
-                return resourceMan;
-            }
-        }
-        /// <summary>
-        ///   Overrides the current thread's CurrentUICulture property for all
-        ///   resource lookups using this strongly typed resource class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
+    internal partial class Resources {
         internal static System.Drawing.Bitmap Computer {
             get {
                 object obj = ResourceManager.GetObject("Computer", resourceCulture);
@@ -72,31 +38,6 @@ namespace ObveDex.Mobile.App.Properties {
                 return ResourceManager.GetString("ErrMes_NotInstallConnectionModule", resourceCulture);
             }
         }
-        internal static string Filer_List_Date {
-            get {
-                return ResourceManager.GetString("Filer_List_Date", resourceCulture);
-            }
-        }
-        internal static string Filer_List_FileName {
-            get {
-                return ResourceManager.GetString("Filer_List_FileName", resourceCulture);
-            }
-        }
-        internal static string Filer_List_Kinds {
-            get {
-                return ResourceManager.GetString("Filer_List_Kinds", resourceCulture);
-            }
-        }
-        internal static string Filer_List_Size {
-            get {
-                return ResourceManager.GetString("Filer_List_Size", resourceCulture);
-            }
-        }
-        internal static string Filer_MyComputer {
-            get {
-                return ResourceManager.GetString("Filer_MyComputer", resourceCulture);
-            }
-        }
         internal static string Filter_MojFiles {
             get {
                 return ResourceManager.GetString("Filter_MojFiles", resourceCulture);
@@ -106,12 +47,6 @@ namespace ObveDex.Mobile.App.Properties {
             get {
                 object obj = ResourceManager.GetObject("Folder", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
-            }
-        }
-        internal static System.Drawing.Icon FolderVga {
-            get {
-                object obj = ResourceManager.GetObject("FolderVga", resourceCulture);
-                return ((System.Drawing.Icon)(obj));
             }
         }
         internal static string FormatFreeSpace {
@@ -196,11 +131,6 @@ namespace ObveDex.Mobile.App.Properties {
                 return ResourceManager.GetString("QueMes_DeleteJobFile", resourceCulture);
             }
         }
-        internal static string QueMes_OverWrite {
-            get {
-                return ResourceManager.GetString("QueMes_OverWrite", resourceCulture);
-            }
-        }
         internal static string QueMes_SendJobName {
             get {
                 return ResourceManager.GetString("QueMes_SendJobName", resourceCulture);
@@ -219,12 +149,6 @@ namespace ObveDex.Mobile.App.Properties {
         internal static System.Drawing.Icon Recycle {
             get {
                 object obj = ResourceManager.GetObject("Recycle", resourceCulture);
-                return ((System.Drawing.Icon)(obj));
-            }
-        }
-        internal static System.Drawing.Icon Rotation {
-            get {
-                object obj = ResourceManager.GetObject("Rotation", resourceCulture);
                 return ((System.Drawing.Icon)(obj));
             }
         }

@@ -12,7 +12,7 @@ namespace ObveDex.Mobile.App.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
+    internal partial class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -1724,16 +1724,6 @@ namespace ObveDex.Mobile.App.Properties {
         internal static System.Drawing.Icon Focus_Plus {
             get {
                 object obj = ResourceManager.GetObject("Focus_Plus", resourceCulture);
-                return ((System.Drawing.Icon)(obj));
-            }
-        }
-        
-        /// <summary>
-        ///   {System.Drawing.Icon} の型のローカライズされたリソースを検索します。
-        /// </summary>
-        internal static System.Drawing.Icon Folder {
-            get {
-                object obj = ResourceManager.GetObject("Folder", resourceCulture);
                 return ((System.Drawing.Icon)(obj));
             }
         }

@@ -1,4 +1,3 @@
-using ObveDex.Mobile.BgiManager.Analysis;
 using System;
 using System.Text.RegularExpressions;
 

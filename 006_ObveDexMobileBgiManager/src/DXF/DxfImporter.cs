@@ -931,28 +931,28 @@ namespace ObveDex.Mobile.BgiManager.DXF
             switch (dxfType)
             {
                 case DxfEntityType.ARC:
-                    entityType = (int)Cad.SourceType.ARC;
+                    entityType = (int)SrcEntityType.ARC;
                     break;
                 case DxfEntityType.CIRCLE:
-                    entityType = (int)Cad.SourceType.CIRCLE;
+                    entityType = (int)SrcEntityType.CIRCLE;
                     break;
                 case DxfEntityType.LINE:
-                    entityType = (int)Cad.SourceType.LINE;
+                    entityType = (int)SrcEntityType.LINE;
                     break;
                 case DxfEntityType.POINT:
-                    entityType = (int)Cad.SourceType.POINT;
+                    entityType = (int)SrcEntityType.POINT;
                     break;
                 case DxfEntityType.POLYLINE:
-                    entityType = (int)Cad.SourceType.POLYLINE;
+                    entityType = (int)SrcEntityType.POLYLINE;
                     break;
                 case DxfEntityType.TEXT:
-                    entityType = (int)Cad.SourceType.TEXT;
+                    entityType = (int)SrcEntityType.TEXT;
                     break;
                 case DxfEntityType.LWPOLYLINE:
-                    entityType = (int)Cad.SourceType.LWPOLYLINE;
+                    entityType = (int)SrcEntityType.LWPOLYLINE;
                     break;
                 case DxfEntityType.SPLINE:
-                    entityType = (int)Cad.SourceType.SPLINE;
+                    entityType = (int)SrcEntityType.SPLINE;
                     break;
                 default:
                     {

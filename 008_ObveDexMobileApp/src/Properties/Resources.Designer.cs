@@ -2,50 +2,7 @@ namespace ObveDex.Mobile.App.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class Resources {
-        
-        private static global::System.Resources.ResourceManager resourceMan;
-        
-        private static global::System.Globalization.CultureInfo resourceCulture;
-        
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal Resources() {
-        }
-        
-        /// <summary>
-        ///   Returns the cached ResourceManager instance used by this class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
-            get {
-                if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ObveDex.Mobile.App.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp;
-                }
-                return resourceMan;
-            }
-        }
-        
-        /// <summary>
-        ///   Overrides the current thread's CurrentUICulture property for all
-        ///   resource lookups using this strongly typed resource class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
-        
-        internal static string Colon {
-            get {
-                return ResourceManager.GetString("Colon", resourceCulture);
-            }
-        }
+    internal partial class Resources {
         
         internal static string DekigataMeasurePointName {
             get {
@@ -287,24 +244,6 @@ namespace ObveDex.Mobile.App.Properties {
             }
         }
         
-        internal static string TitleAddNewXSection {
-            get {
-                return ResourceManager.GetString("TitleAddNewXSection", resourceCulture);
-            }
-        }
-        
-        internal static string TitleCoordinateEdit {
-            get {
-                return ResourceManager.GetString("TitleCoordinateEdit", resourceCulture);
-            }
-        }
-        
-        internal static string TitleEditExistingXSection {
-            get {
-                return ResourceManager.GetString("TitleEditExistingXSection", resourceCulture);
-            }
-        }
-        
         internal static string XEditFormName {
             get {
                 return ResourceManager.GetString("XEditFormName", resourceCulture);
@@ -383,22 +322,11 @@ namespace ObveDex.Mobile.App.Properties {
             }
         }
         
-        internal static string XSectionSlope {
-            get {
-                return ResourceManager.GetString("XSectionSlope", resourceCulture);
-            }
-        }
-        
         internal static string XSectionSlopeHD {
             get {
                 return ResourceManager.GetString("XSectionSlopeHD", resourceCulture);
             }
         }
         
-        internal static string XSectionSlopeRatio {
-            get {
-                return ResourceManager.GetString("XSectionSlopeRatio", resourceCulture);
-            }
-        }
     }
 }

@@ -7,13 +7,13 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using ObveDex.Mobile.App.Properties;
 using ObveDex.Mobile.App;
-using ObveDex.Mobile.App.Sound;
+using static ObveDex.Mobile.App.Sound;
 using System.Text;
 using System.IO;
 
 using ObveDex.Mobile.Common;
 
-namespace ObveDex.Mobile.Common
+namespace ObveDex.Mobile.UIParts
 {
     /// <summary>
     /// メッセージボックスクラス
@@ -24,6 +24,51 @@ namespace ObveDex.Mobile.Common
         /// テストのプロパティ
         /// </summary>
         public static bool IsTest { get; set; }
+
+        #region 表示
+
+        /// <summary>
+        /// メッセージを表示する
+        /// </summary>
+        /// <param name="message">メッセージ</param>
+        public static DialogResult Show(string message)
+        {
+            return Show(message, MessageBoxIcon.None);
+        }
+
+        /// <summary>
+        /// アイコンに合う見出しとボタンでメッセージを表示する。質問は Yes／No で答える
+        /// </summary>
+        /// <param name="message">メッセージ</param>
+        /// <param name="icon">アイコン</param>
+        public static DialogResult Show(string message, MessageBoxIcon icon)
+        {
+            switch (icon)
+            {
+                case MessageBoxIcon.Question:
+                    return Show(message, Resources.CommonMessageCaption_Question, MessageBoxButtons.YesNo, icon);
+                case MessageBoxIcon.Warning:
+                    return Show(message, Resources.CommonMessageCaption_Warning, MessageBoxButtons.OK, icon);
+                case MessageBoxIcon.Error:
+                    return Show(message, Resources.CommonMessageCaption_Error, MessageBoxButtons.OK, icon);
+                default:
+                    return Show(message, "LANDRiV Office", MessageBoxButtons.OK, icon);
+            }
+        }
+
+        /// <summary>
+        /// メッセージを表示する。IsTest の間、警告とエラーは表示しない
+        /// </summary>
+        public static DialogResult Show(string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            if (IsTest && (icon == MessageBoxIcon.Warning || icon == MessageBoxIcon.Error))
+            {
+                return DialogResult.OK;
+            }
+            return MessageBox.Show(message, caption, buttons, icon);
+        }
+
+        #endregion
 
         #region 警告
 

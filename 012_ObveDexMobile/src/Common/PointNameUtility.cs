@@ -27,5 +27,17 @@ namespace ObveDex.Mobile.Common
             }
             return input;
         }
+
+        /// <summary>
+        /// 文字列を逆順にします。
+        /// </summary>
+        /// <param name="input">文字列</param>
+        /// <returns>逆順の文字列</returns>
+        public static string StrRev(string input)
+        {
+            char[] chars = input.ToCharArray();
+            System.Array.Reverse(chars);
+            return new string(chars);
+        }
     }
 }

@@ -215,6 +215,7 @@ namespace ObveDex.Mobile.DBManager
     public enum SlopeType
     {
         Center = 0,  // センター
+        Main = Center,  // 中心の構成点の勾配
         PercentWidth = 1,  // X%/幅
         RateHeight = 2,  // 法率/高さ
         WidthHeight = 3,  // 幅/高さ
@@ -261,6 +262,7 @@ namespace ObveDex.Mobile.DBManager
         Left = 1,   // 左
         Center = 2,   // 中
         Right = 3,    // 右
+        CenterComposedPoint = Center,    // 中心の構成点
     }
 
     /// <summary>

@@ -5,6 +5,7 @@ namespace ObveDex.Mobile.DBManager
     using System.Data.SqlServerCe;
     using System.IO;
     using ObveDex.Mobile.DBManager.Tables;
+    using TblDefinitionList = ObveDex.Mobile.DBManager.Tables.TblJobInfo;
 
     /// <summary>Converter from SQL CE DB to SQLite DB</summary>
     public class DBConverter

@@ -50,6 +50,15 @@ namespace ObveDex.Mobile.DBManager
       return flag;
     }
 
+    internal static int ExecuteNonQuery(DbConnection sqlconnection, string commandText)
+    {
+      using (DbCommand sqlCommand = sqlconnection.CreateCommand())
+      {
+        sqlCommand.CommandText = commandText;
+        return SQLCommandTool.ExecuteNonQuery(sqlCommand);
+      }
+    }
+
     internal static DbDataReader ExecuteReader(DbCommand sqlCommand)
     {
       DbDataReader data = (DbDataReader) null;

@@ -718,27 +718,9 @@ namespace ObveDex.Mobile.App.Properties {
             }
         }
         
-        internal static System.IO.UnmanagedMemoryStream Spoken_losttarget {
-            get {
-                return ResourceManager.GetStream("Spoken_losttarget", resourceCulture);
-            }
-        }
-        
-        internal static string Stakeout_Back {
-            get {
-                return ResourceManager.GetString("Stakeout_Back", resourceCulture);
-            }
-        }
-        
         internal static string Stakeout_Down {
             get {
                 return ResourceManager.GetString("Stakeout_Down", resourceCulture);
-            }
-        }
-        
-        internal static string Stakeout_Front {
-            get {
-                return ResourceManager.GetString("Stakeout_Front", resourceCulture);
             }
         }
         

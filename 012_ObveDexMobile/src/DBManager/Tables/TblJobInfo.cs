@@ -491,6 +491,23 @@ namespace ObveDex.Mobile.DBManager.Tables
         }
 
         /// <summary>
+        /// Every row of the table, in Term order (null when none)
+        /// </summary>
+        public static List<TblJobInfo> SearchDB(DBConnection dbConnection)
+        {
+            TblJobInfo item = new TblJobInfo();
+            return item.SearchDB<TblJobInfo>(dbConnection, null, item.GetOrderCommandUp());
+        }
+
+        /// <summary>
+        /// Copies the rows as they are (Term is the key, so nothing is renumbered)
+        /// </summary>
+        public static bool CopyToDB(DBConnection dbConnection, List<TblJobInfo> list)
+        {
+            return AddToDB(dbConnection, list);
+        }
+
+        /// <summary>
         /// Save the job infomation data list in the table JobInfo in DB
         /// </summary>
         /// <param name="dbConnection"></param>
@@ -512,7 +529,7 @@ namespace ObveDex.Mobile.DBManager.Tables
         public static int Count(DBConnection dbConnection, string searchCondition)
         {
             TblJobInfo item = new TblJobInfo();
-            return item.Count(dbConnection, searchCondition);
+            return item.Count<TblJobInfo>(dbConnection, searchCondition);
         }
 
         /// <summary>
@@ -526,7 +543,7 @@ namespace ObveDex.Mobile.DBManager.Tables
             // The key column name is put in front of the converted condition, so searchCondition
             // must supply only the operator and value part after "Term".
             searchCondition = String.Format("{0} {1}", item.KeyNameID, SqlHelper.ConvertWildCard(searchCondition));
-            return item.DeleteFromDB(dbConnection, searchCondition);
+            return item.DeleteFromDB<TblJobInfo>(dbConnection, searchCondition);
         }
 
 
@@ -538,7 +555,7 @@ namespace ObveDex.Mobile.DBManager.Tables
         public static List<int> GetPrimarykeyList(DBConnection dbConnection, string searchCondition, bool desc)
         {
             TblJobInfo item = new TblJobInfo();
-            return item.GetPrimarykeyList(dbConnection, searchCondition, desc);
+            return item.GetPrimarykeyList<TblJobInfo>(dbConnection, searchCondition, desc);
         }
 
 

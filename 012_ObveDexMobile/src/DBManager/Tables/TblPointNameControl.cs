@@ -137,7 +137,7 @@ namespace ObveDex.Mobile.DBManager.Tables
         public static TblPointNameControl ReadFromDB(DBConnection dbConnection, int pointID)
         {
             TblPointNameControl item = new TblPointNameControl();
-            return item.ReadFromDB(dbConnection, pointID);
+            return item.ReadFromDB<TblPointNameControl>(dbConnection, pointID);
         }
 
         /// <summary>
@@ -148,12 +148,12 @@ namespace ObveDex.Mobile.DBManager.Tables
         public static List<TblPointNameControl> SearchDB(DBConnection dbConnection)
         {
             TblPointNameControl item = new TblPointNameControl();
-            return item.SearchDB(dbConnection, null, item.GetOrderCommandUp());
+            return item.SearchDB<TblPointNameControl>(dbConnection, null, item.GetOrderCommandUp());
         }
         public static List<TblPointNameControl> SearchDB(DBConnection dbConnection, string searchCondition, string orderCondition)
         {
             TblPointNameControl item = new TblPointNameControl();
-            return item.SearchDB(dbConnection, searchCondition, orderCondition);
+            return item.SearchDB<TblPointNameControl>(dbConnection, searchCondition, orderCondition);
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace ObveDex.Mobile.DBManager.Tables
         public static int Count(DBConnection dbConnection, string searchCondition)
         {
             TblPointNameControl item = new TblPointNameControl();
-            return item.Count(dbConnection, searchCondition);
+            return item.Count<TblPointNameControl>(dbConnection, searchCondition);
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace ObveDex.Mobile.DBManager.Tables
         public static bool DeleteFromDB(DBConnection dbConnection, int pointID)
         {
             TblPointNameControl item = new TblPointNameControl();
-            return item.DeleteFromDB(dbConnection, pointID);
+            return item.DeleteFromDB<TblPointNameControl>(dbConnection, pointID);
         }
         /// <summary>
         /// 検索条件に該当するレコードを削除する
@@ -189,7 +189,7 @@ namespace ObveDex.Mobile.DBManager.Tables
             TblPointNameControl item = new TblPointNameControl();
             string sqlCommand =
                 String.Format("DELETE FROM {0} WHERE {1} {2}",
-                    item.TableName, item.KeyNameID, searchCondition);
+                    item.KeyName, item.KeyNameID, searchCondition);
             return SQLCommandTool.ExecuteNonQuery(dbConnection.SqlConnection, sqlCommand);
         }
 
@@ -203,7 +203,7 @@ namespace ObveDex.Mobile.DBManager.Tables
         public static List<int> GetPrimarykeyList(DBConnection dbConnection, string searchCondition, bool desc)
         {
             TblPointNameControl item = new TblPointNameControl();
-            return item.GetPrimarykeyList(dbConnection, searchCondition, desc);
+            return item.GetPrimarykeyList<TblPointNameControl>(dbConnection, searchCondition, desc);
         }
 
         #endregion

@@ -125,7 +125,7 @@ namespace ObveDex.Mobile.DBManager.Tables
             // item.KeyName is used as the table name in FROM, and fullPath goes through
             // ConvertWildCard to form the condition on Term.
             var sqlCommand = String.Format("SELECT * FROM {0} WHERE {1} {2}", item.KeyName, item.KeyNameID, SqlHelper.ConvertWildCard(fullPath));
-            return item.SearchDB(dbConnection, sqlCommand);
+            return item.SearchDB<TblRegistry>(dbConnection, sqlCommand);
         }
 
 
@@ -163,7 +163,7 @@ namespace ObveDex.Mobile.DBManager.Tables
         public static int Count(DBConnection dbConnection, string searchCondition)
         {
             TblRegistry item = new TblRegistry();
-            return item.Count(dbConnection, searchCondition);
+            return item.Count<TblRegistry>(dbConnection, searchCondition);
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace ObveDex.Mobile.DBManager.Tables
             // Same condition form as SearchDB, so a count, search and delete using one fullPath
             // match the same rows.
             var condition = String.Format("{0} {1}", item.KeyNameID, SqlHelper.ConvertWildCard(fullPath));
-            return item.DeleteFromDB(dbConnection, condition);
+            return item.DeleteFromDB<TblRegistry>(dbConnection, condition);
         }
 
 
@@ -189,7 +189,7 @@ namespace ObveDex.Mobile.DBManager.Tables
         public static List<int> GetPrimarykeyList(DBConnection dbConnection, string searchCondition, bool desc)
         {
             TblRegistry item = new TblRegistry();
-            return item.GetPrimarykeyList(dbConnection, searchCondition, desc);
+            return item.GetPrimarykeyList<TblRegistry>(dbConnection, searchCondition, desc);
         }
 
         #endregion

@@ -592,7 +592,7 @@ namespace ObveDex.Mobile.App
 		private bool CheckPassword()
 		{
 			//照合できていない場合、パスワード入力画面を表示する
-			using (UIParts.AuthorizationForm frm = new UIParts.AuthorizationForm(AuthorizationForm.Mode.NewInput)) // 新規作成でOK
+			using (AuthorizationForm frm = new AuthorizationForm(AuthorizationForm.Mode.NewInput)) // 新規作成でOK
 			{
 				// The version is written to the registry before the dialog checks authorization,
 				// whether or not a prompt follows.

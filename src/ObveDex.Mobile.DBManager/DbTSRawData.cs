@@ -1,0 +1,31 @@
+namespace ObveDex.Mobile.DBManager
+{
+    using System;
+    using ObveDex.Mobile.DBManager.Tables;
+
+    /// <summary>A total-station observation (row of TSRawData).</summary>
+    public class DbTSRawData
+    {
+        internal DbTSRawData(TblTSRawData row)
+        {
+            Row = row;
+        }
+
+        internal TblTSRawData Row { get; private set; }
+
+        public int TSRawID => Row.ID;
+
+        /// <summary>The coordinate measured, null when none.</summary>
+        public int? CoordID => Row["CoordID"] == null ? (int?)null : DbRow.Int(Row["CoordID"]);
+
+        /// <summary>When it was measured.</summary>
+        public DateTime MsrDate => Row["MsrDate"] == null ? DateTime.MinValue : Convert.ToDateTime(Row["MsrDate"]);
+
+        /// <summary>The observation of the key; null when none.</summary>
+        public static DbTSRawData SearchDB(DBConnection dbConnection, int tsRawID)
+        {
+            TblTSRawData row = TblTSRawData.ReadFromDB(dbConnection, tsRawID);
+            return row == null ? null : new DbTSRawData(row);
+        }
+    }
+}
