@@ -447,7 +447,7 @@ namespace ObveDex.Mobile.App
         {
             // A measured point needs a station setup. Without one, false is returned and coord is
             // left as it came in.
-            if (m_Data.CheckStationSetup())
+            if (m_Data.StationSetup.CheckStationSetup())
             {
                 return m_CoordSelectP1.MsrForm(m_Data.StationSetup.Station, ref coord);
             }
@@ -462,7 +462,7 @@ namespace ObveDex.Mobile.App
         /// <returns>成功は true, 失敗は false</returns>
         private bool coordSelectP2_SelectedIndexChangedSecond(ref SurveyCoordinate coord)
         {
-            if (m_Data.CheckStationSetup())
+            if (m_Data.StationSetup.CheckStationSetup())
             {
                 return m_CoordSelectP2.MsrForm(m_Data.StationSetup.Station, ref coord);
             }
@@ -477,7 +477,7 @@ namespace ObveDex.Mobile.App
         /// <returns>成功は true, 失敗は false</returns>
         private bool coordSelectP3_SelectedIndexChangedSecond(ref SurveyCoordinate coord)
         {
-            if (m_Data.CheckStationSetup())
+            if (m_Data.StationSetup.CheckStationSetup())
             {
                 return m_CoordSelectP3.MsrForm(m_Data.StationSetup.Station, ref coord);
             }

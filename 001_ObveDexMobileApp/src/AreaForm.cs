@@ -670,7 +670,7 @@ namespace ObveDex.Mobile.App
         /// </summary>
         private void Sound_Fail()
         {
-            Sound objSound = new Sound(Sound.CommonSound.Alart);
+            Sound objSound = new Sound(Sound.CommonSound.Fail);
             objSound.Play();
         }
         #endregion

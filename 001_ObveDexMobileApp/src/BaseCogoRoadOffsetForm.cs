@@ -574,8 +574,8 @@ namespace ObveDex.Mobile.App
 			// The wait cursor is reset on both the failure and success paths.
 			Cursor.Current = Cursors.WaitCursor;
             if (!ListMapSelectRoadForm.CalcRoadPosition(
-                dc, ListMapSelectRoadForm.TypeSelect.Center, centerName,
-                AppResources.WarningNoCalc, ref centerPosition))
+                dc, ListMapSelectRoadForm.TypeSelect.Name, centerName,
+                AppResources.WarningNoCalc, out centerPosition))
 			{
 				Cursor.Current = Cursors.Default;
 				return false;

@@ -971,7 +971,7 @@ namespace ObveDex.Mobile.App
 				private void CalcCrossPoint_LineLine()
 				{
 						Nc.Line2D Line1;
-						if (CogoWay1 == CogoWay.ToCoordinate)
+						if (CogoWay1 == CogoWay.Coordinate)
 						{
 								Line1 = new Nc.Line2D(CoordP1.Coordinate, CoordP2.Coordinate);
 						}
@@ -981,7 +981,7 @@ namespace ObveDex.Mobile.App
 						}
 
 						Nc.Line2D Line2;
-						if (CogoWay2 == CogoWay.ToCoordinate)
+						if (CogoWay2 == CogoWay.Coordinate)
 						{
 								Line2 = new Nc.Line2D(CoordP3.Coordinate, CoordP4.Coordinate);
 						}
@@ -998,7 +998,7 @@ namespace ObveDex.Mobile.App
 				private void CalcCrossPoint_LineCircle()
 				{
 						Nc.Line2D Line1;
-						if (CogoWay1 == CogoWay.ToCoordinate)
+						if (CogoWay1 == CogoWay.Coordinate)
 						{
 								Line1 = new Nc.Line2D(CoordP1.Coordinate, CoordP2.Coordinate);
 						}
@@ -1029,7 +1029,7 @@ namespace ObveDex.Mobile.App
 				private void CalcCrossPoint_Line_Perpendicurars()
 				{
 						Nc.Line2D Line1;
-						if (CogoWay1 == CogoWay.ToCoordinate)
+						if (CogoWay1 == CogoWay.Coordinate)
 						{
 								Line1 = new Nc.Line2D(CoordP1.Coordinate, CoordP2.Coordinate);
 						}
@@ -1050,7 +1050,7 @@ namespace ObveDex.Mobile.App
 				private void CalcOffsetLength()
 				{
 						Nc.Coordinate NewCoordPT1 = new Nc.Coordinate();
-						if (CogoWay1 == CogoWay.ToCoordinate)
+						if (CogoWay1 == CogoWay.Coordinate)
 						{
 								Nc.Coordinate P2 = new Nc.Coordinate();
 								GetCoordP2(ref P2);
@@ -1146,7 +1146,7 @@ namespace ObveDex.Mobile.App
 						LogRec.LogStart(TagNo.CrossPoint_LineLine);
 						LogRec.LogOutAtrb(AtrNo.CrossPt_P1_Way, (int)CogoWay1);
 						LogRec.LogOutCoordP1(CoordP1, false);
-						if (CogoWay1 == CogoWay.ToCoordinate)
+						if (CogoWay1 == CogoWay.Coordinate)
 						{
 								LogRec.LogOutCoordP2(CoordP2, false);
 						}
@@ -1164,7 +1164,7 @@ namespace ObveDex.Mobile.App
 						}
 						LogRec.LogOutAtrb(AtrNo.CrossPt_P3_Way, (int)CogoWay2);
 						LogRec.LogOutCoordP3(CoordP3, false);
-						if (CogoWay2 == CogoWay.ToCoordinate)
+						if (CogoWay2 == CogoWay.Coordinate)
 						{
 								LogRec.LogOutCoordP4(CoordP4, false);
 						}
@@ -1190,7 +1190,7 @@ namespace ObveDex.Mobile.App
 						LogRec.LogStart(TagNo.CrossPoint_LineCircle);
 						LogRec.LogOutAtrb(AtrNo.CrossPt_PC_Way, (int)CogoWay1);
 						LogRec.LogOutCoordP1(CoordP1, false);
-						if (CogoWay1 == CogoWay.ToCoordinate)
+						if (CogoWay1 == CogoWay.Coordinate)
 						{
 								LogRec.LogOutCoordP2(CoordP2, false);
 						}
@@ -1229,7 +1229,7 @@ namespace ObveDex.Mobile.App
 						LogRec.LogStart(TagNo.CrossPoint_V_Line);
 						LogRec.LogOutAtrb(AtrNo.CrossPt_PC_Way, (int)CogoWay1);
 						LogRec.LogOutCoordP1(CoordP1, false);
-						if (CogoWay1 == CogoWay.ToCoordinate)
+						if (CogoWay1 == CogoWay.Coordinate)
 						{
 								LogRec.LogOutCoordP2(CoordP2, false);
 						}
@@ -1256,7 +1256,7 @@ namespace ObveDex.Mobile.App
 					LogRec.LogStart(TagNo.Offset_Point);
 					LogRec.LogOutAtrb(AtrNo.CrossPt_PC_Way, (int)CogoWay1);
 					LogRec.LogOutCoordP1(CoordP1, true);
-						if (CogoWay1 == CogoWay.ToCoordinate)
+						if (CogoWay1 == CogoWay.Coordinate)
 						{
 								LogRec.LogOutCoordP2(CoordP2, true);
 						}

@@ -897,7 +897,7 @@ namespace ObveDex.Mobile.App
         {
             List<SurveyCoordinate> listPoint = new List<SurveyCoordinate>();
             SurveyCoordinate offset;
-            if (m_Data.CogoWay1 == CogoWay.From2Pt) //2点から
+            if (m_Data.CogoWay1 == CogoWay.Coordinate) //2点から
             {
                 DrawIntersectLine(cadDraw, m_Data.CoordP1, m_Data.CoordP2, m_Data.CoordPT1);
                 listPoint.Add(m_Data.CoordP1);
@@ -917,7 +917,7 @@ namespace ObveDex.Mobile.App
                     listPoint.Add(offset);
                 }
             }
-            if (m_Data.CogoWay2 == CogoWay.From2Pt) //2点から
+            if (m_Data.CogoWay2 == CogoWay.Coordinate) //2点から
             {
                 DrawIntersectLine(cadDraw, m_Data.CoordP3, m_Data.CoordP4, m_Data.CoordPT1);
                 listPoint.Add(m_Data.CoordP3);
@@ -962,7 +962,7 @@ namespace ObveDex.Mobile.App
         {
             List<SurveyCoordinate> listPoint = new List<SurveyCoordinate>();
             SurveyCoordinate offset;
-            if (m_Data.CogoWay1 == CogoWay.From2Pt) //2点から
+            if (m_Data.CogoWay1 == CogoWay.Coordinate) //2点から
             {
                 DrawIntersectLine(cadDraw, m_Data.CoordP1, m_Data.CoordP2, m_Data.CoordPT1);
                 DrawIntersectLine(cadDraw, m_Data.CoordP1, m_Data.CoordP2, m_Data.CoordPT2);
@@ -1067,7 +1067,7 @@ namespace ObveDex.Mobile.App
         {
             List<SurveyCoordinate> listPoint = new List<SurveyCoordinate>();
             SurveyCoordinate offset;
-            if (m_Data.CogoWay1 == CogoWay.From2Pt) //2点から
+            if (m_Data.CogoWay1 == CogoWay.Coordinate) //2点から
             {
                 DrawIntersectLine(cadDraw, m_Data.CoordP1, m_Data.CoordP2, m_Data.CoordPT1);
                 listPoint.Add(m_Data.CoordP1);
@@ -1109,7 +1109,7 @@ namespace ObveDex.Mobile.App
         private void DrawCadData_Offset(CadDraw cadDraw)
         {
             List<SurveyCoordinate> listPoint = new List<SurveyCoordinate>();
-            if (m_Data.CogoWay1 == CogoWay.From2Pt) //2点から
+            if (m_Data.CogoWay1 == CogoWay.Coordinate) //2点から
             {
                 DrawIntersectLine(cadDraw, m_Data.CoordP1, m_Data.CoordP2, m_Data.CoordPT2);
                 listPoint.Add(m_Data.CoordP1);

@@ -715,9 +715,9 @@ namespace ObveDex.Mobile.App
 		{
 			get
 			{
-				// Returns true for Culvert and Road structure types and false for every other
+				// Returns true for River and Road structure types and false for every other
 				// type.
-				if (m_Data.DataCenter.JobInfo.StructureType == StructureType.Culvert
+				if (m_Data.DataCenter.JobInfo.StructureType == StructureType.River
 					|| m_Data.DataCenter.JobInfo.StructureType == StructureType.Road)
 				{
 					return true;

@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.AppCmn;
 using ObveDex.Mobile.AppCmn.DataEdit;
-using ObveDex.Mobile.Cad.CadControl;
-using ObveDex.Mobile.Cad.CadDraw;
+using static ObveDex.Mobile.Cad.CadControl;
+using static ObveDex.Mobile.App.CadDraw;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DataExchange;
 using ObveDex.Mobile.SharedData;
@@ -402,7 +402,7 @@ namespace ObveDex.Mobile.App
                     base.Text = Properties.Resources.View_Title_LineCircle;
                     // When the line is given by start and end points, the centre is labelled P3,
                     // and otherwise it is labelled P2.
-                    if (m_Data.CogoWay1 == CogoWay.ByStartEnd)
+                    if (m_Data.CogoWay1 == CogoWay.Coordinate)
                     {
                         // " 中心点(P3) : " 
                         this.label_C1.Text = AppResources.ConvertColon(Properties.Resources.View_CenterP3);

@@ -3,7 +3,6 @@ using ObveDex.Mobile.Cad;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DataCenter;
 using ObveDex.Mobile.Common.Calculation;
-using ObveDex.Mobile.Common.ExtensionMethod;
 
 namespace ObveDex.Mobile.App
 {
@@ -132,17 +131,17 @@ namespace ObveDex.Mobile.App
             DrawPoint(CoordP1);
             // When line 1 is given by a point and bearing, P2 is not a real point, so only P1 is
             // marked and the line uses AngleP2.
-            if (m_Data.CogoWay1 == CogoWay.MethodCoord)
+            if (m_Data.CogoWay1 == CogoWay.Coordinate)
             {
                 DrawPoint(CoordP2);
             }
             DrawPoint(CoordP3);
-            if (m_Data.CogoWay2 == CogoWay.MethodCoord)
+            if (m_Data.CogoWay2 == CogoWay.Coordinate)
             {
                 DrawPoint(CoordP4);
             }
-            m_LineEntity1 = (m_Data.CogoWay1 == CogoWay.MethodCoord) ? DrawLine(CoordP1, CoordP2, m_LineEntity1) : DrawLine(CoordP1, Ang1, m_LineEntity1);
-            m_LineEntity2 = (m_Data.CogoWay2 == CogoWay.MethodCoord) ? DrawLine(CoordP3, CoordP4, m_LineEntity2) : DrawLine(CoordP3, Ang2, m_LineEntity2);
+            m_LineEntity1 = (m_Data.CogoWay1 == CogoWay.Coordinate) ? DrawLine(CoordP1, CoordP2, m_LineEntity1) : DrawLine(CoordP1, Ang1, m_LineEntity1);
+            m_LineEntity2 = (m_Data.CogoWay2 == CogoWay.Coordinate) ? DrawLine(CoordP3, CoordP4, m_LineEntity2) : DrawLine(CoordP3, Ang2, m_LineEntity2);
         }
 
         /// <summary>
@@ -160,12 +159,12 @@ namespace ObveDex.Mobile.App
             Distance Rad1 = m_Data.Radius1;
 
             DrawPoint(CoordLine1);
-            if (m_Data.CogoWay1 == CogoWay.MethodCoord)
+            if (m_Data.CogoWay1 == CogoWay.Coordinate)
             {
                 DrawPoint(CoordLine2);
             }
             DrawPoint(CoordCirle1);
-            m_LineEntity1 = (m_Data.CogoWay1 == CogoWay.MethodCoord) ? DrawLine(CoordLine1, CoordLine2, m_LineEntity1) : DrawLine(CoordLine1, Ang1, m_LineEntity1 );
+            m_LineEntity1 = (m_Data.CogoWay1 == CogoWay.Coordinate) ? DrawLine(CoordLine1, CoordLine2, m_LineEntity1) : DrawLine(CoordLine1, Ang1, m_LineEntity1 );
             m_CircleEntity1 = DrawCircle(CoordCirle1, Rad1,m_CircleEntity1);
         }
 
@@ -200,12 +199,12 @@ namespace ObveDex.Mobile.App
             Angle Ang1 = m_Data.AngleP2;
 
             DrawPoint(CoordP1);
-            if (m_Data.CogoWay1 == CogoWay.MethodCoord)
+            if (m_Data.CogoWay1 == CogoWay.Coordinate)
             {
                 DrawPoint(CoordP2);
             }
             DrawPoint(CoordP3);
-            m_LineEntity1 = (m_Data.CogoWay1 == CogoWay.MethodCoord) ? DrawLine(CoordP1, CoordP2, m_LineEntity1) : DrawLine(CoordP1, Ang1, m_LineEntity1);
+            m_LineEntity1 = (m_Data.CogoWay1 == CogoWay.Coordinate) ? DrawLine(CoordP1, CoordP2, m_LineEntity1) : DrawLine(CoordP1, Ang1, m_LineEntity1);
 
             // The perpendicular needs the base line's direction; if the base line could not be
             // drawn, no perpendicular is drawn.

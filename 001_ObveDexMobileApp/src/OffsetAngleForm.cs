@@ -284,7 +284,7 @@ namespace ObveDex.Mobile.App
         {
             comboBox_Angle.SetRoundDecimalMax();
 
-            if (m_Data.AngleWay == AngleWayType.Normal)
+            if (m_Data.AngleWay == AngleWay.HA)
             {
                 // Read Stack
                 comboBox_Angle.ReadStack(Cogo.StackAngle, (Angle)0d);
@@ -322,7 +322,7 @@ namespace ObveDex.Mobile.App
         private void SetBitmapAndMsg()
         {
             // Message : AngPoint
-            if (m_Data.AngleWay == AngleWayType.Normal)
+            if (m_Data.AngleWay == AngleWay.HA)
             {
                 label_Angle.Text = AppResources.ConvertColon(Properties.Resources.View_AngleHA);
             }

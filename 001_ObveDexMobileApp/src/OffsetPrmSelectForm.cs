@@ -307,7 +307,7 @@ namespace ObveDex.Mobile.App
                 if (this.m_StakeoutPtIcon == null)
                 {
                     this.m_StakeoutPtIcon
-                        = this.m_CadDraw.DrawIcon(RoadManager.IconType.s_TiltHeight_1, center);
+                        = this.m_CadDraw.DrawIcon(IconType.s_TiltHeight_1, center);
                 }
                 else
                 {
@@ -395,7 +395,7 @@ namespace ObveDex.Mobile.App
             this.comboBox_Height = new ObveDex.Mobile.UIParts.ComboBoxDistance(this.components);
             this.comboBox_Slope = new ObveDex.Mobile.UIParts.ComboBoxDistance(this.components);
             this.xSectionCadControl = new ObveDex.Mobile.App.XSectionCadControl();
-            this.cadButtonControl = new ObveDex.Mobile.UIParts.CadButtonControl();
+            this.cadButtonControl = new ObveDex.Mobile.App.CadButtonControl();
             this.panel_Top.SuspendLayout();
             this.panel_Bottom.SuspendLayout();
             this.panel_Button.SuspendLayout();
@@ -494,7 +494,7 @@ namespace ObveDex.Mobile.App
             // 
             // cadButtonControl
             // 
-            this.cadButtonControl.ButtonType = ObveDex.Mobile.UIParts.CadButtonControl.CadButtonType.DispDisp;
+            this.cadButtonControl.ButtonType = ObveDex.Mobile.App.CadButtonControl.CadButtonType.DispDisp;
             this.cadButtonControl.CadControl = this.xSectionCadControl;
             this.cadButtonControl.DisplayRateVisible = false;
             resources.ApplyResources(this.cadButtonControl, "cadButtonControl");

@@ -24,7 +24,7 @@ namespace ObveDex.Mobile.App
         uint m_package;
         private DataCenter m_dc;
         private string m_path = string.Empty;
-        private string m_tmpPathForZModem;
+        private string m_tmpPathForZModem = Path.GetTempPath();
         DBConnection m_Connection;
         private JobInfo m_JobInfo;
         private const string m_xmlExt = ".xml";

@@ -24,7 +24,7 @@ namespace ObveDex.Mobile.App
         ImportFormat m_format;
         bool m_timerEnable = true;
         bool m_backgroundWorkerStarted = false;
-        DataExchange m_DataExchange = new DataExchange();
+        DataExchange.DataExchange m_DataExchange = new DataExchange.DataExchange();
         internal delegate void ImportProgressFinalizeHandler(List<ErrorInfo> ErrorInfoList);
         internal event ImportProgressFinalizeHandler ImportProgressFinalizeEvent;
 

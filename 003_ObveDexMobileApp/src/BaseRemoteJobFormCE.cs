@@ -311,7 +311,7 @@ namespace ObveDex.Mobile.App
             try {
                 // Menu is rebuilt on each mouse press so it matches the current selection before
                 // the right-click menu opens.
-                this.RemoteData.SetContextMenu(this.listViewCE, this.contextMenuStrip);
+                RemoteData.SetContextMenu(this.listViewCE, this.contextMenuStrip);
             } catch (Exception ex) {
                 ExceptionMessage.Show(ex);
             }
@@ -418,7 +418,7 @@ namespace ObveDex.Mobile.App
 			this.button_Folder = new System.Windows.Forms.Button();
 			this.label_CESize = new System.Windows.Forms.Label();
 			this.progressBar_CESize = new System.Windows.Forms.ProgressBar();
-			this.listViewCE = new ObveDex.Mobile.UIParts.BaseListView(this.components);
+			this.listViewCE = new BaseListView(this.components);
 			this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.toolStripMenuItem_CopyToPC = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem_EditCE = new System.Windows.Forms.ToolStripMenuItem();

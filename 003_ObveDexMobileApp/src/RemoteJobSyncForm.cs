@@ -78,23 +78,23 @@ namespace ObveDex.Mobile.App
         private void SelectCurrentJob()
         {
             // With no current job name there is nothing to select, so the list stays as loaded.
-            if (this.JobInfoPrmIO.JobName.Length == 0) return;
+            if (JobInfoPrmIO.JobName.Length == 0) return;
 
             // The PC path is rebuilt from the current folder and job name with the ".moj"
             // extension, then upper-cased so the comparison with the stored full path ignores
             // case; a job that lives in another folder is therefore not selected.
-            string jobfilepath = Path.Combine(this.FullPathPC, this.JobInfoPrmIO.JobName) + ".moj";
+            string jobfilepath = Path.Combine(this.FullPathPC, JobInfoPrmIO.JobName) + ".moj";
             jobfilepath = jobfilepath.ToUpper();
 
             // Both sides are upper-cased because Windows paths are case-insensitive; for example
             // "C:\Data\Job1.moj" and "c:\data\JOB1.MOJ" match.
-            if (this.JobInfoPrmIO.JobFullPath.ToUpper() == jobfilepath)
+            if (JobInfoPrmIO.JobFullPath.ToUpper() == jobfilepath)
             {
                 for (int i = 0; i < this.listViewPC.Items.Count; i++)
                 {
                     // Item text is compared exactly, with case, against the job name, and only the
                     // first match is scrolled to.
-                    if (this.listViewPC.Items[i].Text == this.JobInfoPrmIO.JobName)
+                    if (this.listViewPC.Items[i].Text == JobInfoPrmIO.JobName)
                     {
                         this.listViewPC.ScrollToSelectedItems(i);
                         this.listViewPC.Select();

@@ -23,6 +23,14 @@ namespace ObveDex.Mobile.App
 			File = 0,
 			/// <summary>フォルダ選択</summary>
 			Folder = 1,
+			/// <summary>保存先（フォルダ）の選択</summary>
+			FileSave = 2,
+			/// <summary>開くファイルの選択</summary>
+			Open = 3,
+			/// <summary>読み込むファイルの選択</summary>
+			Input = 4,
+			/// <summary>記憶カード・USB のファイルの選択</summary>
+			CF = 5,
 		}
 
 		/// <summary>FilerPRM</summary>
@@ -106,6 +114,9 @@ namespace ObveDex.Mobile.App
 				switch (FileChoice)
 				{
                     case ChoceType.File:
+                    case ChoceType.Open:
+                    case ChoceType.Input:
+                    case ChoceType.CF:
                         {
                             OpenFileDialog openFile = new OpenFileDialog();
                             openFile.FileName = m_Prm.FileName;
@@ -128,6 +139,7 @@ namespace ObveDex.Mobile.App
                             break;
                         }
                     case ChoceType.Folder:
+                    case ChoceType.FileSave:
                     default:
                         {
                             FolderBrowserDialog selectDirectory = new FolderBrowserDialog();

@@ -452,7 +452,7 @@ namespace ObveDex.Mobile.App
 		/// <param name="sortItem">sortItem</param>
 		protected void Sort(List<CoordinateAllList> data, SortPrmSettingsForm.SortItemData sortItem)
 		{
-			if (sortItem.SortType == SortTypes.ID)
+			if (sortItem.SortType == SortPrmSettingsForm.SortType.CoordID)
 			{
 				// For center points, the ID sort orders by cumulative distance instead of CoordID.
 				// SortOrder true gives descending distance here.

@@ -42,7 +42,7 @@ namespace ObveDex.Mobile.App
             this.label_XSecTitle = new System.Windows.Forms.Label();
             this.label_NameTitle = new System.Windows.Forms.Label();
             this.label_NameText = new System.Windows.Forms.Label();
-            this.listView = new ObveDex.Mobile.UIParts.BaseListView(this.components);
+            this.listView = new BaseListView(this.components);
             this.roadCadControl = new ObveDex.Mobile.App.RoadCadControl();
             this.cadButtonControl = new ObveDex.Mobile.App.CadButtonControl();
             this.panel_Top.SuspendLayout();
@@ -194,7 +194,7 @@ namespace ObveDex.Mobile.App
         #endregion
 
         #region ■[Control]
-        private ObveDex.Mobile.UIParts.BaseListView listView;
+        private BaseListView listView;
 
         private RoadCadControl roadCadControl;
         private CadButtonControl cadButtonControl;

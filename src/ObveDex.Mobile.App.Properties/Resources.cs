@@ -31,6 +31,7 @@ namespace ObveDex.Mobile.App.Properties {
         internal static string CoordinateGrade3BenchMark => ResourceManager.GetString("CoordinateGrade3BenchMark", resourceCulture);
         internal static string CoordinateGrade3Trypod => ResourceManager.GetString("CoordinateGrade3Trypod", resourceCulture);
         internal static string CoordinateGrade4Trypod => ResourceManager.GetString("CoordinateGrade4Trypod", resourceCulture);
+        internal static string EditOrderItemBlank => ResourceManager.GetString("EditOrderItemBlank", resourceCulture);
         internal static string ErrMes_NotStart => ResourceManager.GetString("ErrMes_NotStart", resourceCulture);
         internal static string Err_CodeLength_Over => ResourceManager.GetString("Err_CodeLength_Over", resourceCulture);
         internal static string Err_ExportCommFailure => ResourceManager.GetString("Err_ExportCommFailure", resourceCulture);
@@ -130,6 +131,7 @@ namespace ObveDex.Mobile.App.Properties {
         internal static string MenuItem_PointName => ResourceManager.GetString("MenuItem_PointName", resourceCulture);
         internal static string MenuItem_Scale => ResourceManager.GetString("MenuItem_Scale", resourceCulture);
         internal static string MenuItem_XSection => ResourceManager.GetString("MenuItem_XSection", resourceCulture);
+        internal static string MessageCheckEditOrder => ResourceManager.GetString("MessageCheckEditOrder", resourceCulture);
         internal static string MessageCheckInputData => ResourceManager.GetString("MessageCheckInputData", resourceCulture);
         internal static string MessageCodeAdd => ResourceManager.GetString("MessageCodeAdd", resourceCulture);
         internal static string MessageCodeEdit => ResourceManager.GetString("MessageCodeEdit", resourceCulture);

@@ -120,6 +120,32 @@ namespace ObveDex.Mobile.App
 		}
 		#endregion
 
+		#region 杭打ち
+		/// <summary>ジョブの座標の杭打ち情報</summary>
+		public static List<CoordSOInfo> GetCoordSOInfoList(DataCenter dc)
+		{
+			return CoordSOInfo.GetListFromDB(dc.DBConnection);
+		}
+
+		/// <summary>座標の杭打ち情報（無ければ null）</summary>
+		public static CoordSOInfo GetCoordSOInfo(DataCenter dc, SurveyCoordinate coord)
+		{
+			return GetCoordSOInfoList(dc).Find(info => info.CoordID == coord.CoordID);
+		}
+
+		/// <summary>杭打ち情報の座標</summary>
+		public static SurveyCoordinate GetSOCoordinate(DataCenter dc, CoordSOInfo info)
+		{
+			return SearchCoordinateByID(dc, info.CoordID);
+		}
+
+		/// <summary>杭打ち情報をデータベースへ書く</summary>
+		public static void SetCoordSOInfo(DataCenter dc, CoordSOInfo info)
+		{
+			CoordSOInfo.UpdateToDB(dc, info);
+		}
+		#endregion
+
 		#region 判定・変換
 		/// <summary>座標種別が指定のビットのどれかを持つか</summary>
 		public static bool CheckPointTypeT(int type, int mask)

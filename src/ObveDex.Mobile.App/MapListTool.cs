@@ -9,6 +9,25 @@ namespace ObveDex.Mobile.App
 	internal static class MapListTool
 	{
 		/// <summary>
+		/// 座標一覧の行の画像の番号(BaseListForm の画像の順: 0 座標、1 BM、2 CP、3 PI、4 要素点、5 中間点)
+		/// </summary>
+		/// <param name="pointType">座標の PointType</param>
+		/// <param name="pointTypeT">一覧の区分(BaseListForm.CoordinateAllList の PointTypeT 定数)</param>
+		/// <returns>画像の番号</returns>
+		internal static int ConvertImageIndex(int pointType, int pointTypeT)
+		{
+			switch (pointTypeT)
+			{
+				case 2: return 1;    // 水準点
+				case 1: return 2;    // 制御点
+				case 8: return 3;    // PI
+				case 4: return 4;    // 要素点
+				case 16: return 5;   // 中間点
+				default: return 0;
+			}
+		}
+
+		/// <summary>
 		/// 点の種類(CoordinateControl.PointType)の地図上の記号。知らない種類は黒い十字。
 		/// </summary>
 		/// <param name="type">点の種類</param>

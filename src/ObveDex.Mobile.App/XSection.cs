@@ -36,6 +36,12 @@ namespace ObveDex.Mobile.App
 		/// <summary>構成線</summary>
 		public List<DbBuildForm> BuildForm { get; set; }
 
+		/// <summary>最初の構成線のID（構成線が無ければ 0）</summary>
+		public int BuildFormID
+		{
+			get { return BuildForm.Count > 0 ? BuildForm[0].BuildFormID : 0; }
+		}
+
 		/// <summary>構成点</summary>
 		public List<ComposedPoint> ComposedPoints { get; set; }
 

@@ -50,7 +50,28 @@ namespace ObveDex.Mobile.Common
 		[DllImport("coredll.dll")]
 		public static extern IntPtr GetCapture();
 
+		[DllImport("coredll.dll", EntryPoint = "SendMessageW")]
+		public static extern int SendMessage(IntPtr hWnd, uint msg, int wParam, int lParam);
+
 		[DllImport("coredll.dll", EntryPoint = "CallWindowProcW")]
 		public static extern int CallWindowProc(IntPtr lpPrevWndFunc, IntPtr hWnd, uint msg, uint wParam, int lParam);
+
+		/// <summary>
+		/// 垂直スクロールバーの幅(ピクセル)
+		/// </summary>
+		public static int ScrollBarWidth
+		{
+			get { return System.Windows.Forms.SystemInformation.VerticalScrollBarWidth; }
+		}
+
+		/// <summary>
+		/// コントロールを置いたフォーム(フォームに置かれていなければ最も外側の親)
+		/// </summary>
+		public static System.Windows.Forms.Control FindForm(System.Windows.Forms.Control control)
+		{
+			System.Windows.Forms.Control owner = control;
+			while (owner.Parent != null) { owner = owner.Parent; }
+			return owner;
+		}
 	}
 }

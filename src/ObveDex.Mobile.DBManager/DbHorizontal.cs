@@ -1,5 +1,6 @@
 namespace ObveDex.Mobile.DBManager
 {
+    using System.Collections.Generic;
     using ObveDex.Mobile.Common;
     using ObveDex.Mobile.DBManager.Tables;
 
@@ -18,6 +19,21 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>How the centre line is given.</summary>
         public HorizontalMethod Method { get; set; }
 
+        /// <summary>Pitch of the numbered stations.</summary>
+        public Distance IntervalMain { get; set; } = DefaultValueRoad.Pitch;
+
+        /// <summary>Sub pitch (SubPitch table), DataEmpty when none.</summary>
+        public Distance IntervalSub { get; set; } = Distance.DataEmpty;
+
+        /// <summary>Direction of the centre line at its start, DataEmpty when not known.</summary>
+        public Angle TangentAngle { get; set; } = Angle.DataEmpty;
+
+        /// <summary>Whether the cumulative distance lies on this centre line (ends included).</summary>
+        public bool IsOnCenterLine(Distance cumulativeDist)
+        {
+            return CumulativeDist <= cumulativeDist && cumulativeDist <= CumulativeDist + Length;
+        }
+
         /// <summary>The centre line of the key; null when none.</summary>
         public static DbHorizontal SearchDB(DBConnection dbConnection, int horizontalID)
         {
@@ -33,7 +49,14 @@ namespace ObveDex.Mobile.DBManager
                 Method = (HorizontalMethod)DbRow.Int(row["Method"]),
                 CumulativeDist = DbRow.Dist(row["CumulativeDist"]),
                 Length = DbRow.Dist(row["Length"]),
+                IntervalSub = SubPitch(dbConnection, row.ID),
             };
+        }
+
+        private static Distance SubPitch(DBConnection dbConnection, int horizontalID)
+        {
+            List<TblSubPitch> rows = TblSubPitch.SearchDB(dbConnection, SqlHelper.CommandHorizontalID(horizontalID));
+            return (rows == null || rows.Count == 0) ? Distance.DataEmpty : DbRow.Dist(rows[0]["Pitch"]);
         }
     }
 }

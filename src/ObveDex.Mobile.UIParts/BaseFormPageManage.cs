@@ -29,6 +29,7 @@ namespace ObveDex.Mobile.UIParts
 		private bool m_HasStartPage;                                               // 開始ページで自分の画面を置き換えたか
 		private Size m_PageSize;                                                   // ページとして Add する前の大きさ
 		private BaseFormPageManage m_StartPage;                                    // 表示前に指定された開始ページ
+		private string m_OwnText;                                                  // ページを表示する前の自分の表題
 
 		/// <summary>
 		/// コンストラクタ
@@ -268,7 +269,11 @@ namespace ObveDex.Mobile.UIParts
 		private void Navigate(BaseFormPageManage page, bool load)
 		{
 			BaseFormPageManage current = Current;
-			if (current != null && current != page)
+			if (current == null)
+			{
+				m_OwnText = this.Text;
+			}
+			else if (current != page)
 			{
 				current.OnDeactivate();
 				current.Visible = false;
@@ -291,6 +296,7 @@ namespace ObveDex.Mobile.UIParts
 			BaseFormPageManage page = Current;
 			if (page == null)
 			{
+				this.Text = m_OwnText;
 				this.Menu = VisibleMenu();
 				this.OnActivated();
 				return;

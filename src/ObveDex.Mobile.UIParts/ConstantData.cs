@@ -16,6 +16,14 @@ namespace ObveDex.Mobile.UIParts
 		}
 
 		/// <summary>
+		/// 距離・座標の丸めの刻み(m)。距離の入力ボックスの表示桁(小数 3 桁)と同じ。
+		/// </summary>
+		public static double DistanceCoordinateRound
+		{
+			get { return 0.001; }
+		}
+
+		/// <summary>
 		/// プログラムのデータ(ダウンロード、エラー記録)のフォルダ: %LOCALAPPDATA%\OBVEDEX\LANDRiV Office
 		/// </summary>
 		public static string AppDownloadPath

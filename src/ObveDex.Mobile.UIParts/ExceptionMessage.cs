@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ObveDex.Mobile.App.Properties;
 
 namespace ObveDex.Mobile.UIParts
 {
@@ -15,7 +14,7 @@ namespace ObveDex.Mobile.UIParts
 		/// <param name="ex">例外</param>
 		public static void Show(Exception ex)
 		{
-			MessageBox.Show(ex.Message, Resources.CommonMessageCaption_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			MesBox.Show(ex.Message, MessageBoxIcon.Error);
 		}
 	}
 }

@@ -1,4 +1,4 @@
-/* Stand-in for Windows CE coredll.dll: GetCapture, the module-name and file-version functions that
+/* Stand-in for Windows CE coredll.dll: GetCapture, SendMessage, the module-name and file-version functions that
  * Win32API declares. Paths come as UTF-16 with backslashes and are read from this machine's
  * file system. The version block is the whole file, led by its length; "\" finds the
  * VS_FIXEDFILEINFO by its signature, as the version resource of a PE file holds it. */
@@ -85,6 +85,12 @@ int VerQueryValueW(const void *block, const uint16_t *sub, void **buffer, unsign
 
 /* No window of this stand-in holds the mouse capture. */
 void *GetCapture(void)
+{
+	return 0;
+}
+
+/* No window of this stand-in handles a message sent to it: it is dropped and 0 returned. */
+int SendMessageW(void *hwnd, unsigned int msg, int wparam, int lparam)
 {
 	return 0;
 }

@@ -32,6 +32,25 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
+		public void Coordinate_AddedThroughTheList_IsStoredReadBackAndDrawnOnItsLayer()
+		{
+			// As MainWindow hooks it: the coordinate list draws through the road CAD control.
+			var cad = new RoadCadControl();
+			cad.InitializeCoordinateLayer(m_Dc);
+			m_Dc.CoordinateControlList.OnDrawCadControl += cad.DrawCoordinate;
+
+			CoordinateControl.AddToDB_Coordinate(m_Dc, new SurveyCoordinate(100.0, 200.0, 10.0, "P1") { Type = PointTypeT.MeasurePoint });
+
+			CadEntity drawn = Assert.Single(m_Dc.CoordinateControlList.CadEntities);
+			Assert.Equal("CoordinateUDF", drawn.Layer);
+
+			m_Dc.CoordinateControlList.InitialCoordinate(m_Dc, false);
+			DbCoordinate read = Assert.Single(m_Dc.CoordinateControlList.ListUDF);
+			Assert.Equal("P1", read.PointCtrl.PointName);
+			Assert.Equal(200.0, (double)read.CoordValue.E, 6);
+		}
+
+		[Fact]
 		public void StationAndOffset_AreComputedOnTheJobsAlignment()
 		{
 			// A straight of 100 m northwards, then a right-hand arc of radius 100 m over a quarter turn.

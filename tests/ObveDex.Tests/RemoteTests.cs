@@ -1,8 +1,14 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using ObveDex.Mobile.App;
+using ObveDex.Mobile.UIParts;
 using Xunit;
+using TypeInit = ObveDex.Mobile.App.BaseRemoteJobForm.TypeInit;
+using TypeExt = ObveDex.Mobile.App.BaseRemoteJobForm._TypeExt;
 
 namespace ObveDex.Tests
 {
@@ -10,8 +16,168 @@ namespace ObveDex.Tests
 	/// Field controller and update check (U5, S7, S8): the device is a folder of this machine
 	/// (RAPI_DEVICE_ROOT, read by the rapi.dll stand-in); the forms are shown for real (Xvfb).
 	/// </summary>
-	public class RemoteTests
+	[Collection("WinForms")]
+	public class RemoteTests : IDisposable
 	{
+		private readonly string m_Device = Path.Combine(Path.GetTempPath(), "h10-device-" + Guid.NewGuid().ToString("N"));
+		private readonly string m_PC = Path.Combine(Path.GetTempPath(), "h10-pc-" + Guid.NewGuid().ToString("N"));
+		private readonly string m_Job = "job" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		private readonly string m_OldPath = JobInfoPrmIO.JobPath, m_OldJob = JobInfoPrmIO.JobFullPath;
+
+		public RemoteTests()
+		{
+			Directory.CreateDirectory(Path.Combine(m_Device, "My Documents", "LANDRiV"));
+			Directory.CreateDirectory(m_PC);
+			File.WriteAllText(PC(".moj"), "job database " + m_Job);
+			File.WriteAllText(PC(".log"), "job log " + m_Job);
+			Environment.SetEnvironmentVariable("RAPI_DEVICE_ROOT", m_Device);
+			JobInfoPrmIO.JobPath = m_PC;
+			JobInfoPrmIO.JobFullPath = string.Empty;
+			JobInfoPrmIO.JobCEPath = "\\My Documents\\LANDRiV";
+		}
+
+		public void Dispose()
+		{
+			JobInfoPrmIO.JobPath = m_OldPath;
+			JobInfoPrmIO.JobFullPath = m_OldJob;
+			Directory.Delete(m_Device, true);
+			Directory.Delete(m_PC, true);
+		}
+
+		private string PC(string ext) { return Path.Combine(m_PC, m_Job + ext); }
+
+		private string Device(string ext) { return Path.Combine(m_Device, "My Documents", "LANDRiV", m_Job + ext); }
+
+		private static T Field<T>(object form, string name)
+		{
+			for (Type t = form.GetType(); ; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+				if (f != null) return (T)f.GetValue(form);
+			}
+		}
+
+		private static void Call(object form, string name, params object[] args)
+		{
+			for (Type t = form.GetType(); ; t = t.BaseType)
+			{
+				MethodInfo m = t.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+				if (m != null) { m.Invoke(form, args); return; }
+			}
+		}
+
+		private static void Select(ListView list, string text)
+		{
+			foreach (ListViewItem item in list.Items) item.Selected = item.Text == text;
+			Assert.Single(list.SelectedItems.Cast<ListViewItem>());
+		}
+
+		// Shows the sync form and runs the action once the device has connected (its list is enabled).
+		private static void ShowConnected(RemoteJobSyncForm form, Action action)
+		{
+			form.Shown += (s, e) =>
+			{
+				try
+				{
+					ListView ce = Field<ListView>(form, "listViewCE");
+					for (int i = 0; i < 500 && !ce.Enabled; i++) { Application.DoEvents(); Thread.Sleep(20); }
+					if (!ce.Enabled) { var rc = Field<RemoteControl>(form, "remoteControl"); string d = ""; foreach (var f in typeof(RemoteControl).GetFields(BindingFlags.NonPublic|BindingFlags.Instance)) d += f.Name + "=" + (f.GetValue(rc) is System.Collections.ICollection c ? c.Count.ToString() : f.GetValue(rc)) + " "; d += " handle=" + form.IsHandleCreated + " state=" + rc.ConnectionState + " env=" + Environment.GetEnvironmentVariable("RAPI_DEVICE_ROOT") + " exists=" + Directory.Exists(Environment.GetEnvironmentVariable("RAPI_DEVICE_ROOT")); Assert.True(false, d); }
+					action();
+				}
+				finally { form.Close(); }
+			};
+			form.ShowDialog();
+		}
+
+		[Fact]
+		public void JobSyncedToTheDeviceAndBackIsEqual()
+		{
+			byte[] moj = File.ReadAllBytes(PC(".moj")), log = File.ReadAllBytes(PC(".log"));
+			using (var form = new RemoteJobSyncForm(new RemoteData()))
+			{
+				ShowConnected(form, () =>
+				{
+					Select(Field<ListView>(form, "listViewPC"), m_Job);
+					Field<Button>(form, "button_ToCE").PerformClick();
+					Assert.Equal(moj, File.ReadAllBytes(Device(".moj")));
+					Assert.Equal(log, File.ReadAllBytes(Device(".log")));
+
+					File.Delete(PC(".moj"));
+					File.Delete(PC(".log"));
+					Select(Field<ListView>(form, "listViewCE"), m_Job);
+					Field<Button>(form, "button_ToPC").PerformClick();
+				});
+			}
+			Assert.Equal(moj, File.ReadAllBytes(PC(".moj")));
+			Assert.Equal(log, File.ReadAllBytes(PC(".log")));
+		}
+
+		[Fact]
+		public void JobDeletedOnThePCGoesToTheRecycleFolderAndIsRestored()
+		{
+			byte[] moj = File.ReadAllBytes(PC(".moj"));
+			string recycle = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "LANDRiV Office", "System", "Recycle");
+			var data = new RemoteData();
+			using (var form = new RemoteJobSyncForm(data))
+			{
+				ShowConnected(form, () =>
+				{
+					BaseListView pc = Field<BaseListView>(form, "listViewPC");
+					Select(pc, m_Job);
+					// The .moj and .log get their recycle names one after the other, to the second.
+					while (DateTime.Now.Millisecond > 500) Thread.Sleep(10);
+					Call(form, "DeleteModule", TypeInit.PC, TypeExt.MOJ, pc);
+					Assert.False(File.Exists(PC(".moj")) || File.Exists(PC(".log")));
+					Assert.Equal(2, Directory.GetFiles(recycle, "*@PC@" + m_Job + ".*").Length);
+
+					using (var bin = new RemoteJobRecycleForm(data, pc, Field<BaseListView>(form, "listViewCE")))
+					{
+						bin.Shown += (s, e) =>
+						{
+							Select(Field<ListView>(bin, "listView"), m_Job);
+							Call(bin, "menuItem_RecycleToPC_Click", bin, EventArgs.Empty);
+							bin.Close();
+						};
+						bin.ShowDialog(form);
+					}
+				});
+			}
+			Assert.Equal(moj, File.ReadAllBytes(PC(".moj")));
+			Assert.True(File.Exists(PC(".log")));
+			Assert.Empty(Directory.GetFiles(recycle, "*@PC@" + m_Job + ".*"));
+		}
+
+		[Fact]
+		public void SendingTheCurrentJobWithNoDeviceConnectedIsReported()
+		{
+			Environment.SetEnvironmentVariable("RAPI_DEVICE_ROOT", m_Device + "-absent");
+			string shown = null;
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+				{
+					shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+					box.DialogResult = DialogResult.OK;
+				}
+			};
+			bool test = MesBox.IsTest;
+			MesBox.IsTest = false;
+			timer.Start();
+			try
+			{
+				using (var form = new BaseRemoteJobForm())
+				{
+					form.SendCurrentJob(null);
+				}
+			}
+			finally
+			{
+				timer.Dispose();
+				MesBox.IsTest = test;
+			}
+			Assert.Equal(ObveDex.Mobile.App.Properties.Resources.WarMes_ConnectToCE, shown);
+		}
 		// A program list; the server's also lists another program first.
 		private static string Xml(string name, string series, string version, bool server = true)
 		{

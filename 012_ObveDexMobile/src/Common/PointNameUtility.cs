@@ -6,6 +6,16 @@ namespace ObveDex.Mobile.Common
     public class PointNameUtility
     {
         /// <summary>
+        /// 点名を1つインクリメントします。
+        /// </summary>
+        /// <param name="input">文字列</param>
+        /// <returns>変換した文字列</returns>
+        public static string IncrementPointName(string input)
+        {
+            return IncrementPointName(input, 1);
+        }
+
+        /// <summary>
         /// 点名を指定された数値に従いインクリメントします。
         /// </summary>
         /// <param name="input">文字列</param>

@@ -9,6 +9,11 @@ namespace ObveDex.Mobile.DBManager
     public enum JobType
     {
         /// <summary>
+        /// 種別のない通常のジョブ（事務所で新規作成したジョブ）
+        /// </summary>
+        JobTypeNone = -1,
+
+        /// <summary>
         /// TSForm2006
         /// </summary>
         TSForm2006 = 0,
@@ -16,7 +21,37 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>
         /// Muramasa
         /// </summary>
-        Muramasa = 1
+        Muramasa = 1,
+
+        /// <summary>
+        /// TSForm2006 形式のCSVを入出力するジョブ
+        /// </summary>
+        NTS_CSV = TSForm2006,
+
+        /// <summary>
+        /// TSForm2006 互換のジョブ
+        /// </summary>
+        TsFormaCompatible = TSForm2006,
+
+        /// <summary>
+        /// Muramasa 形式のCSVを入出力するジョブ
+        /// </summary>
+        Muramasa_CSV = Muramasa,
+
+        /// <summary>
+        /// 道路（路線）を扱うジョブ
+        /// </summary>
+        Norma = 2,
+
+        /// <summary>
+        /// 観測のジョブ
+        /// </summary>
+        Survey = 3,
+
+        /// <summary>
+        /// 観測の副ジョブ（成果データも出力する）
+        /// </summary>
+        Sub = 4
     }
 
     /// <summary>
@@ -32,7 +67,12 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>
         /// 左回転（反時計回り）
         /// </summary>
-        CCW = 1
+        CCW = 1,
+
+        /// <summary>
+        /// 左回転（CCW）
+        /// </summary>
+        Left = CCW
     }
 
     /// <summary>
@@ -241,6 +281,7 @@ namespace ObveDex.Mobile.DBManager
         IPAngDist = 1,   // IP角度距離
         BearingDist = 2,   // 方向角及び距離
         Element = 3,   // 要素
+        Function = 4,   // 要素をIPから未計算（取込直後、中心線計算で要素にする）
 
     }
 
@@ -272,7 +313,10 @@ namespace ObveDex.Mobile.DBManager
     {
         StraightLine = 0,  // 直線
         CurveLine = 1,  // 円弧
-        ClothoidCurveLine = 2   // クロソイド
+        ClothoidCurveLine = 2,   // クロソイド
+        Straight = StraightLine,   // 直線
+        CircularCurve = CurveLine,   // 円弧
+        Clothoid = ClothoidCurveLine   // クロソイド
     }
 
     /// <summary>

@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ObveDex.Mobile.App;
+using ObveDex.Mobile.Common;
+using ObveDex.Mobile.DataExchange;
+using ObveDex.Mobile.DataExchange.Context;
+using ObveDex.Mobile.DBManager;
+using Xunit;
+
+namespace ObveDex.Tests
+{
+	/// <summary>
+	/// Data export and import through the engine calls ExportProgressForm and ImportProgressForm make:
+	/// coordinates out of a job and into a new one in each coordinate format, a malformed line reported,
+	/// and a road file giving the road model.
+	/// </summary>
+	public class DataExchangeTests : IDisposable
+	{
+		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexDx" + Guid.NewGuid().ToString("N"));
+		private readonly List<DBConnection> m_Jobs = new List<DBConnection>();
+
+		public DataExchangeTests()
+		{
+			Directory.CreateDirectory(m_Dir);
+		}
+
+		public void Dispose()
+		{
+			m_Jobs.ForEach(job => job.Close());
+			Directory.Delete(m_Dir, true);
+		}
+
+		[Theory]
+		[InlineData(ExportFormat.CSVCoordinate, ImportFormat.CSV)]
+		[InlineData(ExportFormat.SIMACoordinate, ImportFormat.SIMA_Coordinate)]
+		[InlineData(ExportFormat.APA, ImportFormat.APA)]
+		public void Coordinates_ExportedAndImportedIntoANewJob_KeepTheirValues(ExportFormat exportFormat, ImportFormat importFormat)
+		{
+			DataCenter dc = NewJob();
+			AddCoordinate(dc.DBConnection, "P1", "K", 12345.678, -2345.5, 10.25);
+			AddCoordinate(dc.DBConnection, "P2", "", -0.001, 99999.999, Distance.DataEmpty);
+			dc.CoordinateControlList.InitialCoordinate(dc, true);
+
+			// As ExportForm fills the parameters before ExportProgressForm runs the export.
+			var param = new DataExchangeParam { FilePath = Path.Combine(m_Dir, "out." + exportFormat), Connection = dc.DBConnection, JobName = "JOB", CoordinateRoundMeter = "0.00001" };
+			CoordinateControlList cc = dc.CoordinateControlList;
+			param.SetGlobalList(cc.ListCC, cc.ListSS, cc.ListUDF, cc.ListCP, cc.ListBM, cc.ListMid, cc.ListEM, cc.ListIP);
+			new DataExchange().Export(param, StreamType.File, exportFormat, (done, next) => { }, enable => { });
+
+			DataCenter job2 = NewJob();
+			List<ErrorInfo> errors = Import(job2, param.FilePath, importFormat);
+
+			Assert.Empty(errors);
+			List<DbCoordinate> read = DbCoordinate.GetListFromDB(job2.DBConnection);
+			Assert.Equal(new[] { "P1", "P2" }, read.ConvertAll(c => c.PointCtrl.PointName));
+			List<DbCoordinate> written = DbCoordinate.GetListFromDB(dc.DBConnection);
+			for (int i = 0; i < 2; i++)
+			{
+				Assert.Equal(written[i].CoordValue, read[i].CoordValue);
+				Assert.Equal(written[i].PointCtrl.FCode ?? string.Empty, read[i].PointCtrl.FCode ?? string.Empty);
+			}
+		}
+
+		[Fact]
+		public void MalformedLine_IsReportedThroughErrorInfo_AndTheRestImported()
+		{
+			DataCenter dc = NewJob();
+			string path = Path.Combine(m_Dir, "in.csv");
+			File.WriteAllLines(path, new[] { "A1,1.0,2.0,3.0,", "A2,north,2.0,3.0,", "A3,4.0,5.0,,C" });
+
+			List<ErrorInfo> errors = Import(dc, path, ImportFormat.CSV);
+
+			ErrorInfo error = Assert.Single(errors);
+			Assert.Equal("A2", error.PointName);
+			Assert.Equal(2, error.LineNumber);
+			Assert.Equal(DataExchangeException.DeExceptionID.FormatError, error.id);
+			Assert.Equal(new[] { "A1", "A3" }, DbCoordinate.GetListFromDB(dc.DBConnection).ConvertAll(c => c.PointCtrl.PointName));
+		}
+
+		[Fact]
+		public void SimaRoad_Imported_GivesTheRoadModel()
+		{
+			DataCenter dc = NewJob();
+			string path = Path.Combine(m_Dir, "road.sim");
+			// A 90 degree right turn at IP1 with a radius of 50 m: X is north, Y is east.
+			File.WriteAllLines(path, new[] { "G00,03,JOB,", "A00,", "A01,1,BP,0.0,0.0,,", "A01,2,IP1,100.0,0.0,,", "A01,3,EP,100.0,100.0,,", "A99,",
+				"D00,1,R1,0.0,", "D01,1,BP,0,,,", "D01,2,IP1,50,,,", "D01,3,EP,0,,,", "D99," });
+
+			Assert.Empty(Import(dc, path, ImportFormat.SIMA_Road));
+
+			// As ImportForm completes a road imported with its elements still to compute.
+			List<DbAlignment> alignments = DbAlignment.GetAlignmentListFromDB(dc.DBConnection);
+			DbHorizontal horizontal = DbHorizontal.SearchDB(dc.DBConnection, alignments[alignments.Count - 1].AlignmentID);
+			Assert.Equal(HorizontalMethod.Function, horizontal.Method);
+			CenterLine centerLine = new CenterLine(dc, horizontal, new BaseListView());
+			CenterLineData data = centerLine.CenterLineData;
+			centerLine.InitialListViewData();
+			data.Method = HorizontalMethod.Function;
+			CenterLineData.CalcCenterLine(data, false);
+
+			dc.Horizontal = DbHorizontal.SearchDB(dc.DBConnection, horizontal.HorizontalID);
+			Assert.Equal(HorizontalMethod.IPCoord, dc.Horizontal.Method);
+			List<DbGmElement> elements = DbGmElement.GetGmElementListFromDB(dc.DBConnection, horizontal.HorizontalID);
+			Assert.Equal(new List<LineElementType> { LineElementType.StraightLine, LineElementType.CurveLine, LineElementType.StraightLine }, elements.ConvertAll(e => e.LineType));
+			Assert.Equal(DirectionType.CW, elements[1].Direction);
+			Assert.Equal(50.0 + Math.PI * 25.0, (double)elements[2].CumulativeDist, 6);
+			Assert.Equal(100.0 + Math.PI * 25.0, (double)dc.Horizontal.Length, 6);
+
+			dc.CoordinateControlList.InitialCoordinate(dc, false);
+			RoadPosition onArc = RoadCalc.CalcCoordinate(dc, 50.0 + Math.PI * 12.5, 0.0);
+			Assert.Equal(50.0 + 50.0 * Math.Sin(Math.PI / 4), (double)onArc.OffsetCoord.N, 3);
+			Assert.Equal(50.0 - 50.0 * Math.Cos(Math.PI / 4), (double)onArc.OffsetCoord.E, 3);
+		}
+
+		private DataCenter NewJob()
+		{
+			var dc = new DataCenter();
+			dc.DBConnection = DBConverter.CreateDB(Path.Combine(m_Dir, "job" + m_Jobs.Count + ".moj"), DBConnection.DataBaseType.SQLight);
+			m_Jobs.Add(dc.DBConnection);
+			return dc;
+		}
+
+		private static void AddCoordinate(DBConnection job, string name, string code, Distance n, Distance e, Distance z)
+		{
+			var coord = new DbCoordinate { CoordValue = new Coordinate(n, e, z) };
+			coord.PointCtrl.PointName = name;
+			coord.PointCtrl.FCode = code;
+			coord.AddToDB(job);
+		}
+
+		/// <summary>As ImportProgressForm runs the import, collecting the rejected lines.</summary>
+		private static List<ErrorInfo> Import(DataCenter dc, string path, ImportFormat format)
+		{
+			var errors = new List<ErrorInfo>();
+			var param = new DataExchangeParam { FilePath = path, Connection = dc.DBConnection };
+			var dx = new DataExchange();
+			dx.DataExchangeFinalizeEvent += new DataExchangeFinalizeHandler(list => errors.AddRange(list));
+			dx.Import(param, StreamType.File, format, new ProgressReportDelegate((done, next) => { }), new ProgressTimerEnableDelegate(enable => { }));
+			return errors;
+		}
+	}
+}

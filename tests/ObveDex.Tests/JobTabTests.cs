@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Windows.Forms;
+using ObveDex.Mobile.App;
+using ObveDex.Mobile.AppCmn.JobManager;
+using ObveDex.Mobile.AppCmn.RoadManager;
+using ObveDex.Mobile.Common;
+using ObveDex.Mobile.DBManager;
+using ObveDex.Mobile.DBManager.Tables;
+using ObveDex.Mobile.UIParts;
+using Xunit;
+
+namespace ObveDex.Tests
+{
+	/// <summary>
+	/// The survey job tab I (J1 job manager, J2 road, J3 coordinate list, J17 job log) on a data
+	/// center built as MainWindow builds it. Each job runs the calls of its MainMenu_Job entry; the
+	/// forms it opens are shown for real (Xvfb) and driven by a timer.
+	/// </summary>
+	[Collection("WinForms")]
+	public class JobTabTests : IDisposable
+	{
+		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexJob" + Guid.NewGuid().ToString("N"));
+		private readonly Container m_Components = new Container();
+		private readonly RoadCadComponent m_RoadCad;
+		private readonly DataCenter m_Dc;
+		private readonly EventHandler m_SetTitle;
+		private string m_Title;
+
+		public JobTabTests()
+		{
+			Directory.CreateDirectory(m_Dir);
+			MesBox.IsTest = true;
+			RegistryMgr.RegistryRoot = @"Software\ObveDex\JobTabTests\";
+			JobInfoPrmIO.JobPath = m_Dir;
+
+			// MainWindow: the components, the road-data event that sets the title, the job cleared.
+			m_RoadCad = new RoadCadComponent(m_Components);
+			m_Dc = new DataCenterComponent(m_Components).DataCenter;
+			m_SetTitle = (s, e) => m_Title = JobInfoPrmIO.JobName;
+			m_RoadCad.RoadDataSetuped += m_SetTitle;
+			m_Dc.CoordinateControlList.CadControl = m_RoadCad.RoadCadControl;
+			JobManager.Clear(m_Dc);
+			JobInfoPrmIO.WriteCurrentJobKey();
+		}
+
+		public void Dispose()
+		{
+			m_RoadCad.RoadDataSetuped -= m_SetTitle;
+			JobManager.Clear(m_Dc);
+			m_Components.Dispose();
+			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\ObveDex\JobTabTests", false);
+			Directory.Delete(m_Dir, true);
+		}
+
+		[Fact]
+		public void J1_JobManager_CreatesAJobAndSelectsAnExistingOne()
+		{
+			Assert.True(new JobManagerTool(m_Dc).CreateJob("Old"));
+
+			DialogResult created = Run(() => new JobManagerTool(m_Dc).JobManager(true, false), new Driver()
+				.On<JobManagerForm>(f => { f.textBox_NewJob.Text = "New"; Click(f.button_New); }));
+			Assert.Equal(DialogResult.OK, created);
+			Assert.True(File.Exists(Path.Combine(m_Dir, "New.moj")));
+			Assert.Equal("New", m_Title);
+
+			DialogResult opened = Run(() => new JobManagerTool(m_Dc).JobManager(true, false), new Driver()
+				.On<JobManagerForm>(f =>
+				{
+					Assert.Equal(2, f.listView_Job.Items.Count);
+					Assert.Equal("New", f.listView_Job.SelectedItems[0].Text);
+					foreach (ListViewItem item in f.listView_Job.Items)
+					{
+						item.Selected = item.Text == "Old";
+					}
+					Click(f.ButtonOK);
+				}));
+			Assert.Equal(DialogResult.OK, opened);
+			Assert.Equal("Old", JobInfoPrmIO.JobName);
+			Assert.Equal("Old", m_Title);
+			Assert.True(new JobManagerTool(m_Dc).IsSelected_JobInfo());
+			Assert.True(File.Exists(JobInfoPrmIO.LogFileFullPath));
+		}
+
+		[Fact]
+		public void J2_RoadManager_LoadsTheRoadChosen()
+		{
+			new JobManagerTool(m_Dc).CreateJob("Road");
+			TblHorizontal horizontal = new TblHorizontal();
+			horizontal["Name"] = "R1";
+			Assert.True(ColumnTable<TblHorizontal>.AddToDB(m_Dc.DBConnection, new List<TblHorizontal> { horizontal }));
+			TblAlignment alignment = new TblAlignment();
+			alignment["HorizontalID"] = 1;
+			alignment["Name"] = "R1";
+			Assert.True(ColumnTable<TblAlignment>.AddToDB(m_Dc.DBConnection, new List<TblAlignment> { alignment }));
+			m_Title = null;
+
+			JobManagerTool tool = new JobManagerTool(m_Dc);
+			Assert.False(tool.CheckSelected_JobRoad());
+			Assert.True(tool.CheckSelected_JobInfoEx());
+			DialogResult result = Run(() => RoadManager.RoadManagerForm(m_Dc), new Driver()
+				.On<RoadSelectForm>(f => { f.listView_Road.Items[0].Selected = true; Click(f.ButtonOK); }));
+
+			Assert.Equal(DialogResult.OK, result);
+			Assert.Equal("R1", m_Dc.Horizontal.Name);
+			Assert.Equal("Road", m_Title);
+			Assert.True(tool.CheckSelected_JobRoad());
+		}
+
+		[Fact]
+		public void J17_Log_ShowsWhatWasWrittenAndLogsOnAfterwards()
+		{
+			new JobManagerTool(m_Dc).CreateJob("Log");
+			LogRecord record = new LogRecord(m_Dc.LogWriter, m_Dc.CurrentStation);
+			record.LogStart(1);
+			record.LogOutValue(2, "written");
+			record.LogEnd();
+			string shown = null;
+
+			// MainMenu_Job.Log: the writer is closed while the view reads the file, then made again.
+			m_Dc.LogWriter.Close();
+			Run(() => LogView.ShowDialog(JobInfoPrmIO.LogFileFullPath), new Driver()
+				.On<LogView>(f => { shown = f.textBox_Log.Text; Click(f.ButtonOK); }));
+			m_Dc.LogWriter = LogWriter.Create(JobInfoPrmIO.LogFileFullPath);
+			new LogRecord(m_Dc.LogWriter, m_Dc.CurrentStation).LogOutValue(3, "after");
+
+			Assert.Contains("written", shown);
+			Assert.Contains("after", File.ReadAllText(JobInfoPrmIO.LogFileFullPath));
+		}
+
+		[Fact]
+		public void NoJob_EachEntryShowsOneWarningAndOpensNothing()
+		{
+			MesBox.IsTest = false;
+			try
+			{
+				JobManagerTool tool = new JobManagerTool(m_Dc);
+				int boxes = 0;
+				Driver driver = new Driver().On<Form>(f => { boxes++; f.Close(); });
+				Assert.False(Run(() => tool.CheckSelected_JobRoad() ? DialogResult.OK : DialogResult.Cancel, driver) == DialogResult.OK);
+				Assert.Equal(1, boxes);
+				Assert.False(tool.IsSelected_JobInfo());
+				Assert.Equal(string.Empty, JobInfoPrmIO.JobName);
+			}
+			finally
+			{
+				MesBox.IsTest = true;
+			}
+		}
+
+		// Runs the job with the driver going and fails on the driver's error or time-out.
+		private static DialogResult Run(Func<DialogResult> job, Driver driver)
+		{
+			DialogResult result;
+			using (driver)
+			{
+				driver.Start();
+				result = job();
+			}
+			if (driver.Error != null)
+			{
+				throw new Exception("Form step failed", driver.Error);
+			}
+			Assert.True(driver.Left == 0, "Form steps not reached: " + driver.Left);
+			return result;
+		}
+
+		private static void Click(Button button)
+		{
+			button.BeginInvoke((Action)button.PerformClick);
+		}
+
+		private static T Find<T>(Form form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>
+		/// Drives the modal forms of a job from a timer of the test thread: each step runs once the
+		/// last form opened is of its type. A form no step expects, or 20 s gone, is an error: the
+		/// open forms are then closed.
+		/// </summary>
+		private sealed class Driver : IDisposable
+		{
+			private readonly Queue<KeyValuePair<Type, Action<Form>>> m_Steps = new Queue<KeyValuePair<Type, Action<Form>>>();
+			private readonly HashSet<Form> m_Seen = new HashSet<Form>();
+			private readonly Timer m_Timer = new Timer { Interval = 200 };
+			private DateTime m_Limit;
+
+			public Exception Error { get; private set; }
+
+			public int Left
+			{
+				get { return m_Steps.Count; }
+			}
+
+			public Driver On<T>(Action<T> action) where T : Form
+			{
+				m_Steps.Enqueue(new KeyValuePair<Type, Action<Form>>(typeof(T), f => action((T)f)));
+				return this;
+			}
+
+			public void Start()
+			{
+				m_Limit = DateTime.Now.AddSeconds(20);
+				m_Timer.Tick += Tick;
+				m_Timer.Start();
+			}
+
+			public void Dispose()
+			{
+				m_Timer.Dispose();
+			}
+
+			private void Tick(object sender, EventArgs e)
+			{
+				Form last = Application.OpenForms.Count == 0 ? null : Application.OpenForms[Application.OpenForms.Count - 1];
+				if (last == null || !last.Visible)
+				{
+					return;
+				}
+				if (Error == null && DateTime.Now > m_Limit)
+				{
+					Error = new TimeoutException("Open at the time limit: " + last.GetType().Name);
+				}
+				if (Error == null && m_Steps.Count > 0 && m_Steps.Peek().Key.IsInstanceOfType(last))
+				{
+					m_Seen.Add(last);
+					try
+					{
+						m_Steps.Dequeue().Value(last);
+					}
+					catch (Exception ex)
+					{
+						Error = ex;
+					}
+					return;
+				}
+				if (Error == null && !m_Seen.Contains(last) && !(last is MesBoxTimerForm))
+				{
+					Error = new InvalidOperationException("Form no step expects: " + last.GetType().Name + " " + last.Text);
+				}
+				if (Error != null)
+				{
+					last.Close();
+				}
+			}
+		}
+	}
+}
