@@ -440,7 +440,7 @@ namespace ObveDex.Mobile.App
 		{
 			this.components = new System.ComponentModel.Container();
 			this.pictureBox_PC = new System.Windows.Forms.PictureBox();
-			this.listViewPC = new ObveDex.Mobile.UIParts.BaseListView(this.components);
+			this.listViewPC = new ObveDex.Mobile.App.BaseListView(this.components);
 			this.contextMenuStripPC = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.toolStripMenuItem_ToCE = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem_EditPC = new System.Windows.Forms.ToolStripMenuItem();
@@ -635,7 +635,7 @@ namespace ObveDex.Mobile.App
 		#endregion
 
 		private System.Windows.Forms.PictureBox pictureBox_PC;
-		private ObveDex.Mobile.UIParts.BaseListView listViewPC;
+		private ObveDex.Mobile.App.BaseListView listViewPC;
 		private System.Windows.Forms.Label label_PathPC;
 		private System.Windows.Forms.Button button_FolderPC;
 		private System.Windows.Forms.ContextMenuStrip contextMenuStripPC;

@@ -12,7 +12,10 @@ namespace ObveDex.Mobile.App
 		{
 			Arrow,
 			Hand,
-			Grab
+			Grab,
+			// ボタンを押した(つかんだ)・押していない(上下に動かせる)状態。カーソルの資源は無く、矢印になる
+			Down,
+			UpDown
 		}
 
 		/// <summary>

@@ -82,8 +82,9 @@ namespace ObveDex.Mobile.App
 			// 列の個数×単位幅
 			int defaultW = this.ListViewDefaultWidth;
 
-			this.virtualListView.Clear();
-			this.virtualListView.Items.Clear();
+			// The rows are virtual (RetrieveVirtualItem): only the columns are cleared. Mono refuses
+			// Items.Clear on a list in virtual mode.
+			this.virtualListView.Columns.Clear();
 
 			//初期化が必要な項目
 			this.m_InitListViewMode = mode;
@@ -184,7 +185,7 @@ namespace ObveDex.Mobile.App
                     || value == CoordSelectModule.Type.CenterPoint)
                 {
                     // 中心点との切替時だけリストをクリアしてから初期化する
-                    virtualListView.Clear();
+                    virtualListView.Columns.Clear();
                     // 中心点の表示の場合
                     bool mode = value == CoordSelectModule.Type.CenterPoint;
                     InitListView(mode);

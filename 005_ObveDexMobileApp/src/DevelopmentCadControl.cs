@@ -409,7 +409,7 @@ namespace ObveDex.Mobile.App
                 DbCoordBase coordBase = coordList[index];
                 // AddToListAll always appends, so the last element is the one just added, and its
                 // distance is set here.
-                AddToListAll(data, coordBase, (int)BaseListForm.PointType.PointMidEM);
+                AddToListAll(data, coordBase, BaseListForm.CoordinateAllList.PointTypeTElementPnt);
                 data[data.Count - 1].CumulativeDist = coordList[index]._CumulativeDist;
             }
         }
@@ -426,7 +426,7 @@ namespace ObveDex.Mobile.App
                 DbCoordBase coordBase = coordList[index];
                 // Intermediate points read CumulativeDist, while element points read
                 // _CumulativeDist.
-                AddToListAll(data, coordBase, (int)BaseListForm.PointType.PointMid);
+                AddToListAll(data, coordBase, BaseListForm.CoordinateAllList.PointTypeTIntermediatePnt);
                 data[data.Count - 1].CumulativeDist = coordList[index].CumulativeDist;
             }
         }

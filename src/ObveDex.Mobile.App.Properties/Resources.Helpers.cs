@@ -376,6 +376,24 @@ namespace ObveDex.Mobile.App.Properties
 			return coord.Z;
 		}
 
+		/// <summary>測量座標の表示順で1番目の座標値</summary>
+		internal static Distance GetCoordinateFirst(SurveyCoordinate coord)
+		{
+			return GetCoordinateFirst(coord.Coordinate);
+		}
+
+		/// <summary>測量座標の表示順で2番目の座標値</summary>
+		internal static Distance GetCoordinateSecond(SurveyCoordinate coord)
+		{
+			return GetCoordinateSecond(coord.Coordinate);
+		}
+
+		/// <summary>測量座標の3番目の座標値(高さ)</summary>
+		internal static Distance GetCoordinateThird(SurveyCoordinate coord)
+		{
+			return GetCoordinateThird(coord.Coordinate);
+		}
+
 		/// <summary>N 軸のラベル(ラベル表示 0: N、1: X)</summary>
 		private static string LabelN(CoordinatePrmIO prm, bool diff)
 		{

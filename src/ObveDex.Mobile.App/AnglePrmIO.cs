@@ -21,5 +21,13 @@ namespace ObveDex.Mobile.App
 		{
 			V0Direction = (AngleV0Direction)(int)RegistryMgr.GetValue(keyName, RegV0Direction, (int)AngleV0Direction.Zenith);
 		}
+
+		/// <summary>
+		/// 設定書込み
+		/// </summary>
+		public void Write()
+		{
+			RegistryMgr.SetValue(keyName, RegV0Direction, (int)V0Direction);
+		}
 	}
 }

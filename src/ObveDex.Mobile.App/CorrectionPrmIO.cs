@@ -21,5 +21,13 @@ namespace ObveDex.Mobile.App
 		{
 			Meteorological = (int)RegistryMgr.GetValue(keyName, RegMeteorological, 1);
 		}
+
+		/// <summary>
+		/// 設定書込み
+		/// </summary>
+		public void Write()
+		{
+			RegistryMgr.SetValue(keyName, RegMeteorological, Meteorological);
+		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using ObveDex.Mobile.App.Properties;
 using ObveDex.Mobile.AppCmn.JobManager;
 using ObveDex.Mobile.DBManager;
+using ObveDex.Mobile.DBManager.Tables;
 using ObveDex.Mobile.UIParts;
 
 namespace ObveDex.Mobile.App
@@ -155,6 +156,8 @@ namespace ObveDex.Mobile.App
 			}
 			DBConnection connection = new DBConnection();
 			connection.Create(path, DBConnection.DataBaseType.SqlCompact);
+			// 事務所で作るジョブは種別なし
+			new TblJobInfo { Term = "JobType", IntData = (int)JobType.JobTypeNone }.AddToDB(connection);
 			connection.Close();
 			OpenJob(path);
 			return true;

@@ -67,7 +67,7 @@ namespace ObveDex.Mobile.App
         private volatile bool m_Stop;
         private volatile bool m_ThreadStart;
         private bool m_CheckStorage = true;
-        private uint m_LastFree = uint.MaxValue;
+        private long m_LastFree = -1;
 
         /// <summary>
         /// コンストラクタ (監視スレッドを開始する)
@@ -162,7 +162,7 @@ namespace ObveDex.Mobile.App
                             {
                                 m_Level = (int)ConnectionEventType.Disconected;
                                 this.Queue(ConnectionEventType.Disconected);
-                                m_LastFree = uint.MaxValue;
+                                m_LastFree = -1;
                             }
                         }
                     }
@@ -199,17 +199,14 @@ namespace ObveDex.Mobile.App
         /// </summary>
         private void Deliver()
         {
-            while (m_Pending.Count > 0 && !m_Stop && CanRaise(this.ConnectionChanged))
+            ConnectionEventHandler handler = this.ConnectionChanged;
+            while (m_Pending.Count > 0 && !m_Stop && CanRaise(handler))
             {
                 ConnectionEventType type = m_Pending.Dequeue();
                 m_Announce = (int)type;
                 try
                 {
-                    ConnectionEventHandler handler = this.ConnectionChanged;
-                    if (handler != null)
-                    {
-                        handler(this, new ConnectionEventArgs(type));
-                    }
+                    handler(this, new ConnectionEventArgs(type));
                 }
                 finally
                 {
@@ -217,30 +214,27 @@ namespace ObveDex.Mobile.App
                 }
             }
 
+            EventHandler storage = this.StorageFreeSizeChanged;
             if (m_Pending.Count == 0 && !m_Stop && m_CheckStorage
-                && m_Level == (int)ConnectionEventType.Available && CanRaise(this.StorageFreeSizeChanged))
+                && m_Level == (int)ConnectionEventType.Available && CanRaise(storage))
             {
                 Win32RemoteAPI.STORE_INFORMATION info = new Win32RemoteAPI.STORE_INFORMATION();
                 if (new RemoteFile().GetStoreInformation(info) && info.dwFreeSize != m_LastFree)
                 {
                     m_LastFree = info.dwFreeSize;
-                    EventHandler handler = this.StorageFreeSizeChanged;
-                    if (handler != null)
-                    {
-                        handler(info, EventArgs.Empty);
-                    }
+                    storage(info, EventArgs.Empty);
                 }
             }
         }
 
         /// <summary>
-        /// 受け手のコントロールがまだ作られていなければ false
+        /// 受け手がまだいない、または受け手のコントロールがまだ作られていなければ false
         /// </summary>
         private static bool CanRaise(Delegate handlers)
         {
             if (handlers == null)
             {
-                return true;
+                return false;
             }
             foreach (Delegate d in handlers.GetInvocationList())
             {

@@ -82,6 +82,7 @@ namespace ObveDex.Mobile.AppCmn.JobManager
 			this.Controls.Add(panel_Folder);
 			this.Controls.Add(this.listView_Job);
 			this.listView_Job.BringToFront();
+			this.panel_ButtonOK.SendToBack();
 			this.ButtonOKClick += new EventHandler(this.form_ButtonOK_Click);
 			this.ResumeLayout(false);
 		}

@@ -6,7 +6,7 @@ namespace ObveDex.Mobile.DBManager.Tables
     internal class TblBrake : ColumnTable<TblBrake>
     {
         public TblBrake()
-            : base("Brake", "BrakeID", true, "HorizontalID I, CumulativeDist D, BeforStationNO S, BeforAddDist D, AfterStationNO S, AfterAddDist D")
+            : base("Brake", "BrakeID", true, "HorizontalID I, CumulativeDist D, BeforStationNO I, BeforAddDist D, AfterStationNO I, AfterAddDist D")
         {
         }
     }

@@ -9,11 +9,11 @@ namespace ObveDex.Mobile.DBManager
 
         public Distance CumulativeDist { get; set; }
 
-        public string BeforStationNO { get; set; }
+        public int BeforStationNO { get; set; }
 
         public Distance BeforAddDist { get; set; }
 
-        public string AfterStationNO { get; set; }
+        public int AfterStationNO { get; set; }
 
         public Distance AfterAddDist { get; set; }
     }

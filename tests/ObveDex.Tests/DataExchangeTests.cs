@@ -1,33 +1,43 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DataExchange;
 using ObveDex.Mobile.DataExchange.Context;
 using ObveDex.Mobile.DBManager;
+using ObveDex.Mobile.UIParts;
 using Xunit;
 
 namespace ObveDex.Tests
 {
 	/// <summary>
-	/// Data export and import through the engine calls ExportProgressForm and ImportProgressForm make:
-	/// coordinates out of a job and into a new one in each coordinate format, a malformed line reported,
-	/// and a road file giving the road model.
+	/// Data export and import (J15, J16): each job through DataExchangeClass with its forms driven on
+	/// Xvfb (a malformed line shown in the error list); coordinates out of a job and into a new one in
+	/// each coordinate format and a road file giving the road model, through the engine calls
+	/// ExportProgressForm and ImportProgressForm make.
 	/// </summary>
+	[Collection("WinForms")]
 	public class DataExchangeTests : IDisposable
 	{
 		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexDx" + Guid.NewGuid().ToString("N"));
 		private readonly List<DBConnection> m_Jobs = new List<DBConnection>();
+		private readonly List<DataCenter> m_Opened = new List<DataCenter>();
 
 		public DataExchangeTests()
 		{
 			Directory.CreateDirectory(m_Dir);
+			MesBox.IsTest = true;
+			RegistryMgr.RegistryRoot = @"Software\ObveDex\DataExchangeTests\";
 		}
 
 		public void Dispose()
 		{
 			m_Jobs.ForEach(job => job.Close());
+			m_Opened.ForEach(dc => JobManager.Clear(dc));
+			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\ObveDex\DataExchangeTests", false);
 			Directory.Delete(m_Dir, true);
 		}
 
@@ -63,19 +73,52 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void MalformedLine_IsReportedThroughErrorInfo_AndTheRestImported()
+		public void J15_DataOut_WritesTheFormatChosenInTheExportForm()
 		{
-			DataCenter dc = NewJob();
-			string path = Path.Combine(m_Dir, "in.csv");
-			File.WriteAllLines(path, new[] { "A1,1.0,2.0,3.0,", "A2,north,2.0,3.0,", "A3,4.0,5.0,,C" });
+			DataCenter dc = OpenJob("Exp");
+			AddCoordinate(dc.DBConnection, "P1", "K", 1.5, 2.5, 3.5);
+			dc.CoordinateControlList.InitialCoordinate(dc, false);
+			dc.Horizontal = new DbHorizontal(); // DataOut hands the selected road on to the form
+			RegistryMgr.SetValue("Project", "ExportPath", m_Dir);
 
-			List<ErrorInfo> errors = Import(dc, path, ImportFormat.CSV);
+			DialogResult result = Run(() => new DataExchangeClass().DataOut(dc), new Dictionary<Type, Action<Form>>
+			{
+				{ typeof(ExportForm), f =>
+					{
+						Field<ComboBox>(f, "comboBox_ExportType").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatTypeCoordinate;
+						Field<ComboBox>(f, "comboBox_ExportFormat").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatCVSCoordinate;
+						Click(((BaseForm)f).ButtonOK);
+					} },
+			});
 
-			ErrorInfo error = Assert.Single(errors);
-			Assert.Equal("A2", error.PointName);
-			Assert.Equal(2, error.LineNumber);
-			Assert.Equal(DataExchangeException.DeExceptionID.FormatError, error.id);
-			Assert.Equal(new[] { "A1", "A3" }, DbCoordinate.GetListFromDB(dc.DBConnection).ConvertAll(c => c.PointCtrl.PointName));
+			Assert.Equal(DialogResult.OK, result);
+			string file = Assert.Single(Directory.GetFiles(m_Dir, "Exp_*.csv"));
+			Assert.Equal(new[] { "P1,1.50000,2.50000,3.50000,K" }, File.ReadAllLines(file));
+		}
+
+		[Fact]
+		public void J16_DataIn_ImportsTheFile_AndShowsTheMalformedLine()
+		{
+			DataCenter dc = OpenJob("Imp");
+			File.WriteAllLines(Path.Combine(m_Dir, "in.csv"), new[] { "A1,1.0,2.0,3.0,", "A2,north,2.0,3.0,", "A3,4.0,5.0,,C" });
+			int shownErrors = -1;
+
+			DialogResult result = Run(() => new DataExchangeClass().DataIn(dc), new Dictionary<Type, Action<Form>>
+			{
+				{ typeof(ImportForm), f =>
+					{
+						// What the file dialog sets: the folder and the file name.
+						f.GetType().GetField("m_path", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, m_Dir);
+						Field<TextBox>(f, "textBox_FileName").Text = "in.csv";
+						Field<ComboBox>(f, "comboBox_SelectData").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatCVSCoordinate;
+						Click(((BaseForm)f).ButtonOK);
+					} },
+				{ typeof(ErrorInfoForm), f => { shownErrors = Field<ListView>(f, "listView").Items.Count; f.Close(); } },
+			});
+
+			Assert.Equal(DialogResult.OK, result);
+			Assert.Equal(1, shownErrors);
+			Assert.Equal(new[] { "A1", "A3" }, dc.CoordinateControlList.ListUDF.ConvertAll(c => c.PointCtrl.PointName));
 		}
 
 		[Fact]
@@ -111,6 +154,63 @@ namespace ObveDex.Tests
 			RoadPosition onArc = RoadCalc.CalcCoordinate(dc, 50.0 + Math.PI * 12.5, 0.0);
 			Assert.Equal(50.0 + 50.0 * Math.Sin(Math.PI / 4), (double)onArc.OffsetCoord.N, 3);
 			Assert.Equal(50.0 - 50.0 * Math.Cos(Math.PI / 4), (double)onArc.OffsetCoord.E, 3);
+		}
+
+		/// <summary>A job created and opened as the job manager does it.</summary>
+		private DataCenter OpenJob(string name)
+		{
+			var dc = new DataCenter();
+			JobInfoPrmIO.JobPath = m_Dir;
+			JobManager.Clear(dc);
+			Assert.True(new JobManagerTool(dc).CreateJob(name));
+			m_Opened.Add(dc);
+			return dc;
+		}
+
+		/// <summary>
+		/// Runs a job whose forms are modal, doing each form's step once it is the last form open (the
+		/// progress forms close themselves); 20 s gone, the form is closed and the test fails.
+		/// </summary>
+		private static DialogResult Run(Func<DialogResult> job, Dictionary<Type, Action<Form>> steps)
+		{
+			var done = new HashSet<Form>();
+			Exception error = null;
+			DateTime limit = DateTime.Now.AddSeconds(20);
+			using (var timer = new Timer { Interval = 200 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					Form last = Application.OpenForms.Count == 0 ? null : Application.OpenForms[Application.OpenForms.Count - 1];
+					Action<Form> step;
+					if (last == null || !last.Visible)
+					{
+						return;
+					}
+					if (DateTime.Now > limit)
+					{
+						error = error ?? new TimeoutException("Open at the time limit: " + last.GetType().Name);
+						last.Close();
+					}
+					else if (done.Add(last) && steps.TryGetValue(last.GetType(), out step))
+					{
+						step(last);
+					}
+				};
+				timer.Start();
+				DialogResult result = job();
+				Assert.Null(error);
+				return result;
+			}
+		}
+
+		private static T Field<T>(Form form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		private static void Click(Button button)
+		{
+			button.BeginInvoke((Action)button.PerformClick);
 		}
 
 		private DataCenter NewJob()

@@ -27,6 +27,8 @@ namespace ObveDex.Tests
 		private readonly RoadCadComponent m_RoadCad;
 		private readonly DataCenter m_Dc;
 		private readonly EventHandler m_SetTitle;
+		private readonly bool m_IsTest = MesBox.IsTest;
+		private readonly string m_RegistryRoot = RegistryMgr.RegistryRoot;
 		private string m_Title;
 
 		public JobTabTests()
@@ -52,6 +54,8 @@ namespace ObveDex.Tests
 			JobManager.Clear(m_Dc);
 			m_Components.Dispose();
 			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\ObveDex\JobTabTests", false);
+			MesBox.IsTest = m_IsTest;
+			RegistryMgr.RegistryRoot = m_RegistryRoot;
 			Directory.Delete(m_Dir, true);
 		}
 
@@ -65,6 +69,7 @@ namespace ObveDex.Tests
 			Assert.Equal(DialogResult.OK, created);
 			Assert.True(File.Exists(Path.Combine(m_Dir, "New.moj")));
 			Assert.Equal("New", m_Title);
+			Assert.Equal(JobType.JobTypeNone, m_Dc.JobInfo.JobType);
 
 			DialogResult opened = Run(() => new JobManagerTool(m_Dc).JobManager(true, false), new Driver()
 				.On<JobManagerForm>(f =>
@@ -131,23 +136,17 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void NoJob_EachEntryShowsOneWarningAndOpensNothing()
+		public void NoJob_EachCheckShowsOneWarningAndOpensNothing()
 		{
 			MesBox.IsTest = false;
-			try
-			{
-				JobManagerTool tool = new JobManagerTool(m_Dc);
-				int boxes = 0;
-				Driver driver = new Driver().On<Form>(f => { boxes++; f.Close(); });
-				Assert.False(Run(() => tool.CheckSelected_JobRoad() ? DialogResult.OK : DialogResult.Cancel, driver) == DialogResult.OK);
-				Assert.Equal(1, boxes);
-				Assert.False(tool.IsSelected_JobInfo());
-				Assert.Equal(string.Empty, JobInfoPrmIO.JobName);
-			}
-			finally
-			{
-				MesBox.IsTest = true;
-			}
+			JobManagerTool tool = new JobManagerTool(m_Dc);
+			int boxes = 0;
+			Driver driver = new Driver().On<Form>(f => { boxes++; f.Close(); });
+
+			Assert.Equal(DialogResult.Cancel, Run(() => tool.CheckSelected_JobRoad() ? DialogResult.OK : DialogResult.Cancel, driver));
+			Assert.Equal(1, boxes);
+			Assert.False(tool.IsSelected_JobInfo());
+			Assert.Equal(string.Empty, JobInfoPrmIO.JobName);
 		}
 
 		// Runs the job with the driver going and fails on the driver's error or time-out.
@@ -179,12 +178,13 @@ namespace ObveDex.Tests
 
 		/// <summary>
 		/// Drives the modal forms of a job from a timer of the test thread: each step runs once the
-		/// last form opened is of its type. A form no step expects, or 20 s gone, is an error: the
+		/// last visible form opened is of its type. A form no step expects, or 20 s gone, is an error: the
 		/// open forms are then closed.
 		/// </summary>
 		private sealed class Driver : IDisposable
 		{
 			private readonly Queue<KeyValuePair<Type, Action<Form>>> m_Steps = new Queue<KeyValuePair<Type, Action<Form>>>();
+			private readonly Queue<Func<Form, bool>> m_Ready = new Queue<Func<Form, bool>>();
 			private readonly HashSet<Form> m_Seen = new HashSet<Form>();
 			private readonly Timer m_Timer = new Timer { Interval = 200 };
 			private DateTime m_Limit;
@@ -196,9 +196,11 @@ namespace ObveDex.Tests
 				get { return m_Steps.Count; }
 			}
 
-			public Driver On<T>(Action<T> action) where T : Form
+			// The step runs on a form of type T once ready (if given) holds for it.
+			public Driver On<T>(Action<T> action, Func<T, bool> ready = null) where T : Form
 			{
 				m_Steps.Enqueue(new KeyValuePair<Type, Action<Form>>(typeof(T), f => action((T)f)));
+				m_Ready.Enqueue(f => ready == null || ready((T)f));
 				return this;
 			}
 
@@ -216,8 +218,15 @@ namespace ObveDex.Tests
 
 			private void Tick(object sender, EventArgs e)
 			{
-				Form last = Application.OpenForms.Count == 0 ? null : Application.OpenForms[Application.OpenForms.Count - 1];
-				if (last == null || !last.Visible)
+				Form last = null;
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form.Visible)
+					{
+						last = form;
+					}
+				}
+				if (last == null)
 				{
 					return;
 				}
@@ -230,7 +239,11 @@ namespace ObveDex.Tests
 					m_Seen.Add(last);
 					try
 					{
-						m_Steps.Dequeue().Value(last);
+						if (m_Ready.Peek()(last))
+						{
+							m_Ready.Dequeue();
+							m_Steps.Dequeue().Value(last);
+						}
 					}
 					catch (Exception ex)
 					{

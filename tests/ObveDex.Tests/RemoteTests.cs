@@ -72,18 +72,20 @@ namespace ObveDex.Tests
 			Assert.Single(list.SelectedItems.Cast<ListViewItem>());
 		}
 
-		// Shows the sync form and runs the action once the device has connected (its list is enabled).
+		// Waits in the shown form until the device has connected (its list is enabled).
+		private static void WaitConnected(Form form)
+		{
+			ListView ce = Field<ListView>(form, "listViewCE");
+			for (int i = 0; i < 500 && !ce.Enabled; i++) { Application.DoEvents(); Thread.Sleep(20); }
+			Assert.True(ce.Enabled, "the device did not connect");
+		}
+
+		// Shows the sync form and runs the action once the device has connected.
 		private static void ShowConnected(RemoteJobSyncForm form, Action action)
 		{
 			form.Shown += (s, e) =>
 			{
-				try
-				{
-					ListView ce = Field<ListView>(form, "listViewCE");
-					for (int i = 0; i < 500 && !ce.Enabled; i++) { Application.DoEvents(); Thread.Sleep(20); }
-					if (!ce.Enabled) { var rc = Field<RemoteControl>(form, "remoteControl"); string d = ""; foreach (var f in typeof(RemoteControl).GetFields(BindingFlags.NonPublic|BindingFlags.Instance)) d += f.Name + "=" + (f.GetValue(rc) is System.Collections.ICollection c ? c.Count.ToString() : f.GetValue(rc)) + " "; d += " handle=" + form.IsHandleCreated + " state=" + rc.ConnectionState + " env=" + Environment.GetEnvironmentVariable("RAPI_DEVICE_ROOT") + " exists=" + Directory.Exists(Environment.GetEnvironmentVariable("RAPI_DEVICE_ROOT")); Assert.True(false, d); }
-					action();
-				}
+				try { WaitConnected(form); action(); }
 				finally { form.Close(); }
 			};
 			form.ShowDialog();
@@ -93,10 +95,19 @@ namespace ObveDex.Tests
 		public void JobSyncedToTheDeviceAndBackIsEqual()
 		{
 			byte[] moj = File.ReadAllBytes(PC(".moj")), log = File.ReadAllBytes(PC(".log"));
-			using (var form = new RemoteJobSyncForm(new RemoteData()))
+			Exception failure = null;
+			bool ran = false;
+			var timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
 			{
-				ShowConnected(form, () =>
+				// The menu's sync form, once it is up.
+				RemoteJobSyncForm form = Application.OpenForms.OfType<RemoteJobSyncForm>().FirstOrDefault(f => f.Visible);
+				if (form == null) return;
+				timer.Stop();
+				ran = true;
+				try
 				{
+					WaitConnected(form);
 					Select(Field<ListView>(form, "listViewPC"), m_Job);
 					Field<Button>(form, "button_ToCE").PerformClick();
 					Assert.Equal(moj, File.ReadAllBytes(Device(".moj")));
@@ -106,8 +117,15 @@ namespace ObveDex.Tests
 					File.Delete(PC(".log"));
 					Select(Field<ListView>(form, "listViewCE"), m_Job);
 					Field<Button>(form, "button_ToPC").PerformClick();
-				});
-			}
+				}
+				catch (Exception ex) { failure = ex; }
+				finally { form.Close(); }
+			};
+			timer.Start();
+			new Remote().AppMenu[0].Do(new AppInstanceData(null));
+			timer.Dispose();
+			Assert.True(ran, "the sync form did not open");
+			if (failure != null) throw new Exception(failure.Message, failure);
 			Assert.Equal(moj, File.ReadAllBytes(PC(".moj")));
 			Assert.Equal(log, File.ReadAllBytes(PC(".log")));
 		}

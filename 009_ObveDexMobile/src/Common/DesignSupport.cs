@@ -23,8 +23,8 @@ namespace ObveDex.Mobile.Common
 		
 		private static void CheckDesignMode()
 		{
-			//いまのところ、Windows CEでなければ、デザイン時のはず
-			designModeField = (Environment.OSVersion.Platform != PlatformID.WinCE);
+			// デザイナが読み込んだときだけデザイン時(事務所版は Windows CE 以外でも実行時)
+			designModeField = (System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime);
 			checkedField = true;
 		}
 	}

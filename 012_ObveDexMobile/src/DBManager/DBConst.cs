@@ -44,6 +44,11 @@ namespace ObveDex.Mobile.DBManager
         Norma = 2,
 
         /// <summary>
+        /// 道路のジョブ（Norma）
+        /// </summary>
+        Road = Norma,
+
+        /// <summary>
         /// 観測のジョブ
         /// </summary>
         Survey = 3,
@@ -304,6 +309,7 @@ namespace ObveDex.Mobile.DBManager
         Center = 2,   // 中
         Right = 3,    // 右
         CenterComposedPoint = Center,    // 中心の構成点
+        YAxis = 4,    // Y軸(縦の基準線)の構成点
     }
 
     /// <summary>
@@ -392,7 +398,9 @@ namespace ObveDex.Mobile.DBManager
         Pavior = 2,
         PaviorRiver = 3,
         LayingUnderground = 4,
-        Others = 5
+        Others = 5,
+        NS = 6,    // 河川堤防(新設)
+        NH = 7,    // 河川堤防(補強)
     }
 
     /// <summary>

@@ -1,0 +1,78 @@
+using System;
+using System.Windows.Forms;
+using ObveDex.Mobile.App.Properties;
+using ObveDex.Mobile.Common;
+using ObveDex.Mobile.UIParts;
+
+namespace ObveDex.Mobile.AppCmn.Settings
+{
+	/// <summary>
+	/// 起動初期画面設定(機能選択位置)の画面
+	/// 起動時の機能選択画面の分類(Category)とページ(ActivePage)をレジストリ App\Main に設定する(OK で保存)。
+	/// </summary>
+	public class FormCtrlSettingForm : BaseSmallForm
+	{
+		// レジストリ(メインメニュー)
+		private const string MainMenuKey = @"App\Main";
+		private const string RegActivePage = "ActivePage";
+		private const string RegCategory = "Category";
+
+		internal ComboBox comboBox_Category;
+		internal NumericUpDown numericUpDown_Page;
+
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		public FormCtrlSettingForm()
+		{
+			InitializeComponent();
+			this.SetSmallForm(this);
+			comboBox_Category.SelectedIndex = Math.Min((int)RegistryMgr.GetValue(MainMenuKey, RegCategory, 0), comboBox_Category.Items.Count - 1);
+			numericUpDown_Page.Value = Math.Min((int)RegistryMgr.GetValue(MainMenuKey, RegActivePage, 0), (int)numericUpDown_Page.Maximum);
+		}
+
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			this.Text = Resources.TitleFormCtrlSettings;
+			this.HelpContents = "formctrl";
+			this.ClientSize = new System.Drawing.Size(320, 110);
+
+			TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, RowCount = 2 };
+			table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 100));
+			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+			// 機能選択画面の分類(その並び順で保存する)
+			this.comboBox_Category = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Fill };
+			this.comboBox_Category.Items.AddRange(new object[] {
+				Resources.Category_Job, Resources.Category_StationSetup, Resources.Category_Observation,
+				Resources.Category_StakeOut, Resources.Category_Cogo, Resources.Category_Utility });
+			this.numericUpDown_Page = new NumericUpDown { Dock = DockStyle.Fill, Minimum = 0, Maximum = 9 };
+			table.Controls.Add(new Label { Text = "Category", Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleLeft });
+			table.Controls.Add(this.comboBox_Category);
+			table.Controls.Add(new Label { Text = "Page", Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleLeft });
+			table.Controls.Add(this.numericUpDown_Page);
+
+			this.Controls.Add(table);
+			table.BringToFront();
+			this.ButtonOKClick += new EventHandler(this.form_ButtonOK_Click);
+			this.ResumeLayout(false);
+		}
+
+		/// <summary>
+		/// OK:機能選択位置を保存して閉じる
+		/// </summary>
+		private void form_ButtonOK_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				RegistryMgr.SetValue(MainMenuKey, RegCategory, comboBox_Category.SelectedIndex);
+				RegistryMgr.SetValue(MainMenuKey, RegActivePage, (int)numericUpDown_Page.Value);
+				this.CloseOK();
+			}
+			catch (Exception ex)
+			{
+				ExceptionMessage.Show(ex);
+			}
+		}
+	}
+}
