@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using ObveDex.Mobile.UIParts;
-using ObveDex.Mobile.DataCenter;
+using DataCenter = ObveDex.Mobile.App.DataCenter;
 using ObveDex.Mobile.DBManager;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.Cad;

@@ -1,7 +1,7 @@
 using System;
 using ObveDex.Mobile.Cad;
 using ObveDex.Mobile.Common;
-using ObveDex.Mobile.DataCenter;
+using DataCenter = ObveDex.Mobile.App.DataCenter;
 using ObveDex.Mobile.Common.Calculation;
 
 namespace ObveDex.Mobile.App

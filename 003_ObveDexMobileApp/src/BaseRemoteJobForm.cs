@@ -10,7 +10,7 @@ using System.Text;
 using ObveDex.Mobile.App.Properties;
 
 using ObveDex.Mobile.Common;
-using ObveDex.Mobile.DataCenter;
+using DataCenter = ObveDex.Mobile.App.DataCenter;
 using ObveDex.Mobile.UIParts;
 
 namespace ObveDex.Mobile.App

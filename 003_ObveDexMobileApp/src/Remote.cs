@@ -5,7 +5,7 @@ using ObveDex.Mobile.Forms;
 using ObveDex.Mobile;
 using ObveDex.Mobile.App.Properties;
 using ObveDex.Mobile.Common;
-using ObveDex.Mobile.DataCenter;
+using DataCenter = ObveDex.Mobile.App.DataCenter;
 using ObveDex.Mobile.Drawing;
 using ObveDex.Mobile.SQLite3;
 using ObveDex.Mobile.UIParts;

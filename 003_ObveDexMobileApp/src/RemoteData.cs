@@ -1,5 +1,5 @@
 using System;
-using ObveDex.Mobile.DataCenter;
+using DataCenter = ObveDex.Mobile.App.DataCenter;
 using ObveDex.Mobile.SQLite3;
 using System.Windows.Forms;
 using ObveDex.Mobile.Common;

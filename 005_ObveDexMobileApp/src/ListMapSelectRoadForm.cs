@@ -4,10 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using ObveDex.Mobile.Cad;
 using ObveDex.Mobile.Common;
-using ObveDex.Mobile.DataCenter;
+using DataCenter = ObveDex.Mobile.App.DataCenter;
 using ObveDex.Mobile.UIParts;
 using ObveDex.Mobile.App.Properties;
-using ObveDex.Mobile.DataCenter.SurveyData;
+using SurveyCoordinate = ObveDex.Mobile.App.SurveyCoordinate;
 
 namespace ObveDex.Mobile.App
 {

@@ -8,7 +8,7 @@ using System.Drawing;
 
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.Cad;
-using ObveDex.Mobile.DataCenter;
+using DataCenter = ObveDex.Mobile.App.DataCenter;
 using ObveDex.Mobile.DBManager;
 using ObveDex.Mobile.Communications;
 using ObveDex.Mobile.Communications.DataExchange.StakeoutList;

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DBManager;
 using ObveDex.Mobile.Cad;
-using ObveDex.Mobile.DataCenter;
+using DataCenter = ObveDex.Mobile.App.DataCenter;
 using ObveDex.Mobile.UIParts;
 using ObveDex.Mobile.App.Properties;
 

@@ -3,10 +3,6 @@ using ObveDex.Mobile.BgiManager;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DBManager;
 
-// The files import the data center as the namespace ObveDex.Mobile.DataCenter (and its SurveyData part);
-// its classes stand in ObveDex.Mobile.App, so the namespace is only declared here for those imports.
-namespace ObveDex.Mobile.DataCenter.SurveyData { }
-
 namespace ObveDex.Mobile.App
 {
 	/// <summary>

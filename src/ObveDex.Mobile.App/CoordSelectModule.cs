@@ -111,7 +111,7 @@ namespace ObveDex.Mobile.App
 				return m_SurveyCoordinate;
 			}
 			SurveyCoordinate coord = new SurveyCoordinate();
-			string text = ((System.Windows.Forms.ComboBox)ComboBox).Text;
+			string text = ComboBox.Text;
 			if (text == AppResources.ComboBox_NewPoint)
 			{
 				bool acquired = SelectedIndexChangedSecond != null
@@ -128,10 +128,12 @@ namespace ObveDex.Mobile.App
 			}
 			else if (!string.IsNullOrEmpty(text))
 			{
+				// 同名の点が複数あれば、地図や一覧で選んだ点（コンボボックスの CoordID）を選ぶ
 				List<SurveyCoordinate> list = new CoordinateControl(m_DataCenter).SearchCoordinateByName(text);
-				if (list.Count > 0)
+				SurveyCoordinate found = list.Find(c => c.CoordID == ComboBox.CoordID) ?? (list.Count > 0 ? list[0] : null);
+				if (found != null)
 				{
-					coord = list[0];
+					coord = found;
 					if (SelectedIndexChangedFirstCompleted != null && !SelectedIndexChangedFirstCompleted(ref coord))
 					{
 						coord = new SurveyCoordinate();
@@ -147,15 +149,15 @@ namespace ObveDex.Mobile.App
 		/// </summary>
 		public void SetComboBoxItems(SurveyCoordinate coord)
 		{
-			System.Windows.Forms.ComboBox combo = (System.Windows.Forms.ComboBox)ComboBox;
+			// 面積計算のようにコンボボックスを持たない選択もある
+			if (ComboBox == null)
+			{
+				return;
+			}
 			SelectedIndexChangeBlock = true;
 			try
 			{
-				if (!combo.Items.Contains(coord.PointName))
-				{
-					combo.Items.Insert(0, coord.PointName);
-				}
-				combo.SelectedItem = coord.PointName;
+				ComboBox.SetComboBoxItems(coord.PointName, coord.CoordID);
 			}
 			finally
 			{

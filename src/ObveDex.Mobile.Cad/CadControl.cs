@@ -85,6 +85,8 @@ namespace ObveDex.Mobile.Cad
 
 		/// <summary>選択の許容範囲(96DPIでのピクセル)</summary>
 		private const int SelectTolerance = 8;
+		/// <summary>描画に渡す位置の上限(ピクセル)。これより遠い点を含む線は表示の周りで切る。</summary>
+		private const double DeviceLimit = 100000;
 		/// <summary>これ以上動いたらドラッグ(ピクセル)</summary>
 		private const int DragThreshold = 3;
 
@@ -392,26 +394,90 @@ namespace ObveDex.Mobile.Cad
 			return new Coordinate(p.N, p.E, Distance.DataEmpty);
 		}
 
-		internal Point ToDevice(PointD p)
+		/// <summary>世界座標の点のコントロール上の位置(小数)</summary>
+		internal void ToDevice(PointD p, out double sx, out double sy)
 		{
 			double x = p.E - m_CenterE;
 			double y = (p.N - m_CenterN) * m_DisplayRate / 100.0;
 			double a = RotationDegrees * Math.PI / 180;
 			double rx = x * Math.Cos(a) - y * Math.Sin(a);
 			double ry = x * Math.Sin(a) + y * Math.Cos(a);
-			return new Point(
-				(int)Math.Round(ClientSize.Width / 2.0 + rx * m_Scale),
-				(int)Math.Round(ClientSize.Height / 2.0 - ry * m_Scale));
+			sx = ClientSize.Width / 2.0 + rx * m_Scale;
+			sy = ClientSize.Height / 2.0 - ry * m_Scale;
 		}
 
-		internal Point[] ToDevice(List<PointD> path)
+		/// <summary>世界座標の点のコントロール上の位置(表示から遠い点は±DeviceLimitに寄せる)</summary>
+		internal Point ToDevice(PointD p)
 		{
-			Point[] points = new Point[path.Count];
+			double x, y;
+			ToDevice(p, out x, out y);
+			return new Point(
+				(int)Math.Round(Math.Max(-DeviceLimit, Math.Min(DeviceLimit, x))),
+				(int)Math.Round(Math.Max(-DeviceLimit, Math.Min(DeviceLimit, y))));
+		}
+
+		/// <summary>点がコントロールの周りmarginピクセル以内に表示されるか</summary>
+		internal bool IsNear(PointD p, int margin)
+		{
+			double x, y;
+			ToDevice(p, out x, out y);
+			return x >= -margin && y >= -margin && x <= ClientSize.Width + margin && y <= ClientSize.Height + margin;
+		}
+
+		/// <summary>
+		/// 点列を線で結ぶ。表示から大きく外れる点があれば、線分ごとに表示の周りで切ってから描く。
+		/// </summary>
+		internal void DrawPath(Graphics g, Pen pen, List<PointD> path)
+		{
+			double[] xs = new double[path.Count];
+			double[] ys = new double[path.Count];
+			bool near = true;
 			for (int i = 0; i < path.Count; i++)
 			{
-				points[i] = ToDevice(path[i]);
+				ToDevice(path[i], out xs[i], out ys[i]);
+				near &= Math.Abs(xs[i]) < DeviceLimit && Math.Abs(ys[i]) < DeviceLimit;
 			}
-			return points;
+			if (near)
+			{
+				PointF[] points = new PointF[path.Count];
+				for (int i = 0; i < path.Count; i++) { points[i] = new PointF((float)xs[i], (float)ys[i]); }
+				g.DrawLines(pen, points);
+				return;
+			}
+			const double margin = 100;
+			for (int i = 1; i < path.Count; i++)
+			{
+				double x0 = xs[i - 1], y0 = ys[i - 1], x1 = xs[i], y1 = ys[i];
+				if (Clip(ref x0, ref y0, ref x1, ref y1, -margin, -margin, ClientSize.Width + margin, ClientSize.Height + margin))
+				{
+					g.DrawLine(pen, (float)x0, (float)y0, (float)x1, (float)y1);
+				}
+			}
+		}
+
+		/// <summary>線分を矩形で切る(Liang-Barsky)。矩形に掛からなければfalse。</summary>
+		private static bool Clip(ref double x0, ref double y0, ref double x1, ref double y1, double left, double top, double right, double bottom)
+		{
+			double dx = x1 - x0, dy = y1 - y0;
+			double t0 = 0, t1 = 1;
+			double[] p = { -dx, dx, -dy, dy };
+			double[] q = { x0 - left, right - x0, y0 - top, bottom - y0 };
+			for (int i = 0; i < 4; i++)
+			{
+				if (p[i] == 0)
+				{
+					if (q[i] < 0) { return false; }
+					continue;
+				}
+				double t = q[i] / p[i];
+				if (p[i] < 0) { t0 = Math.Max(t0, t); }
+				else { t1 = Math.Min(t1, t); }
+				if (t0 > t1) { return false; }
+			}
+			double sx = x0, sy = y0;
+			x0 = sx + t0 * dx; y0 = sy + t0 * dy;
+			x1 = sx + t1 * dx; y1 = sy + t1 * dy;
+			return true;
 		}
 
 		private PointD ToWorld(double sx, double sy)
@@ -534,12 +600,15 @@ namespace ObveDex.Mobile.Cad
 			foreach (CadEntity ntt in m_Entities)
 			{
 				if (!LayerOf(ntt).Visible) { continue; }
-				Point[] path = ToDevice(ntt.Path(this));
-				if (path.Length == 0) { continue; }
-				double distance = SegmentDistance(point, path[0], path[0]);
-				for (int i = 1; i < path.Length; i++)
+				List<PointD> path = ntt.Path(this);
+				if (path.Count == 0) { continue; }
+				double[] xs = new double[path.Count];
+				double[] ys = new double[path.Count];
+				for (int i = 0; i < path.Count; i++) { ToDevice(path[i], out xs[i], out ys[i]); }
+				double distance = SegmentDistance(point, xs[0], ys[0], xs[0], ys[0]);
+				for (int i = 1; i < path.Count; i++)
 				{
-					distance = Math.Min(distance, SegmentDistance(point, path[i - 1], path[i]));
+					distance = Math.Min(distance, SegmentDistance(point, xs[i - 1], ys[i - 1], xs[i], ys[i]));
 				}
 				if (distance <= tolerance)
 				{
@@ -574,18 +643,18 @@ namespace ObveDex.Mobile.Cad
 		}
 
 		/// <summary>点と線分の距離(ピクセル)</summary>
-		private static double SegmentDistance(Point p, Point a, Point b)
+		private static double SegmentDistance(Point p, double ax, double ay, double bx, double by)
 		{
-			double dx = b.X - a.X;
-			double dy = b.Y - a.Y;
+			double dx = bx - ax;
+			double dy = by - ay;
 			double t = 0;
 			double length2 = dx * dx + dy * dy;
 			if (length2 > 0)
 			{
-				t = Math.Max(0, Math.Min(1, ((p.X - a.X) * dx + (p.Y - a.Y) * dy) / length2));
+				t = Math.Max(0, Math.Min(1, ((p.X - ax) * dx + (p.Y - ay) * dy) / length2));
 			}
-			double ex = a.X + t * dx - p.X;
-			double ey = a.Y + t * dy - p.Y;
+			double ex = ax + t * dx - p.X;
+			double ey = ay + t * dy - p.Y;
 			return Math.Sqrt(ex * ex + ey * ey);
 		}
 

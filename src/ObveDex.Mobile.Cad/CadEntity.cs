@@ -90,7 +90,7 @@ namespace ObveDex.Mobile.Cad
 			if (path.Count < 2) { return; }
 			using (Pen pen = cad.CreatePen(color, DrawLineStyle, Layer, DrawLineWidth + (selected ? 2 : 0)))
 			{
-				g.DrawLines(pen, cad.ToDevice(path));
+				cad.DrawPath(g, pen, path);
 			}
 		}
 

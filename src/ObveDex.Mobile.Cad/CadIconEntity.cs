@@ -39,6 +39,7 @@ namespace ObveDex.Mobile.Cad
 		internal override void Draw(CadControl cad, Graphics g, Color color, bool selected)
 		{
 			if (!Exists(Location) || Icon == null) { return; }
+			if (!cad.IsNear(ToPoint(Location), 64)) { return; }
 			Point p = cad.ToDevice(ToPoint(Location));
 			g.DrawIcon(Icon, new Rectangle(p.X - Icon.Width / 2, p.Y - Icon.Height / 2, Icon.Width, Icon.Height));
 		}

@@ -48,6 +48,7 @@ namespace ObveDex.Mobile.Cad
 		internal override void Draw(CadControl cad, Graphics g, Color color, bool selected)
 		{
 			if (!Exists(Location)) { return; }
+			if (!cad.IsNear(ToPoint(Location), 200)) { return; }
 			Point p = cad.ToDevice(ToPoint(Location));
 			int s = cad.PointPixelSize + (selected ? 2 : 0);
 			Color c = (Symbol != null && !Symbol.Color.IsEmpty) ? Symbol.Color : color;

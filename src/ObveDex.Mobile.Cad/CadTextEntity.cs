@@ -72,6 +72,7 @@ namespace ObveDex.Mobile.Cad
 			if (!Exists(Location) || string.IsNullOrEmpty(Text) || !Height.HasValue) { return; }
 			float size = (float)((double)Height * cad.ViewScale);
 			if (size < 1) { return; }
+			if (!cad.IsNear(ToPoint(Location), 400)) { return; }
 			Point p = cad.ToDevice(ToPoint(Location));
 			using (Font font = new Font(cad.Font.FontFamily, size, GraphicsUnit.Pixel))
 			using (Brush brush = new SolidBrush(color))

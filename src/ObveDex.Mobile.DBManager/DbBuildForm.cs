@@ -37,6 +37,12 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>Sets the template (and TemplateID) the build form follows.</summary>
         public DbBuildFormTemplate Template
         {
+            get
+            {
+                var row = new TblBuildFormTemplate();
+                row["TemplateID"] = TemplateID;
+                return new DbBuildFormTemplate(row);
+            }
             set { TemplateID = value.TemplateID; }
         }
 

@@ -51,6 +51,22 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
+		public void PointPickedInTheCogoCombo_IsTheStoredCoordinate_TheMapChosenOneAmongSameNames()
+		{
+			SurveyCoordinate first = new SurveyCoordinate(1.0, 2.0, 0.0, "P1");
+			SurveyCoordinate second = new SurveyCoordinate(3.0, 4.0, 0.0, "P1");
+			CoordinateControl.AddToDB_Coordinate(m_Dc, first);
+			CoordinateControl.AddToDB_Coordinate(m_Dc, second);
+			var module = new CoordSelectModule(m_Dc) { ComboBox = new ObveDex.Mobile.UIParts.ComboBoxString(new System.ComponentModel.Container()) };
+
+			module.SetComboBoxItems(second);
+			SurveyCoordinate picked = module.SelectedIndexChanged();
+
+			Assert.Equal(second.CoordID, picked.CoordID);
+			Assert.Equal(4.0, (double)picked.Coordinate.E, 6);
+		}
+
+		[Fact]
 		public void StationAndOffset_AreComputedOnTheJobsAlignment()
 		{
 			// A straight of 100 m northwards, then a right-hand arc of radius 100 m over a quarter turn.

@@ -28,14 +28,13 @@ namespace ObveDex.Tests
 		private readonly DataCenter m_Dc;
 		private readonly EventHandler m_SetTitle;
 		private readonly bool m_IsTest = MesBox.IsTest;
-		private readonly string m_RegistryRoot = RegistryMgr.RegistryRoot;
+		private readonly string m_OldPath = JobInfoPrmIO.JobPath, m_OldJob = JobInfoPrmIO.JobFullPath;
 		private string m_Title;
 
 		public JobTabTests()
 		{
 			Directory.CreateDirectory(m_Dir);
 			MesBox.IsTest = true;
-			RegistryMgr.RegistryRoot = @"Software\ObveDex\JobTabTests\";
 			JobInfoPrmIO.JobPath = m_Dir;
 
 			// MainWindow: the components, the road-data event that sets the title, the job cleared.
@@ -53,9 +52,9 @@ namespace ObveDex.Tests
 			m_RoadCad.RoadDataSetuped -= m_SetTitle;
 			JobManager.Clear(m_Dc);
 			m_Components.Dispose();
-			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\ObveDex\JobTabTests", false);
+			JobInfoPrmIO.JobPath = m_OldPath;
+			JobInfoPrmIO.JobFullPath = m_OldJob;
 			MesBox.IsTest = m_IsTest;
-			RegistryMgr.RegistryRoot = m_RegistryRoot;
 			Directory.Delete(m_Dir, true);
 		}
 
@@ -112,6 +111,32 @@ namespace ObveDex.Tests
 			Assert.Equal("R1", m_Dc.Horizontal.Name);
 			Assert.Equal("Road", m_Title);
 			Assert.True(tool.CheckSelected_JobRoad());
+		}
+
+		[Fact]
+		public void J3_CoordinateList_AddsACoordinateAndListsIt()
+		{
+			new JobManagerTool(m_Dc).CreateJob("Coord");
+			int listed = -1;
+
+			Run(() => { using (ListViewCoordinate form = new ListViewCoordinate(m_Dc)) { return form.ShowDialog(); } }, new Driver()
+				.On<ListViewCoordinate>(f => Click(Find<Button>(f, "button_First")))
+				.On<InputManualCoordinateForm>(f =>
+				{
+					Find<ComboBox>(f, "comboBox_Name").Text = "P1";
+					Find<ComboBoxDistance>(f, "comboBox_N").Data = 100.0;
+					Find<ComboBoxDistance>(f, "comboBox_E").Data = 200.0;
+					Find<ComboBoxDistance>(f, "comboBox_Z").Data = 10.0;
+					Click(f.ButtonOK);
+				})
+				.On<ListViewCoordinate>(f => { listed = Find<BaseVirtualListView>(f, "virtualListView").ItemsCount; Click(f.ButtonOK); },
+					f => Find<BaseVirtualListView>(f, "virtualListView").ItemsCount > 0));
+
+			Assert.Equal(1, listed);
+			DbCoordinate stored = Assert.Single(DbCoordinate.GetListFromDB(m_Dc.DBConnection));
+			Assert.Equal("P1", stored.PointCtrl.PointName);
+			Assert.Equal(200.0, (double)stored.CoordValue.E, 3);
+			Assert.Contains(m_Dc.CoordinateControlList.ListUDF, c => c.PointCtrl.PointName == "P1");
 		}
 
 		[Fact]

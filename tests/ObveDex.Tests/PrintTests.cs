@@ -165,35 +165,34 @@ namespace ObveDex.Tests
 
 			Assert.Equal(pageLabel, label);
 			Assert.Equal(pdf, instanceData.PrinterNum);
-			return ReadPdf(before);
+			return ReadPdf(before, new Printer().AppMenu[index].Title);
 		}
 
 		/// <summary>
-		/// Waits for the new PDF of cups-pdf and splits its text into pages.
+		/// Waits for a new PDF of cups-pdf with the title (other test runs may print at the same
+		/// time) and splits its text into pages.
 		/// </summary>
-		private static List<string> ReadPdf(HashSet<string> before)
+		private static List<string> ReadPdf(HashSet<string> before, string title)
 		{
 			DateTime limit = DateTime.Now.AddSeconds(60);
 			while (DateTime.Now < limit)
 			{
-				string file = Directory.Exists(PdfDir) ? Directory.GetFiles(PdfDir, "*.pdf").FirstOrDefault(f => !before.Contains(f)) : null;
-				if (file != null)
+				foreach (string file in Directory.Exists(PdfDir) ? Directory.GetFiles(PdfDir, "*.pdf").Where(f => !before.Contains(f)) : new string[0])
 				{
 					var info = new ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
 					using (Process process = Process.Start(info))
 					{
 						string text = process.StandardOutput.ReadToEnd();
 						process.WaitForExit();
-						if (process.ExitCode == 0 && text.Length > 0)
+						if (process.ExitCode == 0 && text.Contains(title))
 						{
-							File.Delete(file);
 							return text.Split('\f').Take(text.Split('\f').Length - 1).ToList();
 						}
 					}
 				}
 				System.Threading.Thread.Sleep(500);
 			}
-			throw new TimeoutException("No PDF from the CUPS printer PDF in " + PdfDir);
+			throw new TimeoutException("No PDF of " + title + " from the CUPS printer PDF in " + PdfDir);
 		}
 
 		/// <summary>

@@ -10,31 +10,37 @@ using Xunit;
 namespace ObveDex.Tests
 {
 	/// <summary>
+	/// These tests change the registry root and the unit setting, so they run alone.
+	/// </summary>
+	[CollectionDefinition("UIControls registry", DisableParallelization = true)]
+	public class UIControlsRegistryCollection
+	{
+	}
+
+	/// <summary>
 	/// The input controls of the forms (ObveDex.Mobile.UIParts): unit boxes, input history, DrawDraw.
 	/// </summary>
-	public class UIControlsTests
+	[Collection("UIControls registry")]
+	public class UIControlsTests : IDisposable
 	{
-		private const string UnitKey = "Settings\\Unit";
-		private const string StackKey = "UIControlsTests";
+		private const string Root = @"Software\ObveDex\UIControlsTests\";
+		private readonly string m_SavedRoot = RegistryMgr.RegistryRoot;
 
-		/// <summary>Runs body with the distance unit setting set to unit, then puts the setting back.</summary>
-		private static void WithDistanceUnit(DistanceUnit unit, Action body)
+		public UIControlsTests()
 		{
-			object saved = RegistryMgr.GetValue(UnitKey, "Distance", null);
-			RegistryMgr.SetValue(UnitKey, "Distance", (int)unit);
-			try
-			{
-				body();
-			}
-			finally
-			{
-				RegistryMgr.SetValue(UnitKey, "Distance", saved ?? 0);
-			}
+			RegistryMgr.RegistryRoot = Root;
+			Registry.CurrentUser.DeleteSubKeyTree(Root, false);
 		}
 
-		private static void DeleteStack()
+		public void Dispose()
 		{
-			Registry.CurrentUser.DeleteSubKeyTree(System.IO.Path.Combine(RegistryMgr.RegistryRoot, "App.Stack\\" + StackKey), false);
+			Registry.CurrentUser.DeleteSubKeyTree(Root, false);
+			RegistryMgr.RegistryRoot = m_SavedRoot;
+		}
+
+		private static void SetDistanceUnit(DistanceUnit unit)
+		{
+			RegistryMgr.SetValue("Settings\\Unit", "Distance", (int)unit);
 		}
 
 		[Theory]
@@ -43,26 +49,24 @@ namespace ObveDex.Tests
 		[InlineData(DistanceUnit.UFeet, 1200.0 / 3937.0, "32.808")]
 		public void DistanceBoxParsesRangeChecksAndShowsInTheUnitOfTheSettings(DistanceUnit unit, double meterPerUnit, string tenMeters)
 		{
-			WithDistanceUnit(unit, () =>
+			SetDistanceUnit(unit);
+			using (var box = new ComboBoxDistance(null) { Min = -10, Max = 100 })
 			{
-				using (var box = new ComboBoxDistance(null) { Min = -10, Max = 100 })
-				{
-					box.Text = "12.5";
-					Assert.True(box.CheckInput());
-					Assert.Equal("12.500", box.Text);
-					Assert.Equal(12.5 * meterPerUnit, (double)box.Data, 9);
+				box.Text = "12.5";
+				Assert.True(box.CheckInput());
+				Assert.Equal("12.500", box.Text);
+				Assert.Equal(12.5 * meterPerUnit, (double)box.Data, 9);
 
-					// Outside Min / Max (in the unit shown) or not a number: refused, the last value comes back.
-					box.Text = "100.5";
-					Assert.False(box.CheckInput());
-					box.Text = "x1";
-					Assert.False(box.CheckInput());
-					Assert.Equal("12.500", box.Text);
+				// Outside Min / Max (in the unit shown) or not a number: refused, the last value comes back.
+				box.Text = "100.5";
+				Assert.False(box.CheckInput());
+				box.Text = "x1";
+				Assert.False(box.CheckInput());
+				Assert.Equal("12.500", box.Text);
 
-					box.Data = 10.0;
-					Assert.Equal(tenMeters, box.Text);
-				}
-			});
+				box.Data = 10.0;
+				Assert.Equal(tenMeters, box.Text);
+			}
 		}
 
 		[Fact]
@@ -90,48 +94,38 @@ namespace ObveDex.Tests
 		[Fact]
 		public void InputHistoryIsWrittenAndReadBackNewestFirst()
 		{
-			DeleteStack();
-			try
+			using (var box = new ComboBoxString(null))
 			{
-				using (var box = new ComboBoxString(null))
+				box.SetAddString(new List<string> { "<new>" });
+				box.ReadStack("Names", "P0");
+				Assert.Equal("P0", box.Text);
+				foreach (string name in new[] { "A", "B", "A" })
 				{
-					box.SetAddString(new List<string> { "<new>" });
-					box.ReadStack(StackKey, "P0");
-					Assert.Equal("P0", box.Text);
-					foreach (string name in new[] { "A", "B", "A" })
-					{
-						box.Text = name;
-						box.WriteStack();
-					}
-				}
-				using (var box = new ComboBoxString(null))
-				{
-					box.SetAddString(new List<string> { "<new>" });
-					box.ReadStack(StackKey, "P0");
-					Assert.Equal(new object[] { "<new>", "A", "B" }, box.Items.Cast<object>().ToArray());
-					Assert.Equal("A", box.Text);
-				}
-
-				// A distance is kept in metres, so it reads back in whatever unit is set later.
-				WithDistanceUnit(DistanceUnit.IFeet, () =>
-				{
-					using (var box = new ComboBoxDistance(null))
-					{
-						box.ReadStack(StackKey + "D", 0.0);
-						box.Text = "10";
-						box.WriteStack();
-					}
-				});
-				using (var box = new ComboBoxDistance(null))
-				{
-					box.ReadStack(StackKey + "D", 0.0);
-					Assert.Equal("3.048", box.Text);
+					box.Text = name;
+					box.WriteStack();
 				}
 			}
-			finally
+			using (var box = new ComboBoxString(null))
 			{
-				DeleteStack();
-				Registry.CurrentUser.DeleteSubKeyTree(System.IO.Path.Combine(RegistryMgr.RegistryRoot, "App.Stack\\" + StackKey + "D"), false);
+				box.SetAddString(new List<string> { "<new>" });
+				box.ReadStack("Names", "P0");
+				Assert.Equal(new object[] { "<new>", "A", "B" }, box.Items.Cast<object>().ToArray());
+				Assert.Equal("A", box.Text);
+			}
+
+			// A distance is kept in metres, so it reads back in whatever unit is set later.
+			SetDistanceUnit(DistanceUnit.IFeet);
+			using (var box = new ComboBoxDistance(null))
+			{
+				box.ReadStack("Lengths", 0.0);
+				box.Text = "10";
+				box.WriteStack();
+			}
+			SetDistanceUnit(DistanceUnit.Meter);
+			using (var box = new ComboBoxDistance(null))
+			{
+				box.ReadStack("Lengths", 0.0);
+				Assert.Equal("3.048", box.Text);
 			}
 		}
 
@@ -158,5 +152,4 @@ namespace ObveDex.Tests
 			}
 		}
 	}
-
 }

@@ -8,7 +8,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Input;
 using System.Windows.Media;
 using ObveDex.Mobile.Common;
-using ObveDex.Mobile.DataCenter;
+using DataCenter = ObveDex.Mobile.App.DataCenter;
 using ObveDex.Mobile.RoadManager;
 using ObveDex.Mobile.Settings;
 using ObveDex.Mobile.Communications;

@@ -1,0 +1,73 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using ObveDex.Mobile.App;
+using ObveDex.Mobile.App.Properties;
+using ObveDex.Mobile.Common;
+using ObveDex.Mobile.UIParts;
+
+namespace ObveDex.Mobile.AppCmn.DataEdit
+{
+	/// <summary>
+	/// 基本測量の観測のページ。器械が計測する水平角・鉛直角・斜距離を入力し、点名・目標高・コード・
+	/// メモとともに[記録]で記録する。OK で終わる。
+	/// </summary>
+	public class SurveyMeasureForm : BaseInputRawDataMeasureForm
+	{
+		internal ComboBoxAngle comboBox_HA;
+		internal ComboBoxAngle comboBox_VA;
+		internal ComboBoxDistance comboBox_SD;
+
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		/// <param name="dc">データセンター</param>
+		public SurveyMeasureForm(DataCenter dc)
+			: base(dc)
+		{
+			this.Text = "Observation";
+			comboBox_HA = new ComboBoxAngle(new System.ComponentModel.Container()) { Name = "comboBox_HA" };
+			comboBox_VA = new ComboBoxAngle(new System.ComponentModel.Container()) { Name = "comboBox_VA" };
+			comboBox_SD = new ComboBoxDistance(new System.ComponentModel.Container()) { Name = "comboBox_SD" };
+			Control[] boxes = { comboBox_HA, comboBox_VA, comboBox_SD };
+			string[] labels = { "HA", "VA", "SD" };
+			for (int i = 0; i < boxes.Length; i++)
+			{
+				panel_Top.Controls.Add(new Label { Text = labels[i], Location = new Point(330, 8 + i * 30), Size = new Size(60, 24) });
+				boxes[i].Location = new Point(390, 4 + i * 30);
+				boxes[i].Size = new Size(150, 24);
+				panel_Top.Controls.Add(boxes[i]);
+			}
+			button_First.Text = "Record";
+			button_First.Click += new EventHandler(this.button_Record_Click);
+		}
+
+		private void button_Record_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				TSRawData raw = new TSRawData
+				{
+					PointName = comboBox_Name.Text,
+					PointCode = comboBox_Code.Text,
+					HorizontalAngle = comboBox_HA.Data,
+					VerticalAngle = comboBox_VA.Data,
+					SlopeDistance = comboBox_SD.Data,
+					TargetHeight = comboBox_HT.Data,
+					TimeStamp = DateTime.Now
+				};
+				if (!raw.HorizontalAngle.HasValue)
+				{
+					MesBox.Show(Resources.CommonMessage_InputAngleData, MessageBoxIcon.Warning);
+					return;
+				}
+				TSRawData = raw;
+				RecordToDB();
+			}
+			catch (Exception ex)
+			{
+				ExceptionMessage.Show(ex);
+			}
+		}
+	}
+}

@@ -1,0 +1,381 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ObveDex.Mobile.App;
+using ObveDex.Mobile.AppCmn.DataEdit;
+using ObveDex.Mobile.Common;
+using ObveDex.Mobile.DBManager;
+using ObveDex.Mobile.DBManager.Tables;
+using ObveDex.Mobile.UIParts;
+using Xunit;
+
+namespace ObveDex.Tests
+{
+	/// <summary>
+	/// The survey job tab III (J7 basic survey, J8-J10 cross-section input, J11-J13 form-control
+	/// targets, J14 traverse) on a job made as the job manager makes it. Each job runs its DataEdit
+	/// entry; the forms it opens are shown for real (Xvfb), filled and clicked from a timer.
+	/// </summary>
+	[Collection("WinForms")]
+	public class SurveyDataTests : IDisposable
+	{
+		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexSurvey" + Guid.NewGuid().ToString("N"));
+		private readonly Container m_Components = new Container();
+		private readonly DataCenter m_Dc;
+		private readonly bool m_IsTest = MesBox.IsTest;
+		private readonly string m_RegistryRoot = RegistryMgr.RegistryRoot;
+
+		public SurveyDataTests()
+		{
+			Directory.CreateDirectory(m_Dir);
+			MesBox.IsTest = true;
+			RegistryMgr.RegistryRoot = @"Software\ObveDex\SurveyDataTests\";
+			JobInfoPrmIO.JobPath = m_Dir;
+			m_Dc = new DataCenterComponent(m_Components).DataCenter;
+			JobManager.Clear(m_Dc);
+			Assert.True(new JobManagerTool(m_Dc).CreateJob("Survey"));
+		}
+
+		public void Dispose()
+		{
+			JobManager.Clear(m_Dc);
+			m_Components.Dispose();
+			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\ObveDex\SurveyDataTests", false);
+			MesBox.IsTest = m_IsTest;
+			RegistryMgr.RegistryRoot = m_RegistryRoot;
+			Directory.Delete(m_Dir, true);
+		}
+
+		[Fact]
+		public void J7_SurveyCollection_SetsUpTheStationAndRecordsTheTypedObservation()
+		{
+			CoordinateControl.AddToDB_Coordinate(m_Dc, new SurveyCoordinate(0.0, 0.0, 10.0, "ST1") { Type = PointTypeT.MeasurePoint });
+			CoordinateControl.AddToDB_Coordinate(m_Dc, new SurveyCoordinate(100.0, 0.0, 10.0, "BS1") { Type = PointTypeT.MeasurePoint });
+
+			DialogResult result = Run(() => DataEdit.SurveyCollection(m_Dc),
+				f => Page<SurveyStationForm>(f, p =>
+				{
+					Find<ComboBox>(p, "comboBox_NameInst").Text = "ST1";
+					Find<ComboBoxDistance>(p, "comboBox_HI").Data = 1.5;
+					Find<ComboBox>(p, "comboBox_NameBS").Text = "BS1";
+					Click(p.ButtonOK);
+				}),
+				f => Page<SurveyMeasureForm>(f, p =>
+				{
+					Find<ComboBox>(p, "comboBox_Name").Text = "P1";
+					Find<ComboBoxDistance>(p, "comboBox_HT").Data = 1.5;
+					p.comboBox_HA.Text = "90.0000";
+					p.comboBox_VA.Text = "90.0000";
+					p.comboBox_SD.Text = "50";
+					Click(Find<Button>(p, "button_First"));
+				}),
+				f => Page<SurveyMeasureForm>(f, p => Click(p.ButtonOK), () => TblBasicMeasurePnt.Count(m_Dc.DBConnection, null) > 0));
+
+			Assert.Equal(DialogResult.OK, result);
+			DbCoordinate p1 = DbCoordinate.GetListFromDB(m_Dc.DBConnection).Single(c => c.PointCtrl.PointName == "P1");
+			Assert.Equal(0.0, (double)p1.CoordValue.N, 3);
+			Assert.Equal(50.0, (double)p1.CoordValue.E, 3);
+			Assert.Equal(10.0, (double)p1.CoordValue.Z, 3);
+			TblBasicMeasurePnt measured = Assert.Single(TblBasicMeasurePnt.SearchDB(m_Dc.DBConnection));
+			Assert.Equal(m_Dc.CurrentStation.StationID, Convert.ToInt32(measured["StationID"]));
+			Assert.Equal(50.0, Convert.ToDouble(TblTSRawData.ReadFromDB(m_Dc.DBConnection, Convert.ToInt32(measured["TSRawID"]))["SD"]), 6);
+			// The first shot at the station is its backsight.
+			Assert.Single(TblBSRawData.SearchDB(m_Dc.DBConnection));
+		}
+
+		[Fact]
+		public void J8_XSecCoord_StoresThePointsWithTheirOffsetsFromTheFirst()
+		{
+			DialogResult result = Run(() => DataEdit.XSecCoord(new AppInstanceData(m_Dc)),
+				f => On<XSectionInputForm>(f, x =>
+				{
+					x.textBox_Name.Text = "No.1";
+					x.comboBox_Cumulative.Text = "20";
+					x.dataGridView.Rows.Add("C", "0", "0", "5");
+					x.dataGridView.Rows.Add("L", "0", "-3", "4");
+					Click(x.ButtonOK);
+				}));
+
+			Assert.Equal(DialogResult.OK, result);
+			TblXSection section = Assert.Single(TblXSection.SearchDB(m_Dc.DBConnection));
+			Assert.Equal("No.1", section["XSectionName"]);
+			List<TblXSecCoordMeasurePnt> points = TblXSecCoordMeasurePnt.SearchDB(m_Dc.DBConnection);
+			Assert.Equal(new[] { 0.0, 3.0 }, points.Select(p => Math.Round(Convert.ToDouble(p["CLOffset"]), 3)));
+			Assert.Equal(4.0, Convert.ToDouble(points[1]["H"]), 6);
+		}
+
+		[Fact]
+		public void J9_XSecRoad_ComputesTheCoordinatesOnTheRoad()
+		{
+			SetRoad();
+
+			DialogResult result = Run(() => DataEdit.XSecRoad(new AppInstanceData(m_Dc)),
+				f => On<XSectionInputForm>(f, x =>
+				{
+					x.comboBox_Cumulative.Text = "50";
+					x.dataGridView.Rows.Add("R", "3", "9.6");
+					Click(x.ButtonOK);
+				}));
+
+			Assert.Equal(DialogResult.OK, result);
+			DbCoordinate r = DbCoordinate.GetListFromDB(m_Dc.DBConnection).Single(c => c.PointCtrl.PointName == "R");
+			Assert.Equal(50.0, (double)r.CoordValue.N, 3);
+			Assert.Equal(3.0, (double)r.CoordValue.E, 3);
+			TblXSecCoordMeasurePnt point = Assert.Single(TblXSecCoordMeasurePnt.SearchDB(m_Dc.DBConnection));
+			Assert.Equal(9.6, Convert.ToDouble(point["H"]), 6);
+		}
+
+		[Fact]
+		public void J10_XSection_ShowsTheWidthAndRecordsTheMeasuredOffsets()
+		{
+			SetRoad();
+			string width = null;
+
+			DialogResult result = Run(() => DataEdit.XSection(m_Dc),
+				f => On<XSectionInputForm>(f, x =>
+				{
+					x.comboBox_Cumulative.Text = "50";
+					x.dataGridView.Rows.Add("A", "50", "-3.5", "9");
+					x.dataGridView.Rows.Add("B", "50", "3.25", "9");
+					x.button_Calc.PerformClick();
+					width = Convert.ToString(x.dataGridView.Rows[1].Cells["Width"].Value);
+					Click(x.ButtonOK);
+				}));
+
+			Assert.Equal(DialogResult.OK, result);
+			Assert.StartsWith("6.75", width);
+			Assert.Single(TblXMeasurePnts.SearchDB(m_Dc.DBConnection));
+			Assert.Equal(new[] { -3.5, 3.25 }, TblXMeasurePnt.SearchDB(m_Dc.DBConnection).Select(p => Math.Round(Convert.ToDouble(p["CLOffset"]), 3)));
+		}
+
+		[Fact]
+		public void J11_FormCtrlControl_RegistersTheCheckedComposedPoint()
+		{
+			List<DbComposedPnt> points = SetSections();
+
+			DialogResult result = Run(() => DataEdit.FormCtrl_Control(m_Dc),
+				f => On<FormCtrlTargetForm>(f, x => { x.listView.Items[1].Checked = true; Click(x.ButtonOK); }));
+
+			Assert.Equal(DialogResult.OK, result);
+			TblFormCtrlTarget target = Assert.Single(TblFormCtrlTarget.SearchDB(m_Dc.DBConnection));
+			Assert.Equal(points[1].ComposedPntID, Convert.ToInt32(target["ComposedPntID1"]));
+			Assert.Equal(points[1].ComposedPntID, Convert.ToInt32(target["ComposedPntID2"]));
+			Assert.Single(TblFormCtrlTargetPnt.SearchDB(m_Dc.DBConnection));
+			Assert.True(Convert.ToBoolean(TblComposedPnt.ReadFromDB(m_Dc.DBConnection, points[1].ComposedPntID)["Controled"]));
+		}
+
+		[Fact]
+		public void J12_FormCtrlUser_AddsATargetBetweenTwoPointsOfASection()
+		{
+			List<DbComposedPnt> points = SetSections();
+			int listed = 0;
+
+			DialogResult result = Run(() => DataEdit.FormCtrl_User(m_Dc),
+				f => On<FormCtrlTargetForm>(f, x =>
+				{
+					x.comboBox_Point1.SelectedIndex = 0;
+					x.comboBox_Point2.SelectedIndex = 1;
+					x.button_Add.PerformClick();
+					listed = x.listView.Items.Count;
+					Click(x.ButtonOK);
+				}));
+
+			Assert.Equal(DialogResult.OK, result);
+			Assert.Equal(1, listed);
+			TblFormCtrlTarget target = Assert.Single(TblFormCtrlTarget.SearchDB(m_Dc.DBConnection));
+			Assert.Equal(points[0].ComposedPntID, Convert.ToInt32(target["ComposedPntID1"]));
+			Assert.Equal(points[1].ComposedPntID, Convert.ToInt32(target["ComposedPntID2"]));
+			Assert.Equal(2, TblFormCtrlTargetPnt.SearchDB(m_Dc.DBConnection).Count);
+		}
+
+		[Fact]
+		public void J13_FormCtrlRegio_RegistersTheCodeOnEverySection()
+		{
+			List<DbComposedPnt> points = SetSections();
+
+			DialogResult result = Run(() => DataEdit.FormCtrl_Regio(m_Dc),
+				f => On<FormCtrlTargetForm>(f, x =>
+				{
+					Assert.Equal(new[] { "CL", "SR" }, x.listView.Items.Cast<ListViewItem>().Select(i => i.Text));
+					x.listView.Items[1].Checked = true;
+					Click(x.ButtonOK);
+				}));
+
+			Assert.Equal(DialogResult.OK, result);
+			Assert.Equal(new[] { points[1].ComposedPntID, points[3].ComposedPntID },
+				TblFormCtrlTarget.SearchDB(m_Dc.DBConnection).Select(t => Convert.ToInt32(t["ComposedPntID1"])));
+		}
+
+		[Fact]
+		public void J14_SurveyTsuikai_GivesTheSpreadsWorkedByHandAndStoresTheSets()
+		{
+			string[] shown = null;
+
+			// Two sets on A (reference) and B. Openings of B: 10", 15" (set 1) and 12", 14" (set 2):
+			// double angles 25" and 26", differences -5" and -2", so the spreads are 1" and 3".
+			DialogResult result = Run(() => DataEdit.SurveyTsuikai(m_Dc),
+				f => On<TsuikaiInputForm>(f, x =>
+				{
+					x.textBox_Station.Text = "T1";
+					x.numericUpDown_Sets.Value = 2;
+					x.dataGridView.Rows.Add("A", "0.0000", "180.0005", "90.0000", "270.0002");
+					x.dataGridView.Rows.Add("B", "45.0010", "225.0020", "135.0012", "315.0016");
+					x.button_Calc.PerformClick();
+					shown = x.listView_Result.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
+					Click(x.ButtonOK);
+				}));
+
+			Assert.Equal(DialogResult.OK, result);
+			Assert.Equal(new[] { "B", "25.0 / 26.0", "-5.0 / -2.0", "1.0", "3.0", "OK" }, shown);
+			Assert.Single(TblTkStation.SearchDB(m_Dc.DBConnection));
+			Assert.Equal(2, TblTkDirectionPoint.SearchDB(m_Dc.DBConnection).Count);
+			Assert.Equal(8, TblTkMeasureData.SearchDB(m_Dc.DBConnection).Count);
+		}
+
+		[Fact]
+		public void NoRoad_XSecRoadWarnsOnceAndOpensNothing()
+		{
+			MesBox.IsTest = false;
+			int boxes = 0;
+
+			DialogResult result = Run(() => DataEdit.XSecRoad(new AppInstanceData(m_Dc)),
+				f => { Assert.IsNotType<XSectionInputForm>(f); boxes++; f.Close(); return true; });
+
+			Assert.Equal(DialogResult.Cancel, result);
+			Assert.Equal(1, boxes);
+		}
+
+		// A straight road of 100 m northwards from (0, 0).
+		private void SetRoad()
+		{
+			int a = AddPoint("BP", 0), b = AddPoint("EP", 100);
+			var start = new TblElementPnt();
+			start["HorizontalID"] = 1; start["CoordID"] = a; start["CumulativeDist"] = 0.0; start["PointType"] = PointTypeT.ElementPoint;
+			var end = new TblElementPnt();
+			end["HorizontalID"] = 1; end["CoordID"] = b; end["CumulativeDist"] = 100.0; end["PointType"] = PointTypeT.ElementPoint;
+			ColumnTable<TblElementPnt>.AddToDB(m_Dc.DBConnection, new List<TblElementPnt> { start, end });
+			var line = new TblGmElement();
+			line["HorizontalID"] = 1; line["LineType"] = (int)LineElementType.StraightLine; line["StartPntID"] = a; line["EndPntID"] = b;
+			line["CumulativeDist"] = 0.0; line["Length"] = 100.0;
+			ColumnTable<TblGmElement>.AddToDB(m_Dc.DBConnection, new List<TblGmElement> { line });
+			m_Dc.Horizontal = new DbHorizontal { HorizontalID = 1, Name = "R1", CumulativeDist = 0.0, Length = 100.0 };
+			m_Dc.CoordinateControlList.InitialCoordinate(m_Dc, false);
+		}
+
+		private int AddPoint(string name, double n)
+		{
+			var point = new DbCoordinate { CoordValue = new Coordinate(n, 0.0), PointType = PointTypeT.ElementPoint };
+			point.PointCtrl.PointName = name;
+			point.AddToDB(m_Dc.DBConnection);
+			return point.CoordID;
+		}
+
+		// Two sections of the road (chainage 20 and 40), with the composed points CL and SR each.
+		private List<DbComposedPnt> SetSections()
+		{
+			m_Dc.Horizontal = new DbHorizontal { HorizontalID = 1, Name = "R1" };
+			var list = new List<DbComposedPnt>();
+			int xSectionsID = DataEdit.GetXSectionsID(m_Dc);
+			foreach (double chainage in new[] { 20.0, 40.0 })
+			{
+				var section = new DbXSection { XSectionsID = xSectionsID, CumulativeDist = chainage };
+				section.AddToDB(m_Dc.DBConnection);
+				var form = new DbBuildForm { XSectionID = section.XSectionID };
+				form.AddToDB(m_Dc.DBConnection);
+				foreach (string code in new[] { "CL", "SR" })
+				{
+					var point = new DbComposedPnt { BuildFormID = form.BuildFormID, CPCode = code, CLOffset = code == "CL" ? 0.0 : 4.0 };
+					point.AddToDB(m_Dc.DBConnection);
+					list.Add(point);
+				}
+			}
+			return list;
+		}
+
+		private static bool On<T>(Form form, Action<T> action) where T : Form
+		{
+			if (!(form is T))
+			{
+				return false;
+			}
+			action((T)form);
+			return true;
+		}
+
+		// The step runs on the page of type T shown in the page manager (once ready, if given).
+		private static bool Page<T>(Form form, Action<T> action, Func<bool> ready = null) where T : Form
+		{
+			T page = form.Controls.OfType<T>().FirstOrDefault(p => p.Visible);
+			if (page == null || (ready != null && !ready()))
+			{
+				return false;
+			}
+			action(page);
+			return true;
+		}
+
+		private static void Click(Button button)
+		{
+			button.BeginInvoke((Action)button.PerformClick);
+		}
+
+		private static T Find<T>(Control form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>
+		/// Runs the job while a timer of the test thread takes the steps in turn on the last
+		/// top-level form shown (waiting while the timed record message is up): a step is done when it returns true.
+		/// After 20 s the open forms are closed and the test fails.
+		/// </summary>
+		private static DialogResult Run(Func<DialogResult> job, params Func<Form, bool>[] steps)
+		{
+			Queue<Func<Form, bool>> left = new Queue<Func<Form, bool>>(steps);
+			Exception error = null;
+			DateTime limit = DateTime.Now.AddSeconds(20);
+			DialogResult result;
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					Form last = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.TopLevel && f.Visible);
+					if (last == null || last is MesBoxTimerForm)
+					{
+						return;
+					}
+					if (error == null && DateTime.Now > limit)
+					{
+						error = new TimeoutException("Open at the time limit: " + last.GetType().Name + ", steps left: " + left.Count);
+					}
+					try
+					{
+						if (error == null && left.Count > 0 && left.Peek()(last))
+						{
+							left.Dequeue();
+						}
+					}
+					catch (Exception ex)
+					{
+						error = ex;
+					}
+					if (error != null)
+					{
+						last.Close();
+					}
+				};
+				timer.Start();
+				result = job();
+			}
+			if (error != null)
+			{
+				throw new Exception("Form step failed", error);
+			}
+			Assert.True(left.Count == 0, "Form steps not reached: " + left.Count);
+			return result;
+		}
+	}
+}
