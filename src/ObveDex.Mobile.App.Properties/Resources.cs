@@ -158,6 +158,8 @@ namespace ObveDex.Mobile.App.Properties {
         internal static string TextInputFromSerial => ResourceManager.GetString("TextInputFromSerial", resourceCulture);
         internal static string TextOutputToBluetooth => ResourceManager.GetString("TextOutputToBluetooth", resourceCulture);
         internal static string TextOutputToSerial => ResourceManager.GetString("TextOutputToSerial", resourceCulture);
+        internal static string Title_Cumulative => ResourceManager.GetString("Title_Cumulative", resourceCulture);
+        internal static string Title_Edit => ResourceManager.GetString("Title_Edit", resourceCulture);
         internal static string Unknown => ResourceManager.GetString("Unknown", resourceCulture);
         internal static string WaitingForCommPartner => ResourceManager.GetString("WaitingForCommPartner", resourceCulture);
         internal static string WarMes_CoordOverRange => ResourceManager.GetString("WarMes_CoordOverRange", resourceCulture);

@@ -30,6 +30,9 @@ namespace ObveDex.Mobile.App
 		/// <summary>ページを描く印刷ドキュメント</summary>
 		private PrintDocument m_Document;
 
+		/// <summary>文字の位置の倍率(DrawText)</summary>
+		private float m_TextScale = 1f;
+
 		[DllImport("winspool.drv", CharSet = CharSet.Unicode, SetLastError = true, EntryPoint = "DocumentPropertiesW", ExactSpelling = true)]
 		private static extern int DocumentProperties(IntPtr hwnd, IntPtr hPrinter,
 			[MarshalAs(UnmanagedType.LPWStr)] string pDeviceName, IntPtr pDevModeOutput, IntPtr pDevModeInput, int fMode);
@@ -166,13 +169,16 @@ namespace ObveDex.Mobile.App
 
 		private void Document_PrintPage(object sender, PrintPageEventArgs e)
 		{
+			// Mono の System.Drawing(libgdiplus)は、プリンタへの印刷で文字の位置だけを1/72インチとして
+			// 扱う(線などは1/100インチ)。その印刷では文字の位置を 72/100 倍して合わせる。
+			m_TextScale = (Type.GetType("Mono.Runtime") != null && !((PrintDocument)sender).PrintController.IsPreview) ? 0.72f : 1f;
 			RectangleF area = PrintArea(e.PageSettings);
 			using (Font font = new Font(FontFamily.GenericSansSerif, HeaderFontSize, FontStyle.Bold))
 			{
-				e.Graphics.DrawString(Title, font, Brushes.Black, area.Left, area.Top);
+				DrawText(e.Graphics, Title, font, Brushes.Black, area.Left, area.Top);
 				string right = JobInfoPrmIO.JobName + "  " + (m_PrintPageNum + 1).ToString() + "/" + TotalPageNumber.ToString();
 				SizeF size = e.Graphics.MeasureString(right, font);
-				e.Graphics.DrawString(right, font, Brushes.Black, area.Right - size.Width, area.Top);
+				DrawText(e.Graphics, right, font, Brushes.Black, area.Right - size.Width, area.Top);
 				float line = area.Top + font.GetHeight(100f) + 2f;
 				e.Graphics.DrawLine(Pens.Black, area.Left, line, area.Right, line);
 			}
@@ -213,6 +219,14 @@ namespace ObveDex.Mobile.App
 		#endregion
 
 		#region 図
+		/// <summary>
+		/// 文字を書く(位置は1/100インチ)
+		/// </summary>
+		protected void DrawText(Graphics g, string text, Font font, Brush brush, float x, float y)
+		{
+			g.DrawString(text, font, brush, x * m_TextScale, y * m_TextScale);
+		}
+
 		/// <summary>
 		/// 図の座標(右へx、上へy)を本文の枠へ収める変換
 		/// </summary>

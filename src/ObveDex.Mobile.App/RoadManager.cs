@@ -32,6 +32,19 @@ namespace ObveDex.Mobile.App
 		}
 
 		/// <summary>
+		/// 中心線の設計画面を開く(選択中の路線の IP と要素の表示、IP の R の修正)
+		/// </summary>
+		/// <param name="dc">データセンター</param>
+		/// <returns>OK で閉じれば true</returns>
+		public static bool RoadCenter(DataCenter dc)
+		{
+			using (CenterLineForm form = new CenterLineForm(dc))
+			{
+				return form.ShowDialog() == DialogResult.OK;
+			}
+		}
+
+		/// <summary>
 		/// ジョブのデータベースから座標と選択中の路線を読み直し、道路CADに設定する
 		/// </summary>
 		/// <param name="dc">データセンター</param>

@@ -169,7 +169,8 @@ namespace ObveDex.Mobile.App
 		}
 
 		/// <summary>
-		/// 型板の構成の種類を構成点に合わせる（現行の版のデータベースでは変更はない）
+		/// 型板の構成の種類を構成点に合わせる。
+		/// 構成点は構成の種類を持たない（呼び出し側が読む構成の種類は無い）ので、変えるものは無い。
 		/// </summary>
 		protected static void ChangeComponentType(int databaseVersion, DbBuildFormTemplate template, ComposedPoint composedPoint)
 		{

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.App.Properties;
 using ObveDex.Mobile.DBManager;
-using ObveDex.Mobile.DBManager.Tables;
 using ObveDex.Mobile.UIParts;
 
 namespace ObveDex.Mobile.AppCmn.DataEdit
@@ -124,32 +123,6 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			{
 				return form.ShowDialog();
 			}
-		}
-
-		/// <summary>
-		/// 選択中の路線の横断群（路線が無ければジョブの横断群）の ID。無ければ作る（create が false なら 0）。
-		/// </summary>
-		internal static int GetXSectionsID(DataCenter dc, bool create = true)
-		{
-			if (dc.XSections != null && dc.XSections.XSectionsID != 0)
-			{
-				return dc.XSections.XSectionsID;
-			}
-			string condition = dc.Horizontal == null ? "HorizontalID IS NULL" : SqlHelper.MakeID("HorizontalID", dc.Horizontal.HorizontalID);
-			List<TblXSections> list = TblXSections.SearchDB(dc.DBConnection, condition);
-			if (list != null && list.Count > 0)
-			{
-				return list[0].ID;
-			}
-			if (!create)
-			{
-				return 0;
-			}
-			TblXSections row = new TblXSections();
-			row["HorizontalID"] = dc.Horizontal == null ? null : (object)dc.Horizontal.HorizontalID;
-			row["Name"] = dc.Horizontal == null ? "XSections" : dc.Horizontal.Name;
-			TblXSections.AddToDB(dc.DBConnection, new List<TblXSections> { row });
-			return row.ID;
 		}
 	}
 }

@@ -76,7 +76,7 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 		public static List<SectionPoint> GetComposedPoints(DataCenter dc)
 		{
 			List<SectionPoint> list = new List<SectionPoint>();
-			int xSectionsID = DataEdit.GetXSectionsID(dc, false);
+			int xSectionsID = XSectionInputForm.GetXSectionsID(dc, false);
 			if (xSectionsID == 0)
 			{
 				return list;
@@ -192,7 +192,7 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			DbFormCtrlTarget ct = new DbFormCtrlTarget();
 			ct.ComposedPntID1 = cp1.ComposedPntID;
 			ct.ComposedPntID2 = cp2.ComposedPntID;
-			ct.XSectionsID = DataEdit.GetXSectionsID(m_Dc);
+			ct.XSectionsID = XSectionInputForm.GetXSectionsID(m_Dc);
 			ct.AddToDB(conn);
 			foreach (DbComposedPnt cp in cp1 == cp2 ? new[] { cp1 } : new[] { cp1, cp2 })
 			{

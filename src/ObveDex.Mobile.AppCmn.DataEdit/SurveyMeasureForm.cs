@@ -4,13 +4,15 @@ using System.Windows.Forms;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.App.Properties;
 using ObveDex.Mobile.Common;
+using ObveDex.Mobile.DBManager;
 using ObveDex.Mobile.UIParts;
 
 namespace ObveDex.Mobile.AppCmn.DataEdit
 {
 	/// <summary>
 	/// 基本測量の観測のページ。器械が計測する水平角・鉛直角・斜距離を入力し、点名・目標高・コード・
-	/// メモとともに[記録]で記録する。OK で終わる。
+	/// メモとともに[記録]で記録する。[座標]は観測値から求めた座標を座標入力画面に出し、確かめた（または
+	/// 入力した）座標を計測点として記録する。OK で終わる。
 	/// </summary>
 	public class SurveyMeasureForm : BaseInputRawDataMeasureForm
 	{
@@ -40,22 +42,53 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			}
 			button_First.Text = "Record";
 			button_First.Click += new EventHandler(this.button_Record_Click);
+			button_Second.Text = "Coord";
+			button_Second.Click += new EventHandler(this.button_Coord_Click);
+		}
+
+		// 入力中の観測値
+		private TSRawData TypedRawData()
+		{
+			return new TSRawData
+			{
+				PointName = comboBox_Name.Text,
+				PointCode = comboBox_Code.Text,
+				HorizontalAngle = comboBox_HA.Data,
+				VerticalAngle = comboBox_VA.Data,
+				SlopeDistance = comboBox_SD.Data,
+				TargetHeight = comboBox_HT.Data,
+				TimeStamp = DateTime.Now
+			};
+		}
+
+		private void button_Coord_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				TSRawData raw = TypedRawData();
+				SurveyCoordinate coord = new SurveyCoordinate(DataCenter.CurrentStation.GetTargetCoordinate(raw))
+				{
+					PointName = raw.PointName,
+					PointCode = raw.PointCode,
+					Type = PointTypeT.MeasurePoint
+				};
+				using (InputMeasureCoordinateForm form = new InputMeasureCoordinateForm(DataCenter, coord, true))
+				{
+					form.RecordBasicMsrData = true;
+					form.ShowDialog();
+				}
+			}
+			catch (Exception ex)
+			{
+				ExceptionMessage.Show(ex);
+			}
 		}
 
 		private void button_Record_Click(object sender, EventArgs e)
 		{
 			try
 			{
-				TSRawData raw = new TSRawData
-				{
-					PointName = comboBox_Name.Text,
-					PointCode = comboBox_Code.Text,
-					HorizontalAngle = comboBox_HA.Data,
-					VerticalAngle = comboBox_VA.Data,
-					SlopeDistance = comboBox_SD.Data,
-					TargetHeight = comboBox_HT.Data,
-					TimeStamp = DateTime.Now
-				};
+				TSRawData raw = TypedRawData();
 				if (!raw.HorizontalAngle.HasValue)
 				{
 					MesBox.Show(Resources.CommonMessage_InputAngleData, MessageBoxIcon.Warning);

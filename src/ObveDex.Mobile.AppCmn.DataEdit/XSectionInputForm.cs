@@ -104,6 +104,11 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 		private List<XSecPoint> ReadPoints()
 		{
 			List<XSecPoint> points = new List<XSecPoint>();
+			if (!comboBox_Cumulative.Data.HasValue)
+			{
+				MesBox.Show(Resources.CommonMessage_CheckInputData, MessageBoxIcon.Warning);
+				return null;
+			}
 			foreach (DataGridViewRow row in this.dataGridView.Rows)
 			{
 				if (row.IsNewRow)
@@ -135,7 +140,7 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 				}
 				points.Add(point);
 			}
-			if (points.Count == 0 || !comboBox_Cumulative.Data.HasValue)
+			if (points.Count == 0)
 			{
 				MesBox.Show(Resources.CommonMessage_CheckInputData, MessageBoxIcon.Warning);
 				return null;
@@ -199,11 +204,19 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 					return;
 				}
 				DBConnection conn = m_Dc.DBConnection;
-				int xSectionsID = DataEdit.GetXSectionsID(m_Dc);
+				int xSectionsID = GetXSectionsID(m_Dc);
 				DbXSection xsec = DbXSection.SearchDbByCumulativeDist(conn, xSectionsID, comboBox_Cumulative.Data);
 				if (xsec == null)
 				{
-					xsec = new DbXSection { XSectionsID = xSectionsID, CumulativeDist = comboBox_Cumulative.Data, XSectionName = textBox_Name.Text };
+					// 名称が無ければ路線の測点名にする
+					string name = textBox_Name.Text;
+					if (name == string.Empty && m_Dc.Horizontal != null)
+					{
+						int stationNo;
+						Distance addDistance;
+						name = XSectionControlEx.GetXsectionName(m_Dc, comboBox_Cumulative.Data, out stationNo, out addDistance);
+					}
+					xsec = new DbXSection { XSectionsID = xSectionsID, CumulativeDist = comboBox_Cumulative.Data, XSectionName = name };
 					xsec.AddToDB(conn);
 				}
 
@@ -249,6 +262,32 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			{
 				ExceptionMessage.Show(ex);
 			}
+		}
+
+		/// <summary>
+		/// 選択中の路線の横断群（路線が無ければジョブの横断群）の ID。無ければ作る（create が false なら 0）。
+		/// </summary>
+		internal static int GetXSectionsID(DataCenter dc, bool create = true)
+		{
+			if (dc.XSections != null && dc.XSections.XSectionsID != 0)
+			{
+				return dc.XSections.XSectionsID;
+			}
+			string condition = dc.Horizontal == null ? "HorizontalID IS NULL" : SqlHelper.MakeID("HorizontalID", dc.Horizontal.HorizontalID);
+			List<TblXSections> list = TblXSections.SearchDB(dc.DBConnection, condition);
+			if (list != null && list.Count > 0)
+			{
+				return list[0].ID;
+			}
+			if (!create)
+			{
+				return 0;
+			}
+			TblXSections row = new TblXSections();
+			row["HorizontalID"] = dc.Horizontal == null ? null : (object)dc.Horizontal.HorizontalID;
+			row["Name"] = dc.Horizontal == null ? "XSections" : dc.Horizontal.Name;
+			TblXSections.AddToDB(dc.DBConnection, new List<TblXSections> { row });
+			return row.ID;
 		}
 
 		// 横断上の計測点

@@ -6,7 +6,7 @@ namespace ObveDex.Mobile.DBManager.Tables
     internal class TblXSections : ColumnTable<TblXSections>
     {
         public TblXSections()
-            : base("XSections", "XSectionsID", true, "HorizontalID I, Name S")
+            : base("XSections", "XSectionsID", true, "HorizontalID I, VerticalID I, Name S")
         {
         }
     }

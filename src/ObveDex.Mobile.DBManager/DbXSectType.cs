@@ -1,5 +1,6 @@
 namespace ObveDex.Mobile.DBManager
 {
+    using System.Collections.Generic;
     using ObveDex.Mobile.DBManager.Tables;
 
     /// <summary>A cross-section type of a road (row of XSectType).</summary>
@@ -22,5 +23,13 @@ namespace ObveDex.Mobile.DBManager
         public int XSectionsID { get => DbRow.Int(Row["XSectionsID"]); set => Row["XSectionsID"] = value; }
 
         public string Name { get => DbRow.Str(Row["Name"]); set => Row["Name"] = value; }
+
+        /// <summary>The cross-section types of a cross-section set.</summary>
+        public static List<DbXSectType> GetAllXSectTypeFromDB(DBConnection dbConnection, int xSectionsID)
+        {
+            return (TblXSectType.SearchDB(dbConnection, SqlHelper.MakeID("XSectionsID", xSectionsID)) ?? new List<TblXSectType>()).ConvertAll(row => new DbXSectType(row));
+        }
+
+        public bool AddToDB(DBConnection dbConnection) => TblXSectType.AddToDB(dbConnection, new List<TblXSectType> { Row });
     }
 }

@@ -1,5 +1,8 @@
 namespace ObveDex.Mobile.DBManager
 {
+    using System.Collections.Generic;
+    using ObveDex.Mobile.DBManager.Tables;
+
     /// <summary>The set of cross-sections of a road.</summary>
     public class DbXSections
     {
@@ -8,5 +11,35 @@ namespace ObveDex.Mobile.DBManager
         public int HorizontalID { get; set; }
 
         public string Name { get; set; }
+
+        /// <summary>The centre line the set belongs to (its HorizontalID).</summary>
+        public int AlignmentID { get => HorizontalID; set => HorizontalID = value; }
+
+        /// <summary>The vertical alignment used with the set, 0 when none.</summary>
+        public int VerticalID { get; set; }
+
+        /// <summary>The cross-section sets of a centre line.</summary>
+        public static List<DbXSections> GetXSectionsListFromDB(DBConnection dbConnection, int horizontalID)
+        {
+            return (TblXSections.SearchDB(dbConnection, SqlHelper.CommandHorizontalID(horizontalID)) ?? new List<TblXSections>()).ConvertAll(row => new DbXSections
+            {
+                XSectionsID = row.ID,
+                HorizontalID = DbRow.Int(row["HorizontalID"]),
+                VerticalID = DbRow.Int(row["VerticalID"]),
+                Name = DbRow.Str(row["Name"]),
+            });
+        }
+
+        /// <summary>Adds the set; XSectionsID becomes its key.</summary>
+        public bool AddToDB(DBConnection dbConnection)
+        {
+            var row = new TblXSections();
+            row["HorizontalID"] = HorizontalID;
+            row["VerticalID"] = VerticalID;
+            row["Name"] = Name;
+            bool added = TblXSections.AddToDB(dbConnection, new List<TblXSections> { row });
+            XSectionsID = row.ID;
+            return added;
+        }
     }
 }

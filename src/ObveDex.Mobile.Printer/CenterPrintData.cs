@@ -91,7 +91,7 @@ namespace ObveDex.Mobile.Printer
 					}
 					PointF p = scale.ToPage(right.OffsetCoord.E, right.OffsetCoord.N);
 					g.DrawLine(Pens.Black, scale.ToPage(left.OffsetCoord.E, left.OffsetCoord.N), p);
-					g.DrawString(XSectionControl.GetCenterName(DataCenter, cumulativeDist), font, Brushes.Black, p);
+					DrawText(g, XSectionControl.GetCenterName(DataCenter, cumulativeDist), font, Brushes.Black, p.X, p.Y);
 				}
 
 				// 要素点
@@ -99,7 +99,7 @@ namespace ObveDex.Mobile.Printer
 				{
 					PointF p = scale.ToPage(em.CoordValue.E, em.CoordValue.N);
 					g.DrawEllipse(Pens.Blue, p.X - 4f, p.Y - 4f, 8f, 8f);
-					g.DrawString(em.PointCtrl.PointName, font, Brushes.Blue, p.X + 5f, p.Y - font.GetHeight(100f) - 2f);
+					DrawText(g, em.PointCtrl.PointName, font, Brushes.Blue, p.X + 5f, p.Y - font.GetHeight(100f) - 2f);
 				}
 			}
 		}

@@ -72,11 +72,11 @@ namespace ObveDex.Mobile.Printer
 			}
 		}
 
-		private static void DrawRow(Graphics g, Font font, RectangleF area, float y, params string[] cells)
+		private void DrawRow(Graphics g, Font font, RectangleF area, float y, params string[] cells)
 		{
 			for (int i = 0; i < cells.Length; i++)
 			{
-				g.DrawString(cells[i], font, Brushes.Black, area.Left + area.Width * Columns[i], y);
+				DrawText(g, cells[i], font, Brushes.Black, area.Left + area.Width * Columns[i], y);
 			}
 		}
 	}

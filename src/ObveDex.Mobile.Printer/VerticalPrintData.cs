@@ -86,8 +86,8 @@ namespace ObveDex.Mobile.Printer
 				{
 					PointF p = tangent[i];
 					g.DrawLine(dotted, p.X, p.Y, p.X, frame.Bottom + 20f);
-					g.DrawString(XSectionControl.GetCenterName(DataCenter, m_PVIPnts[i].CumulativeDist), font, Brushes.Black, p.X, frame.Bottom + 22f);
-					g.DrawString("H=" + m_PVIPnts[i].Height.ToString("M3"), font, Brushes.Black, p.X, p.Y - font.GetHeight(100f) * 2f);
+					DrawText(g, XSectionControl.GetCenterName(DataCenter, m_PVIPnts[i].CumulativeDist), font, Brushes.Black, p.X, frame.Bottom + 22f);
+					DrawText(g, "H=" + m_PVIPnts[i].Height.ToString("M3"), font, Brushes.Black, p.X, p.Y - font.GetHeight(100f) * 2f);
 				}
 			}
 		}

@@ -79,7 +79,7 @@ namespace ObveDex.Mobile.Printer
 			using (Font font = new Font(FontFamily.GenericSansSerif, TextFontSize))
 			{
 				string name = !string.IsNullOrEmpty(xSection.XSectionName) ? xSection.XSectionName : XSectionControl.GetCenterName(DataCenter, xSection.CumulativeDist);
-				g.DrawString(name + "  " + xSection.CumulativeDist.ToString("M3"), font, Brushes.Black, box.Left, box.Top);
+				DrawText(g, name + "  " + xSection.CumulativeDist.ToString("M3"), font, Brushes.Black, box.Left, box.Top);
 				g.DrawLine(Pens.Gray, box.Left, box.Bottom, box.Right, box.Bottom);
 				if (minY > maxY)
 				{

@@ -23,6 +23,7 @@ namespace ObveDex.Tests
 	{
 		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexCogo" + Guid.NewGuid().ToString("N"));
 		private readonly DataCenter m_Dc = new DataCenter();
+		private readonly bool m_IsTest = MesBox.IsTest;
 
 		public CogoTests()
 		{
@@ -43,7 +44,7 @@ namespace ObveDex.Tests
 
 		public void Dispose()
 		{
-			MesBox.IsTest = false;
+			MesBox.IsTest = m_IsTest;
 			m_Dc.LogWriter.Close();
 			m_Dc.DBConnection.Close();
 			Directory.Delete(m_Dir, true);
@@ -200,7 +201,7 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void C10_RoadPlane_StationAndOffsetOfAPoint()
+		public void C10_RoadPlane_StationAndOffsetOfAPoint_RecordedInTheLog_NotOutsideTheSectionSet()
 		{
 			Road();
 			Point("P", 120, -8);
@@ -213,6 +214,23 @@ namespace ObveDex.Tests
 					Assert.Equal(120.0, (double)position.CumulativeDist, 3);
 					Assert.Equal(-8.0, (double)position.OffsetDist, 3);
 					AssertPoint(120, 0, new SurveyCoordinate(position.CenterCoord));
+					Next(p);
+				}),
+				// the record ends the calculation
+				Step<LogMemoInputForm>(p => Next(p)));
+			using (StreamReader log = new StreamReader(new FileStream(Path.Combine(m_Dir, "job.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+			{
+				Assert.Contains("120.000", log.ReadToEnd());
+			}
+
+			// the section set to BP .. D (100 m) leaves P out
+			Run(new Cogo().AppMenu[4],
+				Step<CogoRoadWayForm>(p => { Pick(p, "comboBox_Ref", "P"); Click(Find<Button>(p, "button_First")); }),
+				Step<CalcAsBuildSectionForm>(p => { Pick(p, "comboBox_EP", "D"); Next(p); }),
+				Step<CogoRoadWayForm>(p =>
+				{
+					Assert.Null(Field<RoadPosition>(p, "m_RoadPosition"));
+					Assert.False(p.ButtonOK.Enabled);
 					Cancel(p);
 				}));
 		}

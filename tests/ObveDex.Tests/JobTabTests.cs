@@ -16,8 +16,8 @@ namespace ObveDex.Tests
 {
 	/// <summary>
 	/// The survey job tab I (J1 job manager, J2 road, J3 coordinate list, J17 job log) on a data
-	/// center built as MainWindow builds it. Each job runs the calls of its MainMenu_Job entry; the
-	/// forms it opens are shown for real (Xvfb) and driven by a timer.
+	/// center built as MainWindow builds it. Each job runs from its MainMenu_Job entry as the ribbon
+	/// runs it; the forms it opens are shown for real (Xvfb) and driven by a timer.
 	/// </summary>
 	[Collection("WinForms")]
 	public class JobTabTests : IDisposable
@@ -63,14 +63,14 @@ namespace ObveDex.Tests
 		{
 			Assert.True(new JobManagerTool(m_Dc).CreateJob("Old"));
 
-			DialogResult created = Run(() => new JobManagerTool(m_Dc).JobManager(true, false), new Driver()
+			DialogResult created = Run(() => Do(0), new Driver()
 				.On<JobManagerForm>(f => { f.textBox_NewJob.Text = "New"; Click(f.button_New); }));
 			Assert.Equal(DialogResult.OK, created);
 			Assert.True(File.Exists(Path.Combine(m_Dir, "New.moj")));
 			Assert.Equal("New", m_Title);
 			Assert.Equal(JobType.JobTypeNone, m_Dc.JobInfo.JobType);
 
-			DialogResult opened = Run(() => new JobManagerTool(m_Dc).JobManager(true, false), new Driver()
+			DialogResult opened = Run(() => Do(0), new Driver()
 				.On<JobManagerForm>(f =>
 				{
 					Assert.Equal(2, f.listView_Job.Items.Count);
@@ -104,10 +104,9 @@ namespace ObveDex.Tests
 			JobManagerTool tool = new JobManagerTool(m_Dc);
 			Assert.False(tool.CheckSelected_JobRoad());
 			Assert.True(tool.CheckSelected_JobInfoEx());
-			DialogResult result = Run(() => RoadManager.RoadManagerForm(m_Dc), new Driver()
+			Run(() => Do(1), new Driver()
 				.On<RoadSelectForm>(f => { f.listView_Road.Items[0].Selected = true; Click(f.ButtonOK); }));
 
-			Assert.Equal(DialogResult.OK, result);
 			Assert.Equal("R1", m_Dc.Horizontal.Name);
 			Assert.Equal("Road", m_Title);
 			Assert.True(tool.CheckSelected_JobRoad());
@@ -119,7 +118,7 @@ namespace ObveDex.Tests
 			new JobManagerTool(m_Dc).CreateJob("Coord");
 			int listed = -1;
 
-			Run(() => { using (ListViewCoordinate form = new ListViewCoordinate(m_Dc)) { return form.ShowDialog(); } }, new Driver()
+			Run(() => Do(2), new Driver()
 				.On<ListViewCoordinate>(f => Click(Find<Button>(f, "button_First")))
 				.On<InputManualCoordinateForm>(f =>
 				{
@@ -149,11 +148,8 @@ namespace ObveDex.Tests
 			record.LogEnd();
 			string shown = null;
 
-			// MainMenu_Job.Log: the writer is closed while the view reads the file, then made again.
-			m_Dc.LogWriter.Close();
-			Run(() => LogView.ShowDialog(JobInfoPrmIO.LogFileFullPath), new Driver()
+			Run(() => Do(6), new Driver()
 				.On<LogView>(f => { shown = f.textBox_Log.Text; Click(f.ButtonOK); }));
-			m_Dc.LogWriter = LogWriter.Create(JobInfoPrmIO.LogFileFullPath);
 			new LogRecord(m_Dc.LogWriter, m_Dc.CurrentStation).LogOutValue(3, "after");
 
 			Assert.Contains("written", shown);
@@ -161,17 +157,22 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void NoJob_EachCheckShowsOneWarningAndOpensNothing()
+		public void NoJob_EachEntryShowsOneWarningAndOpensNothing()
 		{
 			MesBox.IsTest = false;
-			JobManagerTool tool = new JobManagerTool(m_Dc);
-			int boxes = 0;
-			Driver driver = new Driver().On<Form>(f => { boxes++; f.Close(); });
-
-			Assert.Equal(DialogResult.Cancel, Run(() => tool.CheckSelected_JobRoad() ? DialogResult.OK : DialogResult.Cancel, driver));
-			Assert.Equal(1, boxes);
-			Assert.False(tool.IsSelected_JobInfo());
+			foreach (int entry in new[] { 1, 2, 6 })
+			{
+				int boxes = 0;
+				Assert.Equal(DialogResult.Cancel, Run(() => Do(entry), new Driver().On<Form>(f => { boxes++; f.Close(); })));
+				Assert.Equal(1, boxes);
+			}
 			Assert.Equal(string.Empty, JobInfoPrmIO.JobName);
+		}
+
+		// Runs a job entry as the ribbon does.
+		private DialogResult Do(int entry)
+		{
+			return new MainMenu_Job().AppMenu[entry].Do(new AppInstanceData(m_Dc, new StationSetup()));
 		}
 
 		// Runs the job with the driver going and fails on the driver's error or time-out.

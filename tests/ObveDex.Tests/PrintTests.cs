@@ -179,7 +179,7 @@ namespace ObveDex.Tests
 			{
 				foreach (string file in Directory.Exists(PdfDir) ? Directory.GetFiles(PdfDir, "*.pdf").Where(f => !before.Contains(f)) : new string[0])
 				{
-					var info = new ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+					var info = new ProcessStartInfo("pdftotext", "-raw \"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
 					using (Process process = Process.Start(info))
 					{
 						string text = process.StandardOutput.ReadToEnd();

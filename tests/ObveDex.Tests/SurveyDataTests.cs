@@ -16,8 +16,9 @@ namespace ObveDex.Tests
 {
 	/// <summary>
 	/// The survey job tab III (J7 basic survey, J8-J10 cross-section input, J11-J13 form-control
-	/// targets, J14 traverse) on a job made as the job manager makes it. Each job runs its DataEdit
-	/// entry; the forms it opens are shown for real (Xvfb), filled and clicked from a timer.
+	/// targets, J14 traverse) on a job made as the job manager makes it. Each job runs its entry of
+	/// MainMenu_Job.AppMenu[4] (which ends in DataEdit); the forms it opens are shown for real
+	/// (Xvfb), filled and clicked from a timer.
 	/// </summary>
 	[Collection("WinForms")]
 	public class SurveyDataTests : IDisposable
@@ -55,7 +56,7 @@ namespace ObveDex.Tests
 			CoordinateControl.AddToDB_Coordinate(m_Dc, new SurveyCoordinate(0.0, 0.0, 10.0, "ST1") { Type = PointTypeT.MeasurePoint });
 			CoordinateControl.AddToDB_Coordinate(m_Dc, new SurveyCoordinate(100.0, 0.0, 10.0, "BS1") { Type = PointTypeT.MeasurePoint });
 
-			DialogResult result = Run(() => DataEdit.SurveyCollection(m_Dc),
+			DialogResult result = Run(() => Menu(0),
 				f => Page<SurveyStationForm>(f, p =>
 				{
 					Find<ComboBox>(p, "comboBox_NameInst").Text = "ST1";
@@ -72,7 +73,14 @@ namespace ObveDex.Tests
 					p.comboBox_SD.Text = "50";
 					Click(Find<Button>(p, "button_First"));
 				}),
-				f => Page<SurveyMeasureForm>(f, p => Click(p.ButtonOK), () => TblBasicMeasurePnt.Count(m_Dc.DBConnection, null) > 0));
+				f => Page<SurveyMeasureForm>(f, p => Click(Find<Button>(p, "button_Second")), () => TblBasicMeasurePnt.Count(m_Dc.DBConnection, null) > 0),
+				f => On<InputMeasureCoordinateForm>(f, x =>
+				{
+					Find<ComboBox>(x, "comboBox_Name").Text = "P2";
+					Find<ComboBoxDistance>(x, "comboBox_N").Data = 10.0;
+					Click(x.ButtonOK);
+				}),
+				f => Page<SurveyMeasureForm>(f, p => Click(p.ButtonOK)));
 
 			Assert.Equal(DialogResult.OK, result);
 			DbCoordinate p1 = DbCoordinate.GetListFromDB(m_Dc.DBConnection).Single(c => c.PointCtrl.PointName == "P1");
@@ -84,12 +92,16 @@ namespace ObveDex.Tests
 			Assert.Equal(50.0, Convert.ToDouble(TblTSRawData.ReadFromDB(m_Dc.DBConnection, Convert.ToInt32(measured["TSRawID"]))["SD"]), 6);
 			// The first shot at the station is its backsight.
 			Assert.Single(TblBSRawData.SearchDB(m_Dc.DBConnection));
+			// The coordinate form opened from the typed observation records the point as confirmed.
+			DbCoordinate p2 = DbCoordinate.GetListFromDB(m_Dc.DBConnection).Single(c => c.PointCtrl.PointName == "P2");
+			Assert.Equal(10.0, (double)p2.CoordValue.N, 3);
+			Assert.Equal(50.0, (double)p2.CoordValue.E, 3);
 		}
 
 		[Fact]
 		public void J8_XSecCoord_StoresThePointsWithTheirOffsetsFromTheFirst()
 		{
-			DialogResult result = Run(() => DataEdit.XSecCoord(new AppInstanceData(m_Dc)),
+			DialogResult result = Run(() => Menu(1, 0),
 				f => On<XSectionInputForm>(f, x =>
 				{
 					x.textBox_Name.Text = "No.1";
@@ -108,11 +120,11 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void J9_XSecRoad_ComputesTheCoordinatesOnTheRoad()
+		public void J9_XSecRoad_ComputesTheCoordinatesOnTheRoadAndNamesTheStation()
 		{
 			SetRoad();
 
-			DialogResult result = Run(() => DataEdit.XSecRoad(new AppInstanceData(m_Dc)),
+			DialogResult result = Run(() => Menu(1, 1),
 				f => On<XSectionInputForm>(f, x =>
 				{
 					x.comboBox_Cumulative.Text = "50";
@@ -124,6 +136,7 @@ namespace ObveDex.Tests
 			DbCoordinate r = DbCoordinate.GetListFromDB(m_Dc.DBConnection).Single(c => c.PointCtrl.PointName == "R");
 			Assert.Equal(50.0, (double)r.CoordValue.N, 3);
 			Assert.Equal(3.0, (double)r.CoordValue.E, 3);
+			Assert.Equal("NO.2+10.000", Assert.Single(TblXSection.SearchDB(m_Dc.DBConnection))["XSectionName"]);
 			TblXSecCoordMeasurePnt point = Assert.Single(TblXSecCoordMeasurePnt.SearchDB(m_Dc.DBConnection));
 			Assert.Equal(9.6, Convert.ToDouble(point["H"]), 6);
 		}
@@ -134,7 +147,7 @@ namespace ObveDex.Tests
 			SetRoad();
 			string width = null;
 
-			DialogResult result = Run(() => DataEdit.XSection(m_Dc),
+			DialogResult result = Run(() => Menu(1, 2),
 				f => On<XSectionInputForm>(f, x =>
 				{
 					x.comboBox_Cumulative.Text = "50";
@@ -156,7 +169,7 @@ namespace ObveDex.Tests
 		{
 			List<DbComposedPnt> points = SetSections();
 
-			DialogResult result = Run(() => DataEdit.FormCtrl_Control(m_Dc),
+			DialogResult result = Run(() => Menu(2, 0),
 				f => On<FormCtrlTargetForm>(f, x => { x.listView.Items[1].Checked = true; Click(x.ButtonOK); }));
 
 			Assert.Equal(DialogResult.OK, result);
@@ -173,7 +186,7 @@ namespace ObveDex.Tests
 			List<DbComposedPnt> points = SetSections();
 			int listed = 0;
 
-			DialogResult result = Run(() => DataEdit.FormCtrl_User(m_Dc),
+			DialogResult result = Run(() => Menu(2, 1),
 				f => On<FormCtrlTargetForm>(f, x =>
 				{
 					x.comboBox_Point1.SelectedIndex = 0;
@@ -196,7 +209,7 @@ namespace ObveDex.Tests
 		{
 			List<DbComposedPnt> points = SetSections();
 
-			DialogResult result = Run(() => DataEdit.FormCtrl_Regio(m_Dc),
+			DialogResult result = Run(() => Menu(2, 2),
 				f => On<FormCtrlTargetForm>(f, x =>
 				{
 					Assert.Equal(new[] { "CL", "SR" }, x.listView.Items.Cast<ListViewItem>().Select(i => i.Text));
@@ -216,7 +229,7 @@ namespace ObveDex.Tests
 
 			// Two sets on A (reference) and B. Openings of B: 10", 15" (set 1) and 12", 14" (set 2):
 			// double angles 25" and 26", differences -5" and -2", so the spreads are 1" and 3".
-			DialogResult result = Run(() => DataEdit.SurveyTsuikai(m_Dc),
+			DialogResult result = Run(() => Menu(3),
 				f => On<TsuikaiInputForm>(f, x =>
 				{
 					x.textBox_Station.Text = "T1";
@@ -241,11 +254,23 @@ namespace ObveDex.Tests
 			MesBox.IsTest = false;
 			int boxes = 0;
 
-			DialogResult result = Run(() => DataEdit.XSecRoad(new AppInstanceData(m_Dc)),
+			DialogResult result = Run(() => Menu(1, 1),
 				f => { Assert.IsNotType<XSectionInputForm>(f); boxes++; f.Close(); return true; });
 
 			Assert.Equal(DialogResult.Cancel, result);
 			Assert.Equal(1, boxes);
+		}
+
+		// Runs the entry of the survey data menu as MainWindow does: MainMenu_Job.AppMenu[4], then
+		// the child (and grandchild) menu of the path.
+		private DialogResult Menu(params int[] path)
+		{
+			AppMenuItem item = new MainMenu_Job().AppMenu[4];
+			foreach (int index in path)
+			{
+				item = item.ChildMenu[index];
+			}
+			return item.Do(new AppInstanceData(m_Dc, null));
 		}
 
 		// A straight road of 100 m northwards from (0, 0).
@@ -278,7 +303,7 @@ namespace ObveDex.Tests
 		{
 			m_Dc.Horizontal = new DbHorizontal { HorizontalID = 1, Name = "R1" };
 			var list = new List<DbComposedPnt>();
-			int xSectionsID = DataEdit.GetXSectionsID(m_Dc);
+			int xSectionsID = XSectionInputForm.GetXSectionsID(m_Dc);
 			foreach (double chainage in new[] { 20.0, 40.0 })
 			{
 				var section = new DbXSection { XSectionsID = xSectionsID, CumulativeDist = chainage };

@@ -1,0 +1,253 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ObveDex.Mobile.App;
+using ObveDex.Mobile.AppCmn.RoadManager;
+using ObveDex.Mobile.AppCmn.RoadPlan;
+using ObveDex.Mobile.Cad;
+using ObveDex.Mobile.Common;
+using ObveDex.Mobile.DataExchange;
+using ObveDex.Mobile.DataExchange.Context;
+using ObveDex.Mobile.DBManager;
+using ObveDex.Mobile.UIParts;
+using Xunit;
+
+namespace ObveDex.Tests
+{
+	/// <summary>
+	/// The survey job tab II (J4 centre line, J5 vertical profile, J6 cross-sections) on a job whose
+	/// road is imported from a SIMA road file: each entry of MainMenu_Job's design menu with its
+	/// form shown (Xvfb) and driven by a timer, and the entry refused on a job without a road.
+	/// </summary>
+	[Collection("WinForms")]
+	public class RoadPlanTests : IDisposable
+	{
+		// A 90 degree right turn at IP1 with a radius of 50 m: length 100 + 25 pi.
+		private static readonly double RoadLength = 100.0 + 25.0 * Math.PI;
+		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexRoadPlan" + Guid.NewGuid().ToString("N"));
+		private readonly DataCenter m_Dc = new DataCenter();
+		private readonly bool m_IsTest = MesBox.IsTest;
+		private readonly string m_OldPath = JobInfoPrmIO.JobPath;
+
+		public RoadPlanTests()
+		{
+			Directory.CreateDirectory(m_Dir);
+			MesBox.IsTest = true;
+			JobInfoPrmIO.JobPath = m_Dir;
+			JobManager.Clear(m_Dc);
+			Assert.True(new JobManagerTool(m_Dc).CreateJob("Plan"));
+		}
+
+		public void Dispose()
+		{
+			JobManager.Clear(m_Dc);
+			JobInfoPrmIO.JobPath = m_OldPath;
+			MesBox.IsTest = m_IsTest;
+			Directory.Delete(m_Dir, true);
+		}
+
+		[Fact]
+		public void J4_DesignCenter_ListsTheElements_AndRecalculatesWithTheRadiusSet()
+		{
+			ImportRoad();
+			string[] types = null;
+
+			DialogResult result = Run(Entry(0),
+				f =>
+				{
+					CenterLineForm form = (CenterLineForm)f;
+					types = new string[form.listView_Element.Items.Count];
+					for (int i = 0; i < types.Length; i++)
+					{
+						types[i] = form.listView_Element.Items[i].SubItems[2].Text;
+					}
+					form.listView_IP.Items[1].Focused = true;
+					form.listView_IP.Items[1].Selected = true;
+					form.textBox_R.Text = "30";
+					Click(form.button_SetR);
+				},
+				f => Click(((BaseForm)f).ButtonOK));
+
+			Assert.Equal(DialogResult.OK, result);
+			Assert.Equal(new[] { "StraightLine", "CurveLine", "StraightLine" }, types);
+			// With R 30 the tangent length is 30: 70 + 15 pi + 70.
+			Assert.Equal(140.0 + 15.0 * Math.PI, (double)m_Dc.Horizontal.Length, 6);
+			Assert.Equal(30.0, (double)DbGmElement.GetGmElementListFromDB(m_Dc.DBConnection, m_Dc.Horizontal.HorizontalID)[1].R1, 6);
+		}
+
+		[Fact]
+		public void J5_DesignVertical_DrawsAndStoresTheProfile()
+		{
+			ImportRoad();
+			int drawn = 0;
+
+			DialogResult result = Run(Entry(1),
+				f =>
+				{
+					DataGridView grid = ((VerticalDesignForm)f).dataGridView;
+					grid.Rows.Add(null, "0", "10", "0");
+					grid.Rows.Add(null, "60", "12", "40");
+					grid.Rows.Add(null, RoadLength.ToString(System.Globalization.CultureInfo.InvariantCulture), "11", "0");
+					drawn = Entities(((VerticalDesignForm)f).verticalCadControl);
+					Click(((BaseForm)f).ButtonOK);
+				});
+
+			Assert.Equal(DialogResult.OK, result);
+			Assert.True(drawn > 3);
+			// Read back from the job as the next entry reads it: the grade 2/60 before the curve.
+			Run(Entry(1), f => ((BaseForm)f).Close());
+			Assert.Equal(3, m_Dc.PVIPntList.Count);
+			Assert.Equal(11.0, (double)RoadCalc.CalcCoordinate(m_Dc, 30.0, 0.0).CenterCoord.Z, 6);
+		}
+
+		[Fact]
+		public void J6_DesignXSection_AddsACrossSection_AndDrawsIt()
+		{
+			ImportRoad();
+			Run(Entry(1), f =>
+			{
+				((VerticalDesignForm)f).dataGridView.Rows.Add(null, "0", "10", "0");
+				((VerticalDesignForm)f).dataGridView.Rows.Add(null, "100", "12", "0");
+				Click(((BaseForm)f).ButtonOK);
+			});
+			int listed = 0, drawn = 0;
+
+			DialogResult result = Run(Entry(2),
+				f =>
+				{
+					XSectionDesignForm form = (XSectionDesignForm)f;
+					form.textBox_Cumulative.Text = "50";
+					form.dataGridView_Point.Rows.Add("L1", "-5", "10.5");
+					form.dataGridView_Point.Rows.Add("CL", "0", "");
+					form.dataGridView_Point.Rows.Add("R1", "5", "10.5");
+					Click(form.button_Add);
+				},
+				f =>
+				{
+					XSectionDesignForm form = (XSectionDesignForm)f;
+					listed = form.listView_XSection.Items.Count;
+					// As a click does: the item focused, then selected.
+					form.listView_XSection.Items[0].Focused = true;
+					form.listView_XSection.Items[0].Selected = true;
+				},
+				f =>
+				{
+					XSectionDesignForm form = (XSectionDesignForm)f;
+					drawn = Entities(form.xSectionCadControl);
+					Click(form.ButtonOK);
+				});
+
+			Assert.Equal(DialogResult.OK, result);
+			Assert.Equal(1, listed);
+			Assert.True(drawn > 0);
+			Assert.Single(m_Dc.XSectType.DbXSectTypeList);
+			DbXSection stored = Assert.Single(XSectionControl.GetDbXSectionList(m_Dc));
+			Assert.Equal(50.0, (double)stored.CumulativeDist, 6);
+			List<DbComposedPnt> points = XSectionControl.GetComposedPointListFromXSectionID(m_Dc, stored.XSectionID, m_Dc.XSectType);
+			Assert.Equal(new[] { "L1", "CL", "R1" }, points.ConvertAll(p => p.CPCode));
+			// The centre point without a height takes the profile's: 10 + 2 * 50 / 100.
+			Assert.Equal(11.0, (double)points[1].H, 6);
+		}
+
+		[Fact]
+		public void NoRoad_EachDesignEntryShowsTheWarningAndOpensNothing()
+		{
+			MesBox.IsTest = false;
+			List<string> boxes = new List<string>();
+			for (int i = 0; i < 3; i++)
+			{
+				Assert.Equal(DialogResult.Cancel, Run(Entry(i), f => { boxes.Add(f.Text); f.Close(); }));
+			}
+			Assert.Equal(new[] { ObveDex.Mobile.App.Properties.Resources.CommonMessageCaption_Warning }, boxes.ToArray().Distinct());
+			Assert.Equal(3, boxes.Count);
+		}
+
+		/// <summary>The design menu's entry i, as the ribbon runs it.</summary>
+		private Func<DialogResult> Entry(int i)
+		{
+			return () => new MainMenu_Job().AppMenu[3].ChildMenu[i].Do(new AppInstanceData(m_Dc, new StationSetup()));
+		}
+
+		/// <summary>
+		/// The SIMA road imported through the data exchange, its centre line computed as ImportForm
+		/// does, and the road selected as the road manager selects it.
+		/// </summary>
+		private void ImportRoad()
+		{
+			string path = Path.Combine(m_Dir, "road.sim");
+			File.WriteAllLines(path, new[] { "G00,03,JOB,", "A00,", "A01,1,BP,0.0,0.0,,", "A01,2,IP1,100.0,0.0,,", "A01,3,EP,100.0,100.0,,", "A99,",
+				"D00,1,R1,0.0,", "D01,1,BP,0,,,", "D01,2,IP1,50,,,", "D01,3,EP,0,,,", "D99," });
+			DataExchange dx = new DataExchange();
+			dx.Import(new DataExchangeParam { FilePath = path, Connection = m_Dc.DBConnection }, StreamType.File, ImportFormat.SIMA_Road,
+				new ProgressReportDelegate((done, next) => { }), new ProgressTimerEnableDelegate(enable => { }));
+			List<DbAlignment> alignments = DbAlignment.GetAlignmentListFromDB(m_Dc.DBConnection);
+			DbHorizontal horizontal = DbHorizontal.SearchDB(m_Dc.DBConnection, alignments[alignments.Count - 1].AlignmentID);
+			CenterLine centerLine = new CenterLine(m_Dc, horizontal, new BaseListView());
+			centerLine.InitialListViewData();
+			CenterLineData.CalcCenterLine(centerLine.CenterLineData, false);
+			m_Dc.Horizontal = horizontal;
+			RoadManager.SetupCoordData(m_Dc);
+			Assert.Equal(RoadLength, (double)m_Dc.Horizontal.Length, 6);
+		}
+
+		private static int Entities(CadControl cad)
+		{
+			return ((List<CadEntity>)typeof(CadControl).GetField("m_Entities", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cad)).Count;
+		}
+
+		private static void Click(Button button)
+		{
+			button.BeginInvoke((Action)button.PerformClick);
+		}
+
+		/// <summary>
+		/// Runs the job, doing the steps one a tick on the last visible form; 20 s gone, the form is
+		/// closed and the test fails.
+		/// </summary>
+		private static DialogResult Run(Func<DialogResult> job, params Action<Form>[] steps)
+		{
+			Queue<Action<Form>> left = new Queue<Action<Form>>(steps);
+			Exception error = null;
+			DateTime limit = DateTime.Now.AddSeconds(20);
+			using (Timer timer = new Timer { Interval = 300 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					Form last = null;
+					foreach (Form form in Application.OpenForms)
+					{
+						last = form.Visible ? form : last;
+					}
+					if (last == null)
+					{
+						return;
+					}
+					if (DateTime.Now > limit || left.Count == 0)
+					{
+						error = error ?? new TimeoutException("Left open: " + last.GetType().Name);
+						last.Close();
+						return;
+					}
+					try
+					{
+						left.Dequeue()(last);
+					}
+					catch (Exception ex)
+					{
+						error = error ?? ex;
+						last.Close();
+					}
+				};
+				timer.Start();
+				DialogResult result = job();
+				timer.Stop();
+				Assert.Null(error);
+				Assert.Empty(left);
+				return result;
+			}
+		}
+	}
+}
