@@ -292,7 +292,7 @@ namespace ObveDex.Mobile.App
                     return Resources.TargetSet_Prism;
                 case MeasureTarget.RefSheet:
                     return Resources.TargetSet_RefSheet;
-                case MeasureTarget.NonePrism:
+                case MeasureTarget.DirectReflection:
                     return Resources.TargetSet_NonePrism;
                 default:
                     return string.Empty;
@@ -312,7 +312,7 @@ namespace ObveDex.Mobile.App
                     return Resources.TargetSet_AccuracyNormal;
                 case MeasureAccuracy.Accurate:
                     return Resources.TargetSet_AccuracyAccurate;
-                case MeasureAccuracy.Coarse:
+                case MeasureAccuracy.coarse:
                     return Resources.TargetSet_AccuracyCoarse;
                 default:
                     return string.Empty;

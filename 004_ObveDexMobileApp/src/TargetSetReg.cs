@@ -49,7 +49,7 @@ namespace ObveDex.Mobile.App
             //種別
             int v;
             int defKind;
-            // The default target kind is Mirror (2) for slot 1 and Prism (0) for the other slots.
+            // The default target kind is RefSheet (2) for slot 1 and Prism (0) for the other slots.
             defKind = index == 1 ? 2 : 0;
             v = (int)RegistryMgr.GetValue(valueName, regTargetKind, defKind);
             result.TargetKind = IntToTargetKind(v);
@@ -63,8 +63,8 @@ namespace ObveDex.Mobile.App
 
             //精度
             int def;
-            // The default accuracy is Rough for slot 0 and Normal for the other slots.
-            def = AccuracyToInt(index == 0 ? MeasureAccuracy.Rough : MeasureAccuracy.Normal);
+            // The default accuracy is coarse for slot 0 and Normal for the other slots.
+            def = AccuracyToInt(index == 0 ? MeasureAccuracy.coarse : MeasureAccuracy.Normal);
             v = (int)RegistryMgr.GetValue(valueName, regAccuracy, def);
             result.Accuracy  = IntToAccuracy(v);
             
@@ -233,11 +233,11 @@ namespace ObveDex.Mobile.App
                 case -1:
                     return MeasureTarget.Free;
                 case 1:
-                    // Kind codes are -1 Free, 1 No, 2 Mirror, and 0 for Prism. Unknown codes read
+                    // Kind codes are -1 Free, 1 DirectReflection, 2 RefSheet, and 0 for Prism. Unknown codes read
                     // back as Prism, and TargetKindToInt must stay the inverse of this mapping.
-                    return MeasureTarget.No;
+                    return MeasureTarget.DirectReflection;
                 case 2:
-                    return MeasureTarget.Mirror;
+                    return MeasureTarget.RefSheet;
                 default:
                     break;
             }
@@ -250,9 +250,9 @@ namespace ObveDex.Mobile.App
             {
                 case MeasureTarget.Free:
                     return -1;
-                case MeasureTarget.No:
+                case MeasureTarget.DirectReflection:
                     return 1;
-                case MeasureTarget.Mirror:
+                case MeasureTarget.RefSheet:
                     return 2;
                 default:
                     break;
@@ -264,14 +264,14 @@ namespace ObveDex.Mobile.App
         {
             switch (input)
             {
-                // Accuracy codes are 0 Normal, 1 Rough, 2 Precise and -1 Less. Unknown codes read
+                // Accuracy codes are 0 Normal, 1 coarse, 2 Accurate and -1 Less. Unknown codes read
                 // back as Normal.
                 case 0:
                     return MeasureAccuracy.Normal;
                 case 1:
-                    return MeasureAccuracy.Rough;
+                    return MeasureAccuracy.coarse;
                 case 2:
-                    return MeasureAccuracy.Precise;
+                    return MeasureAccuracy.Accurate;
                 case -1:
                     return MeasureAccuracy.Less;
                 default:
@@ -286,9 +286,9 @@ namespace ObveDex.Mobile.App
             {
                 case MeasureAccuracy.Normal:
                     return 0;
-                case MeasureAccuracy.Rough:
+                case MeasureAccuracy.coarse:
                     return 1;
-                case MeasureAccuracy.Precise :
+                case MeasureAccuracy.Accurate :
                     return 2;
                 case MeasureAccuracy.Less:
                     return -1;

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using ObveDex.Mobile.Common;
@@ -30,7 +31,7 @@ namespace ObveDex.Mobile.App
 		/// <summary>ページを描く印刷ドキュメント</summary>
 		private PrintDocument m_Document;
 
-		/// <summary>文字の位置の倍率(DrawText)</summary>
+		/// <summary>文字の倍率(DrawText)</summary>
 		private float m_TextScale = 1f;
 
 		[DllImport("winspool.drv", CharSet = CharSet.Unicode, SetLastError = true, EntryPoint = "DocumentPropertiesW", ExactSpelling = true)]
@@ -96,6 +97,12 @@ namespace ObveDex.Mobile.App
 		/// </summary>
 		public void PrintStart(PrintDocument printDocument)
 		{
+			// プレビューがドキュメントにプレビューの PrintController を残していれば(Mono の
+			// PrintPreviewControl)、プリンタへ印刷するものに戻す
+			if (printDocument.PrintController.IsPreview)
+			{
+				printDocument.PrintController = new StandardPrintController();
+			}
 			Attach(printDocument);
 			printDocument.Print();
 		}
@@ -169,8 +176,8 @@ namespace ObveDex.Mobile.App
 
 		private void Document_PrintPage(object sender, PrintPageEventArgs e)
 		{
-			// Mono の System.Drawing(libgdiplus)は、プリンタへの印刷で文字の位置だけを1/72インチとして
-			// 扱う(線などは1/100インチ)。その印刷では文字の位置を 72/100 倍して合わせる。
+			// Mono の System.Drawing(libgdiplus)は、プリンタへの印刷で文字の位置と大きさだけを100/72倍に
+			// 描く(線などは正しい)。その印刷では文字を 72/100 倍に縮めて合わせる。
 			m_TextScale = (Type.GetType("Mono.Runtime") != null && !((PrintDocument)sender).PrintController.IsPreview) ? 0.72f : 1f;
 			RectangleF area = PrintArea(e.PageSettings);
 			using (Font font = new Font(FontFamily.GenericSansSerif, HeaderFontSize, FontStyle.Bold))
@@ -224,7 +231,10 @@ namespace ObveDex.Mobile.App
 		/// </summary>
 		protected void DrawText(Graphics g, string text, Font font, Brush brush, float x, float y)
 		{
-			g.DrawString(text, font, brush, x * m_TextScale, y * m_TextScale);
+			GraphicsState state = g.Save();
+			g.ScaleTransform(m_TextScale, m_TextScale);
+			g.DrawString(text, font, brush, x, y);
+			g.Restore(state);
 		}
 
 		/// <summary>

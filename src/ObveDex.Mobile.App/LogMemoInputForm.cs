@@ -87,7 +87,8 @@ namespace ObveDex.Mobile.App
 				}
 				if (!BlockClose_AfterRecorded)
 				{
-					CloseOK();
+					// As the other sub-pages do: back to the page that opened the memo.
+					if (ShowFlag) { CloseOK(); } else { Close(); }
 				}
 			}
 			catch (Exception ex)

@@ -216,16 +216,15 @@ namespace ObveDex.Tests
 					AssertPoint(120, 0, new SurveyCoordinate(position.CenterCoord));
 					Next(p);
 				}),
-				// the record ends the calculation
-				Step<LogMemoInputForm>(p => Next(p)));
-			using (StreamReader log = new StreamReader(new FileStream(Path.Combine(m_Dir, "job.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-			{
-				Assert.Contains("120.000", log.ReadToEnd());
-			}
-
-			// the section set to BP .. D (100 m) leaves P out
-			Run(new Cogo().AppMenu[4],
-				Step<CogoRoadWayForm>(p => { Pick(p, "comboBox_Ref", "P"); Click(Find<Button>(p, "button_First")); }),
+				// the record goes back to the road-plane page, cleared for the next point
+				Step<LogMemoInputForm>(p => Next(p)),
+				Step<CogoRoadWayForm>(p =>
+				{
+					Assert.Null(Field<RoadPosition>(p, "m_RoadPosition"));
+					// the section set to BP .. D (100 m) leaves P out
+					Pick(p, "comboBox_Ref", "P");
+					Click(Find<Button>(p, "button_First"));
+				}),
 				Step<CalcAsBuildSectionForm>(p => { Pick(p, "comboBox_EP", "D"); Next(p); }),
 				Step<CogoRoadWayForm>(p =>
 				{
@@ -233,6 +232,10 @@ namespace ObveDex.Tests
 					Assert.False(p.ButtonOK.Enabled);
 					Cancel(p);
 				}));
+			using (StreamReader log = new StreamReader(new FileStream(Path.Combine(m_Dir, "job.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+			{
+				Assert.Contains("120.000", log.ReadToEnd());
+			}
 		}
 
 		[Fact]

@@ -10,7 +10,9 @@ namespace ObveDex.Mobile.App
         /// <summary>粗</summary>
         coarse = 2,
         /// <summary>不明</summary>
-        Unknown = 3
+        Unknown = 3,
+        /// <summary>Less（目標設定の値 -1）</summary>
+        Less = -1
     }
 
     /// <summary>ターゲット種別</summary>
@@ -23,6 +25,8 @@ namespace ObveDex.Mobile.App
         /// <summary>反射シート</summary>
         RefSheet = 2,   // 反射シート                               
         /// <summary>不明</summary>
-        Unknown = 3
+        Unknown = 3,
+        /// <summary>フリー（目標設定の値 -1）</summary>
+        Free = -1
     }
 }
