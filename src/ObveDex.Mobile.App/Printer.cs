@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ObveDex.Mobile.App.Properties;
-using ObveDex.Mobile.Common;
 using ObveDex.Mobile.Printer;
 using ObveDex.Mobile.UIParts;
 

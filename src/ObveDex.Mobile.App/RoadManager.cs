@@ -53,6 +53,7 @@ namespace ObveDex.Mobile.App
 			if (dc.Horizontal != null)
 			{
 				dc.Horizontal = DbHorizontal.SearchDB(dc.DBConnection, dc.Horizontal.HorizontalID);
+				RoadPlan.SetupDesignData(dc);
 			}
 			dc.CoordinateControlList.InitialCoordinate(dc, false);
 			SetupRoadData(dc);

@@ -143,7 +143,7 @@ namespace ObveDex.Tests
 					BaseListView pc = Field<BaseListView>(form, "listViewPC");
 					Select(pc, m_Job);
 					// The .moj and .log get their recycle names one after the other, to the second.
-					while (DateTime.Now.Millisecond > 500) Thread.Sleep(10);
+					while (DateTime.Now.Millisecond > 100) Thread.Sleep(5);
 					Call(form, "DeleteModule", TypeInit.PC, TypeExt.MOJ, pc);
 					Assert.False(File.Exists(PC(".moj")) || File.Exists(PC(".log")));
 					Assert.Equal(2, Directory.GetFiles(recycle, "*@PC@" + m_Job + ".*").Length);
