@@ -574,7 +574,17 @@ namespace ObveDex.Mobile.App
 				// only. Closing the window raises Activated again, and without the flag that would
 				// prompt a second time.
 				m_OnActivatedBlockFlag = true;
-				if (!CheckPassword())
+				// A check that ends in an error has not passed: the window closes as on Cancel.
+				bool passed = false;
+				try
+				{
+					passed = CheckPassword();
+				}
+				catch (Exception ex)
+				{
+					UIParts.ExceptionMessage.Show(ex);
+				}
+				if (!passed)
 				{
 					this.Close();
 					return false;
