@@ -76,12 +76,6 @@ namespace ObveDex.Mobile.App
 
 		#region 作図
 
-		/// <summary>点を描く(点名なし)</summary>
-		public CadPointEntity DrawPoint(Coordinate coord)
-		{
-			return DrawPoint(string.Empty, coord);
-		}
-
 		/// <summary>測量座標の点をその点名で描く</summary>
 		public CadPointEntity DrawPoint(SurveyCoordinate coord)
 		{

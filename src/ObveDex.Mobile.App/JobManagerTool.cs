@@ -28,12 +28,6 @@ namespace ObveDex.Mobile.App
 			m_DataCenter = dataCenter;
 		}
 
-		/// <summary>データセンター</summary>
-		internal DataCenter DataCenter
-		{
-			get { return m_DataCenter; }
-		}
-
 		#region 確認
 		/// <summary>
 		/// ジョブが選択されているか(メッセージは出さない)

@@ -32,13 +32,6 @@ namespace ObveDex.Mobile.App
         /// </summary>
         public class ConnectionEventArgs : EventArgs
         {
-            public ConnectionEventArgs(ConnectionEventType type)
-            {
-                this.Type = type;
-            }
-
-            /// <summary>通知した状態</summary>
-            public ConnectionEventType Type { get; private set; }
         }
 
         /// <summary>
@@ -206,7 +199,7 @@ namespace ObveDex.Mobile.App
                 m_Announce = (int)type;
                 try
                 {
-                    handler(this, new ConnectionEventArgs(type));
+                    handler(this, new ConnectionEventArgs());
                 }
                 finally
                 {

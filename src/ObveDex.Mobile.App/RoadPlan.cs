@@ -51,7 +51,7 @@ namespace ObveDex.Mobile.App
 		{
 			int horizontalID = dc.Horizontal.HorizontalID;
 			List<TblVertical> verticals = TblVertical.SearchDB(dc.DBConnection, SqlHelper.CommandHorizontalID(horizontalID)) ?? new List<TblVertical>();
-			dc.Vertical = new DbVertical { HorizontalID = horizontalID, Name = dc.Horizontal.Name };
+			dc.Vertical = new DbVertical { Name = dc.Horizontal.Name };
 			dc.PVIPntList = new List<DbPVIPnt>();
 			if (verticals.Count > 0)
 			{

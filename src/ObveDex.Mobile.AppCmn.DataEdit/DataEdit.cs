@@ -26,6 +26,7 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			{
 				manager.Add(station);
 				manager.Add(measure);
+				manager.PanelButtonOK = false;	// 各ページが自分の OK／キャンセルを持つ
 				manager.MoveToTheStartPage(station);
 				return manager.ShowDialog();
 			}

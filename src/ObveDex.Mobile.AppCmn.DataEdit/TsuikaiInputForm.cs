@@ -67,7 +67,7 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			this.listView_Result = new ListView { Name = "listView_Result", Dock = DockStyle.Bottom, Height = 140, View = View.Details };
 			foreach (string column in new[] { "Point", "Double angle", "Difference", "Double-angle spread", "Observation spread", "Result" })
 			{
-				this.listView_Result.Columns.Add(column, 96);
+				this.listView_Result.Columns.Add(column, column.Length * 7 + 16);
 			}
 			SetColumns();
 
@@ -75,6 +75,7 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			this.Controls.Add(this.listView_Result);
 			this.Controls.Add(top);
 			this.dataGridView.BringToFront();
+			this.panel_ButtonOK.SendToBack();
 			this.ButtonOKClick += new EventHandler(this.form_ButtonOK_Click);
 			this.ResumeLayout(false);
 		}

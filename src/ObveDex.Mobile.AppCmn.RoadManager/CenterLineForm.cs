@@ -48,7 +48,7 @@ namespace ObveDex.Mobile.AppCmn.RoadManager
 			this.listView_Element = NewListView("listView_Element");
 			this.listView_Element.Dock = DockStyle.Fill;
 			this.listView_Element.AddColumns(Resources.PointName, 100);
-			this.listView_Element.AddColumns(Resources.Title_Cumulative, 100);
+			this.listView_Element.AddColumns(Resources.Title_Cumulative, 130);
 			this.listView_Element.AddColumns("Type", 100);
 			this.listView_Element.AddColumns(Resources.XSectionLabelLength, 90);
 			this.listView_Element.AddColumns("R", 80);

@@ -59,6 +59,7 @@ namespace ObveDex.Mobile.AppCmn.RoadPlan
 			this.Controls.Add(this.verticalCadControl);
 			this.Controls.Add(this.dataGridView);
 			this.verticalCadControl.BringToFront();
+			this.panel_ButtonOK.SendToBack();
 			this.ButtonOKClick += new EventHandler(this.form_ButtonOKClick);
 			this.Load += new EventHandler(this.form_Load);
 			this.ResumeLayout(false);

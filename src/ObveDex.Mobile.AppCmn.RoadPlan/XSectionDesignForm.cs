@@ -48,7 +48,7 @@ namespace ObveDex.Mobile.AppCmn.RoadPlan
 			this.listView_XSection.MultiSelect = false;
 			this.listView_XSection.HideSelection = false;
 			this.listView_XSection.AddColumns(Resources.PointName, 100);
-			this.listView_XSection.AddColumns(Resources.Title_Cumulative, 100);
+			this.listView_XSection.AddColumns(Resources.Title_Cumulative, 116);
 			this.listView_XSection.SelectedIndexChanged += new EventHandler(this.listView_XSection_SelectedIndexChanged);
 
 			this.xSectionCadControl = new XSectionCadControl();
@@ -60,16 +60,16 @@ namespace ObveDex.Mobile.AppCmn.RoadPlan
 			input.Height = 170;
 			this.textBox_Cumulative = new TextBox();
 			this.textBox_Cumulative.Name = "textBox_Cumulative";
-			this.textBox_Cumulative.SetBounds(110, 4, 120, 24);
+			this.textBox_Cumulative.SetBounds(140, 4, 120, 24);
 			this.button_Add = new Button();
 			this.button_Add.Name = "button_Add";
 			this.button_Add.Text = "Add";
-			this.button_Add.SetBounds(240, 2, 90, 26);
+			this.button_Add.SetBounds(270, 2, 90, 26);
 			this.button_Add.Click += new EventHandler(this.button_Add_Click);
 			this.button_Delete = new Button();
 			this.button_Delete.Name = "button_Delete";
 			this.button_Delete.Text = "Delete";
-			this.button_Delete.SetBounds(340, 2, 90, 26);
+			this.button_Delete.SetBounds(370, 2, 90, 26);
 			this.button_Delete.Click += new EventHandler(this.button_Delete_Click);
 			this.dataGridView_Point = new DataGridView();
 			this.dataGridView_Point.Name = "dataGridView_Point";
@@ -79,7 +79,7 @@ namespace ObveDex.Mobile.AppCmn.RoadPlan
 			this.dataGridView_Point.Columns.Add("Height", Resources.XSectionLabelElevation);
 			Label label = new Label();
 			label.Text = Resources.Title_Cumulative;
-			label.SetBounds(4, 8, 100, 20);
+			label.SetBounds(4, 8, 130, 20);
 			input.Controls.Add(label);
 			input.Controls.Add(this.textBox_Cumulative);
 			input.Controls.Add(this.button_Add);
@@ -90,6 +90,7 @@ namespace ObveDex.Mobile.AppCmn.RoadPlan
 			this.Controls.Add(this.listView_XSection);
 			this.Controls.Add(input);
 			this.xSectionCadControl.BringToFront();
+			this.panel_ButtonOK.SendToBack();
 			this.ResumeLayout(false);
 			SetupList();
 		}

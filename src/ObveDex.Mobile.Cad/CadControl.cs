@@ -387,13 +387,6 @@ namespace ObveDex.Mobile.Cad
 			return ToDevice(CadEntity.ToPoint(coord));
 		}
 
-		/// <summary>コントロール上の位置を測量座標(Zは空)にする。</summary>
-		internal Coordinate DeviceToCoordinate(Point point)
-		{
-			PointD p = ToWorld(point.X, point.Y);
-			return new Coordinate(p.N, p.E, Distance.DataEmpty);
-		}
-
 		/// <summary>世界座標の点のコントロール上の位置(小数)</summary>
 		internal void ToDevice(PointD p, out double sx, out double sy)
 		{

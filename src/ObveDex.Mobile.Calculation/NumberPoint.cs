@@ -13,9 +13,6 @@ namespace ObveDex.Mobile.Calculation
 	/// </summary>
 	public class NumberPoint
 	{
-		/// <summary>平面線形</summary>
-		private readonly DbHorizontal m_Horizontal;
-
 		/// <summary>ブレーキ(累加距離順)</summary>
 		private readonly List<DbBrake> m_Brakes;
 
@@ -36,7 +33,6 @@ namespace ObveDex.Mobile.Calculation
 		/// </summary>
 		public NumberPoint(DbHorizontal horizontal, List<DbBrake> brakes)
 		{
-			m_Horizontal = horizontal;
 			m_Brakes = brakes ?? new List<DbBrake>();
 		}
 

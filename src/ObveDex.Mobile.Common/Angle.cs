@@ -209,11 +209,6 @@ namespace ObveDex.Mobile.Common
 		#endregion
 
 		#region 演算子
-		public static Angle operator -(Angle lhs)
-		{
-			return lhs.HasValue ? new Angle(-lhs.AngleValue) : DataEmpty;
-		}
-
 		public static Angle operator +(Angle lhs, Angle rhs)
 		{
 			return (lhs.HasValue && rhs.HasValue) ? new Angle(lhs.AngleValue + rhs.AngleValue) : DataEmpty;
@@ -222,11 +217,6 @@ namespace ObveDex.Mobile.Common
 		public static Angle operator -(Angle lhs, Angle rhs)
 		{
 			return (lhs.HasValue && rhs.HasValue) ? new Angle(lhs.AngleValue - rhs.AngleValue) : DataEmpty;
-		}
-
-		public static Angle operator *(Angle lhs, Angle rhs)
-		{
-			return (lhs.HasValue && rhs.HasValue) ? new Angle(lhs.AngleValue * rhs.AngleValue) : DataEmpty;
 		}
 
 		public static Angle operator /(Angle lhs, Angle rhs)

@@ -14,9 +14,6 @@ namespace ObveDex.Mobile.Common
 		/// <summary>ログの書き込み先</summary>
 		private readonly TextWriter m_Writer;
 
-		/// <summary>記録時の器械点</summary>
-		private readonly Station m_Station;
-
 		/// <summary>開始中の記録のタグ番号</summary>
 		private int m_Tag;
 
@@ -28,7 +25,6 @@ namespace ObveDex.Mobile.Common
 		public LogRecord(TextWriter writer, Station station)
 		{
 			m_Writer = writer;
-			m_Station = station;
 		}
 
 		/// <summary>記録を開始する</summary>

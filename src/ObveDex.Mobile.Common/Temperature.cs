@@ -49,16 +49,6 @@ namespace ObveDex.Mobile.Common
 			return new Temperature(value);
 		}
 
-		public static bool operator ==(Temperature lhs, Temperature rhs)
-		{
-			return lhs.Equals(rhs);
-		}
-
-		public static bool operator !=(Temperature lhs, Temperature rhs)
-		{
-			return !lhs.Equals(rhs);
-		}
-
 		public override bool Equals(object obj)
 		{
 			return (obj is Temperature) && TemperatureValue == ((Temperature)obj).TemperatureValue;

@@ -5,8 +5,6 @@ namespace ObveDex.Mobile.DBManager
     /// <summary>A break of the station numbering of a centre line.</summary>
     public class DbBrake
     {
-        public int BrakeID { get; set; }
-
         public Distance CumulativeDist { get; set; }
 
         public int BeforStationNO { get; set; }

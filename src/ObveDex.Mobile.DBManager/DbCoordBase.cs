@@ -30,19 +30,7 @@ namespace ObveDex.Mobile.DBManager
         {
             public DeleteParams(int trackTableKeyValue, int refKeyValue, int refKeyType)
             {
-                TrackTableKeyValue = trackTableKeyValue;
-                RefKeyValue = refKeyValue;
-                RefKeyType = refKeyType;
             }
-
-            /// <summary>Key of the row.</summary>
-            public int TrackTableKeyValue { get; private set; }
-
-            /// <summary>PointID it refers to.</summary>
-            public int RefKeyValue { get; private set; }
-
-            /// <summary>PointType of that point.</summary>
-            public int RefKeyType { get; private set; }
         }
 
         /// <summary>Reads the coordinate (and its point name) of the key; false when there is none.</summary>

@@ -7,10 +7,6 @@ namespace ObveDex.Mobile.DBManager
     /// <summary>A geometric element of a centre line: a straight line, arc or clothoid between two element points.</summary>
     public class DbGmElement
     {
-        public int GmElementID { get; set; }
-
-        public int HorizontalID { get; set; }
-
         public LineElementType LineType { get; set; }
 
         /// <summary>CoordID of the element point it starts at.</summary>
@@ -45,8 +41,6 @@ namespace ObveDex.Mobile.DBManager
             {
                 list.Add(new DbGmElement
                 {
-                    GmElementID = row.ID,
-                    HorizontalID = DbRow.Int(row["HorizontalID"]),
                     LineType = (LineElementType)DbRow.Int(row["LineType"]),
                     StartPntID = DbRow.Int(row["StartPntID"]),
                     EndPntID = DbRow.Int(row["EndPntID"]),

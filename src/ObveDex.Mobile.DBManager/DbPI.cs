@@ -6,13 +6,10 @@ namespace ObveDex.Mobile.DBManager
     /// <summary>An intersection point (IP) of a centre line (row of PI on a coordinate).</summary>
     public class DbPI : DbCoordBase
     {
-        /// <summary>Radius at the IP.</summary>
-        public Common.Distance R { get; set; }
-
         /// <summary>The rows of a centre line, in key order.</summary>
         public static List<DbPI> GetListFromDB(DBConnection dbConnection, int horizontalID)
         {
-            return FromRows<DbPI, TblPI>(dbConnection, TblPI.SearchDB(dbConnection, SqlHelper.CommandHorizontalID(horizontalID)), (item, row) => item.R = DbRow.Dist(row["R"]));
+            return FromRows<DbPI, TblPI>(dbConnection, TblPI.SearchDB(dbConnection, SqlHelper.CommandHorizontalID(horizontalID)), null);
         }
     }
 }

@@ -12,8 +12,6 @@ namespace ObveDex.Mobile.DBManager
 
         internal TblStakeOut Row { get; private set; }
 
-        public int SO_ID => Row.ID;
-
         /// <summary>The observation of the stakeout, null when none.</summary>
         public int? TSRawID => Row["TSRawID"] == null ? (int?)null : DbRow.Int(Row["TSRawID"]);
 

@@ -14,11 +14,6 @@ namespace ObveDex.Mobile.DBManager
 
         internal TblStation Row { get; private set; }
 
-        public int StationID => Row.ID;
-
-        /// <summary>The coordinate the instrument stands on.</summary>
-        public int CoordID => DbRow.Int(Row["CoordID"]);
-
         /// <summary>Horizontal angle given to the backsight.</summary>
         public Angle BSInputAngle => Row["BSInputAngle"] == null ? Angle.DataEmpty : new Angle(Convert.ToDouble(Row["BSInputAngle"]));
 

@@ -5,8 +5,6 @@ namespace ObveDex.Mobile.DBManager
     {
         public int VerticalID { get; set; }
 
-        public int HorizontalID { get; set; }
-
         public string Name { get; set; }
     }
 }

@@ -5,8 +5,6 @@ namespace ObveDex.Mobile.DBManager
     /// <summary>The reference point that gives a cross-section its direction (row of XSectionRefPnt on a coordinate).</summary>
     public class DbXSectionRefPnt : DbCoordBase
     {
-        public int XSectionRefPntID { get; private set; }
-
         /// <summary>The reference point of the key with its coordinate; null when none.</summary>
         public static DbXSectionRefPnt SearchDB(DBConnection dbConnection, int xSectionRefPntID)
         {
@@ -16,7 +14,6 @@ namespace ObveDex.Mobile.DBManager
             {
                 return null;
             }
-            item.XSectionRefPntID = row.ID;
             return item;
         }
     }

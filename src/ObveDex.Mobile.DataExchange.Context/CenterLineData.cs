@@ -145,7 +145,6 @@ namespace ObveDex.Mobile.DataExchange.Context
 			for (int i = 0; i < elements.Count; i++)
 			{
 				DbGmElement e = elements[i];
-				e.HorizontalID = id;
 				e.StartPntID = ids[i];
 				e.EndPntID = ids[i + 1];
 				var row = new TblGmElement();

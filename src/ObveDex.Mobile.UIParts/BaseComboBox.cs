@@ -31,13 +31,6 @@ namespace ObveDex.Mobile.UIParts
 		/// <summary>
 		/// コンストラクタ
 		/// </summary>
-		public BaseComboBox()
-		{
-		}
-
-		/// <summary>
-		/// コンストラクタ
-		/// </summary>
 		/// <param name="container">破棄を任せるコンテナ</param>
 		public BaseComboBox(IContainer container)
 		{

@@ -58,8 +58,8 @@ namespace ObveDex.Mobile.UIParts
 			for (int i = 0; i < buttons.Length; i++)
 			{
 				buttons[i].Name = names[i];
-				buttons[i].Location = new Point(4 + i * 110, 4);
-				buttons[i].Size = new Size(106, 36);
+				buttons[i].Location = new Point(4 + i * 100, 4);
+				buttons[i].Size = new Size(96, 36);
 			}
 			this.button_MapTs.Name = "button_MapTs";
 			this.button_MapTs.Dock = DockStyle.Right;
@@ -155,6 +155,21 @@ namespace ObveDex.Mobile.UIParts
 		public void ShowContextMenu(ContextMenu menu, Point pos)
 		{
 			menu.Show(this, pos);
+		}
+
+		/// <summary>
+		/// 表示文字も画像もない機能ボタンは出さない
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			foreach (BaseButton button in new BaseButton[] { this.button_First, this.button_Second, this.button_Third, this.button_Fourth })
+			{
+				if (button.Text.Length == 0 && button.Image == null)
+				{
+					button.Visible = false;
+				}
+			}
+			base.OnLoad(e);
 		}
 
 		/// <summary>

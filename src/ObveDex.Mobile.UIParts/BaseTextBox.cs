@@ -11,13 +11,6 @@ namespace ObveDex.Mobile.UIParts
 		/// <summary>
 		/// コンストラクタ
 		/// </summary>
-		public BaseTextBox()
-		{
-		}
-
-		/// <summary>
-		/// コンストラクタ
-		/// </summary>
 		/// <param name="container">破棄を任せるコンテナ</param>
 		public BaseTextBox(IContainer container)
 		{

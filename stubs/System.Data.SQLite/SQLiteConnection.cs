@@ -7,10 +7,6 @@ namespace System.Data.SQLite
 {
     public class SQLiteConnection : SqlCeConnection
     {
-        public SQLiteConnection()
-        {
-        }
-
         public SQLiteConnection(string connectionString)
             : base(connectionString)
         {

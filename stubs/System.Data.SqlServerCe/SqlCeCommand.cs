@@ -15,12 +15,6 @@ namespace System.Data.SqlServerCe
         {
         }
 
-        public SqlCeCommand(string commandText, SqlCeConnection connection)
-        {
-            CommandText = commandText;
-            Connection = connection;
-        }
-
         public override string CommandText { get; set; }
 
         public override int CommandTimeout { get; set; }

@@ -14,10 +14,6 @@ namespace System.Data.SqlServerCe
     {
         internal SqliteConnection Inner { get; private set; }
 
-        public SqlCeConnection()
-        {
-        }
-
         public SqlCeConnection(string connectionString)
         {
             ConnectionString = connectionString;

@@ -9,8 +9,6 @@ namespace System.Data.SqlServerCe
 {
     public class SqlCeParameter : DbParameter
     {
-        private SqlDbType sqlDbType;
-
         public SqlCeParameter()
         {
         }
@@ -18,7 +16,7 @@ namespace System.Data.SqlServerCe
         public SqlCeParameter(string name, SqlDbType type)
         {
             ParameterName = name;
-            SqlDbType = type;
+            DbType = ToDbType(type);
         }
 
         public SqlCeParameter(string name, SqlDbType type, int size)
@@ -31,19 +29,6 @@ namespace System.Data.SqlServerCe
         {
             ParameterName = name;
             Value = value;
-        }
-
-        public SqlDbType SqlDbType
-        {
-            get
-            {
-                return sqlDbType;
-            }
-            set
-            {
-                sqlDbType = value;
-                DbType = ToDbType(value);
-            }
         }
 
         public override DbType DbType { get; set; } = DbType.String;

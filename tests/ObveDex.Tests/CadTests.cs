@@ -48,7 +48,7 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void WorldToScreenAndBack()
+		public void WorldToScreen()
 		{
 			using (TestCad cad = new TestCad())
 			{
@@ -60,16 +60,9 @@ namespace ObveDex.Tests
 				Assert.Equal(new Point(100, 40), north);
 				Assert.Equal(new Point(110, 50), east);
 
-				Coordinate back = cad.DeviceToCoordinate(new Point(130, 20));
-				Assert.Equal(80.0, (double)back.N, 6);
-				Assert.Equal(130.0, (double)back.E, 6);
-
-				// A quarter turn keeps the round trip and puts north on the left.
+				// A quarter turn puts north on the left.
 				cad.SetRotation(CadControl.Rotation.ROTATION_90);
 				Assert.Equal(new Point(90, 50), cad.CoordinateToDevice(new Coordinate(60, 100, Distance.DataEmpty)));
-				back = cad.DeviceToCoordinate(cad.CoordinateToDevice(new Coordinate(70, 120, Distance.DataEmpty)));
-				Assert.Equal(70.0, (double)back.N, 6);
-				Assert.Equal(120.0, (double)back.E, 6);
 			}
 		}
 

@@ -83,7 +83,7 @@ namespace ObveDex.Tests
 		public void J20_Vertical_OneProfileWithThePlannedHeights()
 		{
 			AddRoad();
-			m_Dc.Vertical = new DbVertical { VerticalID = 1, HorizontalID = 1, Name = "V1" };
+			m_Dc.Vertical = new DbVertical { VerticalID = 1, Name = "V1" };
 			m_Dc.PVIPntList = new List<DbPVIPnt>
 			{
 				new DbPVIPnt { PVIPntID = 2, CumulativeDist = 100.0, Height = 12.0, VCL = 40.0 },
