@@ -12,6 +12,7 @@ namespace ObveDex.Mobile.App
 	{
 		private readonly BaseListView listView = new BaseListView();
 		private readonly TextBox textBox_Memo = new TextBox();
+		private readonly Label label_Memo = new Label();
 		private readonly EventHandler m_OnPageLoad;
 
 		/// <summary>
@@ -28,6 +29,10 @@ namespace ObveDex.Mobile.App
 			textBox_Memo.Dock = DockStyle.Top;
 			panel_Top.Controls.Add(listView);
 			panel_Top.Controls.Add(textBox_Memo);
+			label_Memo.Text = "Memo:";
+			label_Memo.Dock = DockStyle.Top;
+			label_Memo.Height = 20;
+			panel_Top.Controls.Add(label_Memo);
 			ButtonOKType = ButtonOKType.Record;
 			ButtonOKClick += new EventHandler(form_ButtonOK_Click);
 		}
@@ -48,6 +53,8 @@ namespace ObveDex.Mobile.App
 		public void InitListView(BaseListView source)
 		{
 			listView.Clear();
+			// the rows are copied with their font: the list takes the same, so that the rows line up
+			listView.Font = source.Font;
 			foreach (ColumnHeader column in source.Columns)
 			{
 				listView.AddColumns(column.Text, column.Width, column.TextAlign);

@@ -23,6 +23,8 @@ namespace ObveDex.Mobile.App
 		public VerticalCadControl()
 		{
 			SetExtentMargin(15);
+			// 上下表示倍率ボタンが最初に示す x5 で開く(ボタン側は同じ値を選び直しても倍率を送らない)
+			SetDisplayRate(500);
 		}
 
 		/// <summary>

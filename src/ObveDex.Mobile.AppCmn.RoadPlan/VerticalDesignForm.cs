@@ -47,6 +47,7 @@ namespace ObveDex.Mobile.AppCmn.RoadPlan
 			this.dataGridView.Columns.Add("Height", Resources.XSectionLabelHeight);
 			this.dataGridView.Columns.Add("VCL", "VCL");
 			this.dataGridView.Columns[0].ReadOnly = true;
+			this.dataGridView.Columns[1].Width = 130;
 			List<DbPVIPnt> pvis = new List<DbPVIPnt>(dc.PVIPntList);
 			pvis.Sort(delegate(DbPVIPnt p, DbPVIPnt q) { return ((double)p.CumulativeDist).CompareTo((double)q.CumulativeDist); });
 			foreach (DbPVIPnt pvi in pvis)

@@ -47,8 +47,8 @@ namespace ObveDex.Mobile.AppCmn.RoadPlan
 			this.listView_XSection.FullRowSelect = true;
 			this.listView_XSection.MultiSelect = false;
 			this.listView_XSection.HideSelection = false;
-			this.listView_XSection.AddColumns(Resources.PointName, 100);
-			this.listView_XSection.AddColumns(Resources.Title_Cumulative, 116);
+			this.listView_XSection.AddColumns(Resources.PointName, 86);
+			this.listView_XSection.AddColumns(Resources.Title_Cumulative, 130);
 			this.listView_XSection.SelectedIndexChanged += new EventHandler(this.listView_XSection_SelectedIndexChanged);
 
 			this.xSectionCadControl = new XSectionCadControl();

@@ -36,7 +36,7 @@ namespace ObveDex.Mobile.AppCmn.Settings
 			this.SuspendLayout();
 			this.Text = Resources.TitleFormCtrlSettings;
 			this.HelpContents = "formctrl";
-			this.ClientSize = new System.Drawing.Size(320, 110);
+			this.ClientSize = new System.Drawing.Size(320, 88);
 
 			TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, RowCount = 2 };
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 100));

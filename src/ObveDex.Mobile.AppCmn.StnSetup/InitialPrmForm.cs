@@ -80,7 +80,7 @@ namespace ObveDex.Mobile.AppCmn.StnSetup
 			this.comboBox_V0 = NewComboBox(Enum.GetNames(typeof(AngleV0Direction)));
 			this.checkBox_Meteorological = new CheckBox { Text = Resources.SettingsCorrection_Meteorological, Dock = DockStyle.Fill };
 			this.label_Job = new Label { Dock = DockStyle.Fill, AutoEllipsis = true, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
-			this.button_NewJob = new Button { Text = Resources.CommonMenuItem_New, Dock = DockStyle.Left, Width = 80 };
+			this.button_NewJob = new Button { Text = Resources.CommonMenuItem_New, Anchor = AnchorStyles.Left | AnchorStyles.Top, Width = 80 };
 			this.button_NewJob.Click += new EventHandler(this.button_NewJob_Click);
 			AddRow(table, "Distance unit", this.comboBox_Distance);
 			AddRow(table, "Angle unit", this.comboBox_Angle);

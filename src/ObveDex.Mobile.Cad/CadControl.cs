@@ -309,10 +309,13 @@ namespace ObveDex.Mobile.Cad
 		/// </summary>
 		public void Duplicate(CadControl source)
 		{
+			// a layer this control already shows or hides keeps that setting (a view that copies twice keeps the first one's)
+			List<CadLayer> own = new List<CadLayer>(m_Layers);
 			m_Layers.Clear();
 			foreach (CadLayer layer in source.m_Layers)
 			{
-				m_Layers.Add(new CadLayer(layer.Name, layer.ColorNumber, layer.LineStyle, layer.Visible));
+				CadLayer mine = own.Find(delegate(CadLayer l) { return l.Name == layer.Name; });
+				m_Layers.Add(new CadLayer(layer.Name, layer.ColorNumber, layer.LineStyle, (mine != null) ? mine.Visible : layer.Visible));
 			}
 			m_Entities.Clear();
 			m_Entities.AddRange(source.m_Entities);

@@ -21,6 +21,8 @@ namespace ObveDex.Mobile.Printer
 			: base(data)
 		{
 			m_Data = data;
+			// the print form uses none of the function buttons: their panel would cover the page buttons and the zoom bar
+			this.PanelButton = false;
 			this.ComboBox_PrintItem.Items.Add(data.Title);
 			this.ComboBox_PrintItem.SelectedIndex = 0;
 			this.radioBtnLandscape.Checked = this.printDocument.DefaultPageSettings.Landscape;

@@ -154,7 +154,7 @@ namespace ObveDex.Mobile.UIParts
 			set
 			{
 				m_ButtonCancelType = value;
-				this.button_Cancel.Text = value.ToString();
+				this.button_Cancel.Text = (value == ButtonCancelType.NoOperation) ? "Close" : (value == ButtonCancelType.PageControl) ? "Prev" : value.ToString();
 				this.button_Cancel.Visible = (value != ButtonCancelType.None);
 			}
 		}
@@ -276,7 +276,10 @@ namespace ObveDex.Mobile.UIParts
 		private void button_OK_ButtonOKTypeChanged(object sender, EventArgs e)
 		{
 			ButtonOKType type = this.button_OK.ButtonOKType;
-			this.button_OK.Text = (type == ButtonOKType.Ok) ? "OK" : type.ToString();
+			// the names that are no plain word get their label
+			string[] labels = { "OK", "Calc", "Next", "To list", "Accept all", "Round measure" };
+			int i = Array.IndexOf(new[] { ButtonOKType.Ok, ButtonOKType.Calic, ButtonOKType.NextGreen, ButtonOKType.ToList, ButtonOKType.AllAccept, ButtonOKType.RoundMeasure }, type);
+			this.button_OK.Text = (i >= 0) ? labels[i] : type.ToString();
 		}
 
 		private void button_Cancel_Click(object sender, EventArgs e)
