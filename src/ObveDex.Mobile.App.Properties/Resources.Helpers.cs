@@ -173,7 +173,8 @@ namespace ObveDex.Mobile.App.Properties
 					case DistanceUnit.IFeet: return "ft";
 					case DistanceUnit.UFeet: return "usft";
 				}
-				return UnitStr;
+				// UnitStr is the area unit in metres (AreaForm)
+				return "m";
 			}
 		}
 

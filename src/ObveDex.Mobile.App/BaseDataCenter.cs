@@ -36,7 +36,7 @@ namespace ObveDex.Mobile.App
 			get { return m_CurrentStation; }
 		}
 
-		/// <summary>選択中の路線の平面線形（未選択時は null）</summary>
+		/// <summary>選択中の路線の平面線形（ジョブ未選択時は null、路線未選択時は ID 0）</summary>
 		public DbHorizontal Horizontal { get; set; }
 
 		/// <summary>選択中の路線の縦断線形</summary>

@@ -130,7 +130,7 @@ namespace ObveDex.Mobile.App
 				}
 				ListBM.AddRange(DbBenchMark.GetListFromDB(dc.DBConnection));
 				ListCP.AddRange(DbControlPoint.GetListFromDB(dc.DBConnection));
-				if (dc.Horizontal != null)
+				if (dc.Horizontal != null && dc.Horizontal.HorizontalID != 0)
 				{
 					int horizontalID = dc.Horizontal.HorizontalID;
 					ListEM.AddRange(DbElementPnt.GetElementPntListFromDB(dc.DBConnection, horizontalID));

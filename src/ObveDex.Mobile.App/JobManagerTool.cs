@@ -76,7 +76,7 @@ namespace ObveDex.Mobile.App
 			{
 				return false;
 			}
-			if (m_DataCenter.Horizontal != null)
+			if (m_DataCenter.Horizontal.HorizontalID != 0)
 			{
 				return true;
 			}
@@ -169,6 +169,7 @@ namespace ObveDex.Mobile.App
 			connection.Open(path, DBConnection.DataBaseType.SqlCompact);
 			m_DataCenter.DBConnection = connection;
 			m_DataCenter.JobInfo = new JobInfo(connection);
+			m_DataCenter.Horizontal = new DbHorizontal();	// 路線は未選択(ID 0)
 			JobInfoPrmIO.JobFullPath = path;
 			JobInfoPrmIO.JobPath = Path.GetDirectoryName(path);
 			m_DataCenter.LogWriter = LogWriter.Create(JobInfoPrmIO.LogFileFullPath);

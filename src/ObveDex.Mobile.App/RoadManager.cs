@@ -50,7 +50,7 @@ namespace ObveDex.Mobile.App
 		/// <param name="dc">データセンター</param>
 		public static void SetupCoordData(DataCenter dc)
 		{
-			if (dc.Horizontal != null)
+			if (dc.Horizontal.HorizontalID != 0)
 			{
 				dc.Horizontal = DbHorizontal.SearchDB(dc.DBConnection, dc.Horizontal.HorizontalID);
 				RoadPlan.SetupDesignData(dc);

@@ -48,7 +48,7 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 		public static DialogResult XSecRoad(object sender)
 		{
 			DataCenter dc = ((AppInstanceData)sender).DataCenter;
-			if (dc.Horizontal == null)
+			if (dc.Horizontal.HorizontalID == 0)
 			{
 				MesBox.Show(Resources.MessageNotSelectRoad, MessageBoxIcon.Warning);
 				return DialogResult.Cancel;

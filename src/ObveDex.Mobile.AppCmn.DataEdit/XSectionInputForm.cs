@@ -153,7 +153,7 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 		{
 			for (int i = 0; i < points.Count; i++)
 			{
-				if (m_Dc.Horizontal != null)
+				if (m_Dc.Horizontal.HorizontalID != 0)
 				{
 					RoadPosition position = RoadCalc.CalcAsBuilt(m_Dc, points[i].Coordinate, true);
 					if (position == null)
@@ -210,7 +210,7 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 				{
 					// 名称が無ければ路線の測点名にする
 					string name = textBox_Name.Text;
-					if (name == string.Empty && m_Dc.Horizontal != null)
+					if (name == string.Empty && m_Dc.Horizontal.HorizontalID != 0)
 					{
 						int stationNo;
 						Distance addDistance;
@@ -273,7 +273,7 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			{
 				return dc.XSections.XSectionsID;
 			}
-			string condition = dc.Horizontal == null ? "HorizontalID IS NULL" : SqlHelper.MakeID("HorizontalID", dc.Horizontal.HorizontalID);
+			string condition = dc.Horizontal.HorizontalID == 0 ? "HorizontalID IS NULL" : SqlHelper.MakeID("HorizontalID", dc.Horizontal.HorizontalID);
 			List<TblXSections> list = TblXSections.SearchDB(dc.DBConnection, condition);
 			if (list != null && list.Count > 0)
 			{
@@ -284,8 +284,8 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 				return 0;
 			}
 			TblXSections row = new TblXSections();
-			row["HorizontalID"] = dc.Horizontal == null ? null : (object)dc.Horizontal.HorizontalID;
-			row["Name"] = dc.Horizontal == null ? "XSections" : dc.Horizontal.Name;
+			row["HorizontalID"] = dc.Horizontal.HorizontalID == 0 ? null : (object)dc.Horizontal.HorizontalID;
+			row["Name"] = dc.Horizontal.HorizontalID == 0 ? "XSections" : dc.Horizontal.Name;
 			TblXSections.AddToDB(dc.DBConnection, new List<TblXSections> { row });
 			return row.ID;
 		}

@@ -78,7 +78,6 @@ namespace ObveDex.Tests
 			DataCenter dc = OpenJob("Exp");
 			AddCoordinate(dc.DBConnection, "P1", "K", 1.5, 2.5, 3.5);
 			dc.CoordinateControlList.InitialCoordinate(dc, false);
-			dc.Horizontal = new DbHorizontal(); // DataOut hands the selected road on to the form
 			RegistryMgr.SetValue("Project", "ExportPath", m_Dir);
 
 			DialogResult result = Run(() => new DataExchangeClass().DataOut(dc), new Dictionary<Type, Action<Form>>
@@ -94,6 +93,28 @@ namespace ObveDex.Tests
 			Assert.Equal(DialogResult.OK, result);
 			string file = Assert.Single(Directory.GetFiles(m_Dir, "Exp_*.csv"));
 			Assert.Equal(new[] { "P1,1.50000,2.50000,3.50000,K" }, File.ReadAllLines(file));
+		}
+
+		[Fact]
+		public void J15_ExportFromTheMenu_OnAJobWithNoRoad_WritesTheFile()
+		{
+			DataCenter dc = OpenJob("NoRoad");
+			AddCoordinate(dc.DBConnection, "P1", "K", 1.5, 2.5, 3.5);
+			dc.CoordinateControlList.InitialCoordinate(dc, false);
+			RegistryMgr.SetValue("Project", "ExportPath", m_Dir);
+
+			DialogResult result = Run(() => new MainMenu_Job().AppMenu[5].ChildMenu[0].Do(new AppInstanceData(dc, new StationSetup())), new Dictionary<Type, Action<Form>>
+			{
+				{ typeof(ExportForm), f =>
+					{
+						Field<ComboBox>(f, "comboBox_ExportType").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatTypeCoordinate;
+						Field<ComboBox>(f, "comboBox_ExportFormat").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatCVSCoordinate;
+						Click(((BaseForm)f).ButtonOK);
+					} },
+			});
+
+			Assert.Equal(DialogResult.OK, result);
+			Assert.Single(Directory.GetFiles(m_Dir, "NoRoad_*.csv"));
 		}
 
 		[Fact]
