@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DBManager;
-using ObveDex.Mobile.DBManager.Tables;
 using ObveDex.Mobile.UIParts;
 using Xunit;
 
@@ -19,20 +18,16 @@ namespace ObveDex.Tests
 	/// hand, and, where it is recorded, read back from the job.
 	/// </summary>
 	[Collection("WinForms")]
-	public class CogoTests : IDisposable
+	public class CogoTests : TestBase
 	{
-		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexCogo" + Guid.NewGuid().ToString("N"));
 		private readonly DataCenter m_Dc = new DataCenter();
-		private readonly bool m_IsTest = MesBox.IsTest;
 
 		public CogoTests()
+			: base("Cogo")
 		{
-			Directory.CreateDirectory(m_Dir);
-			m_Dc.DBConnection = DBConverter.CreateDB(Path.Combine(m_Dir, "job.moj"), DBConnection.DataBaseType.SQLight);
+			m_Dc.DBConnection = CreateDB("job.moj");
 			m_Dc.JobInfo = new JobInfo(m_Dc.DBConnection);
 			m_Dc.LogWriter = LogWriter.Create(Path.Combine(m_Dir, "job.log"));
-			// Warnings and errors are not shown as message boxes while the pages are driven.
-			MesBox.IsTest = true;
 			Point("A", 0, 0);
 			Point("B", 100, 100);
 			Point("C", 0, 100);
@@ -42,12 +37,11 @@ namespace ObveDex.Tests
 			m_Dc.CoordinateControlList.InitialCoordinate(m_Dc, true);
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
-			MesBox.IsTest = m_IsTest;
 			m_Dc.LogWriter.Close();
 			m_Dc.DBConnection.Close();
-			Directory.Delete(m_Dir, true);
+			base.Dispose();
 		}
 
 		[Fact]
@@ -203,7 +197,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void C10_RoadPlane_StationAndOffsetOfAPoint_RecordedInTheLog_NotOutsideTheSectionSet()
 		{
-			Road();
+			AddStraightRoad(m_Dc, 200);
 			Point("P", 120, -8);
 			m_Dc.CoordinateControlList.InitialCoordinate(m_Dc, false);
 			Run(new Cogo().AppMenu[4],
@@ -241,7 +235,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void C11_RoadWidthStakeWithLevel_IsRecorded()
 		{
-			Road();
+			AddStraightRoad(m_Dc, 200);
 			Run(new Cogo().AppMenu[5],
 				Step<CogoRoadOffsetForm>(p =>
 				{
@@ -266,38 +260,6 @@ namespace ObveDex.Tests
 			SurveyCoordinate stake = Job("W1");
 			AssertPoint(50, 5, stake);
 			Assert.Equal(12.05, (double)stake.Coordinate.Z, 3);
-		}
-
-		// A straight centre line of 200 m northwards from BP (0, 0) to EP (200, 0).
-		private void Road()
-		{
-			int bp = RoadPoint("BP", 0), ep = RoadPoint("EP", 200);
-			var element = new TblGmElement();
-			element["HorizontalID"] = 1;
-			element["LineType"] = (int)LineElementType.StraightLine;
-			element["StartPntID"] = bp;
-			element["EndPntID"] = ep;
-			element["CumulativeDist"] = 0.0;
-			element["Length"] = 200.0;
-			element["Direction"] = (int)DirectionType.CW;
-			element["R1"] = 0.0;
-			Assert.True(ColumnTable<TblGmElement>.AddToDB(m_Dc.DBConnection, new List<TblGmElement> { element }));
-			m_Dc.Horizontal = new DbHorizontal { HorizontalID = 1, Name = "R1", CumulativeDist = 0.0, Length = 200.0 };
-			m_Dc.CoordinateControlList.InitialCoordinate(m_Dc, false);
-		}
-
-		private int RoadPoint(string name, double n)
-		{
-			var point = new DbCoordinate { CoordValue = new Coordinate(n, 0.0), PointType = PointTypeT.ElementPoint };
-			point.PointCtrl.PointName = name;
-			point.AddToDB(m_Dc.DBConnection);
-			var row = new TblElementPnt();
-			row["HorizontalID"] = 1;
-			row["CoordID"] = point.CoordID;
-			row["CumulativeDist"] = n;
-			row["PointType"] = PointTypeT.ElementPoint;
-			Assert.True(ColumnTable<TblElementPnt>.AddToDB(m_Dc.DBConnection, new List<TblElementPnt> { row }));
-			return point.CoordID;
 		}
 
 		// Circles of the radii given about A (0, 0) and C (0, 100).
@@ -410,11 +372,6 @@ namespace ObveDex.Tests
 			});
 		}
 
-		private static T Find<T>(Control page, string name) where T : Control
-		{
-			return (T)page.Controls.Find(name, true).Single();
-		}
-
 		// Chooses a point of the job in a point box, as from its drop-down list.
 		private static void Pick(Control page, string box, string pointName)
 		{
@@ -434,12 +391,6 @@ namespace ObveDex.Tests
 		private static void Cancel(BaseForm page)
 		{
 			Click(Find<Button>(page, "button_Cancel"));
-		}
-
-		// Clicks the button from the message loop, as the user does (a click may open a dialog).
-		private static void Click(Button button)
-		{
-			button.BeginInvoke(new MethodInvoker(button.PerformClick));
 		}
 
 		// Chooses a point in the coordinate list dialog, once it lists the job's points, and closes it with OK.

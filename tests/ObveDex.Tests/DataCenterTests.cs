@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.Cad;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DBManager;
-using ObveDex.Mobile.DBManager.Tables;
 using Xunit;
 
 namespace ObveDex.Tests
@@ -14,21 +12,20 @@ namespace ObveDex.Tests
 	/// The data center of a job: its coordinate list (stored, read back, drawn through the chain
 	/// MainWindow hooks), the road calculation on the job's alignment, and the job log.
 	/// </summary>
-	public class DataCenterTests : IDisposable
+	public class DataCenterTests : TestBase
 	{
-		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexDc" + Guid.NewGuid().ToString("N"));
 		private readonly DataCenter m_Dc = new DataCenter();
 
 		public DataCenterTests()
+			: base("Dc", quiet: false)
 		{
-			Directory.CreateDirectory(m_Dir);
-			m_Dc.DBConnection = DBConverter.CreateDB(Path.Combine(m_Dir, "job.moj"), DBConnection.DataBaseType.SQLight);
+			m_Dc.DBConnection = CreateDB("job.moj");
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
 			m_Dc.DBConnection.Close();
-			Directory.Delete(m_Dir, true);
+			base.Dispose();
 		}
 
 		[Fact]
@@ -69,13 +66,8 @@ namespace ObveDex.Tests
 		[Fact]
 		public void StationAndOffset_AreComputedOnTheJobsAlignment()
 		{
-			// A straight of 100 m northwards, then a right-hand arc of radius 100 m over a quarter turn.
-			int a = AddPoint("BP", 0, 0), b = AddPoint("KA1", 100, 0), c = AddPoint("KE1", 200, 100);
+			AddCurvedRoad(m_Dc);
 			double arc = Math.PI / 2 * 100;
-			AddRows(new TblElementPnt(), ElementPnt(a, 0), ElementPnt(b, 100), ElementPnt(c, 100 + arc));
-			AddRows(new TblGmElement(), Element(LineElementType.StraightLine, a, b, 0, 100, 0), Element(LineElementType.CurveLine, b, c, 100, arc, 100));
-			m_Dc.Horizontal = new DbHorizontal { HorizontalID = 1, Name = "R1", CumulativeDist = 0.0, Length = 100 + arc };
-			m_Dc.CoordinateControlList.InitialCoordinate(m_Dc, false);
 
 			RoadPosition onStraight = RoadCalc.CalcAsBuilt(m_Dc, new Coordinate(50.0, 5.0), false);
 			Assert.Equal(50.0, (double)onStraight.CumulativeDist, 3);
@@ -112,43 +104,6 @@ namespace ObveDex.Tests
 			string text = File.ReadAllText(path);
 			Assert.True(text.IndexOf("first", StringComparison.Ordinal) < text.IndexOf("second", StringComparison.Ordinal));
 			Assert.Equal(4, File.ReadAllLines(path).Length);
-		}
-
-		private int AddPoint(string name, double n, double e)
-		{
-			var point = new DbCoordinate { CoordValue = new Coordinate(n, e), PointType = PointTypeT.ElementPoint };
-			point.PointCtrl.PointName = name;
-			point.AddToDB(m_Dc.DBConnection);
-			return point.CoordID;
-		}
-
-		private static TblElementPnt ElementPnt(int coordID, double cumulativeDist)
-		{
-			var row = new TblElementPnt();
-			row["HorizontalID"] = 1;
-			row["CoordID"] = coordID;
-			row["CumulativeDist"] = cumulativeDist;
-			row["PointType"] = PointTypeT.ElementPoint;
-			return row;
-		}
-
-		private static TblGmElement Element(LineElementType type, int start, int end, double cumulativeDist, double length, double radius)
-		{
-			var row = new TblGmElement();
-			row["HorizontalID"] = 1;
-			row["LineType"] = (int)type;
-			row["StartPntID"] = start;
-			row["EndPntID"] = end;
-			row["CumulativeDist"] = cumulativeDist;
-			row["Length"] = length;
-			row["Direction"] = (int)DirectionType.CW;
-			row["R1"] = radius;
-			return row;
-		}
-
-		private void AddRows<T>(T kind, params T[] rows) where T : ColumnTable<T>, new()
-		{
-			Assert.True(ColumnTable<T>.AddToDB(m_Dc.DBConnection, new List<T>(rows)));
 		}
 	}
 }

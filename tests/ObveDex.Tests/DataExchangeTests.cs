@@ -20,25 +20,21 @@ namespace ObveDex.Tests
 	/// ExportProgressForm and ImportProgressForm make.
 	/// </summary>
 	[Collection("WinForms")]
-	public class DataExchangeTests : IDisposable
+	public class DataExchangeTests : TestBase
 	{
-		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexDx" + Guid.NewGuid().ToString("N"));
 		private readonly List<DBConnection> m_Jobs = new List<DBConnection>();
 		private readonly List<DataCenter> m_Opened = new List<DataCenter>();
 
 		public DataExchangeTests()
+			: base("Dx", key: "DataExchangeTests")
 		{
-			Directory.CreateDirectory(m_Dir);
-			MesBox.IsTest = true;
-			RegistryMgr.RegistryRoot = @"Software\ObveDex\DataExchangeTests\";
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
 			m_Jobs.ForEach(job => job.Close());
 			m_Opened.ForEach(dc => JobManager.Clear(dc));
-			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\ObveDex\DataExchangeTests", false);
-			Directory.Delete(m_Dir, true);
+			base.Dispose();
 		}
 
 		[Theory]
@@ -80,15 +76,7 @@ namespace ObveDex.Tests
 			dc.CoordinateControlList.InitialCoordinate(dc, false);
 			RegistryMgr.SetValue("Project", "ExportPath", m_Dir);
 
-			DialogResult result = Run(() => new DataExchangeClass().DataOut(dc), new Dictionary<Type, Action<Form>>
-			{
-				{ typeof(ExportForm), f =>
-					{
-						Field<ComboBox>(f, "comboBox_ExportType").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatTypeCoordinate;
-						Field<ComboBox>(f, "comboBox_ExportFormat").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatCVSCoordinate;
-						Click(((BaseForm)f).ButtonOK);
-					} },
-			});
+			DialogResult result = Run(() => new DataExchangeClass().DataOut(dc), ExportCsv());
 
 			Assert.Equal(DialogResult.OK, result);
 			string file = Assert.Single(Directory.GetFiles(m_Dir, "Exp_*.csv"));
@@ -103,15 +91,7 @@ namespace ObveDex.Tests
 			dc.CoordinateControlList.InitialCoordinate(dc, false);
 			RegistryMgr.SetValue("Project", "ExportPath", m_Dir);
 
-			DialogResult result = Run(() => new MainMenu_Job().AppMenu[5].ChildMenu[0].Do(new AppInstanceData(dc, new StationSetup())), new Dictionary<Type, Action<Form>>
-			{
-				{ typeof(ExportForm), f =>
-					{
-						Field<ComboBox>(f, "comboBox_ExportType").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatTypeCoordinate;
-						Field<ComboBox>(f, "comboBox_ExportFormat").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatCVSCoordinate;
-						Click(((BaseForm)f).ButtonOK);
-					} },
-			});
+			DialogResult result = Run(() => new MainMenu_Job().AppMenu[5].ChildMenu[0].Do(new AppInstanceData(dc, new StationSetup())), ExportCsv());
 
 			Assert.Equal(DialogResult.OK, result);
 			Assert.Single(Directory.GetFiles(m_Dir, "NoRoad_*.csv"));
@@ -124,18 +104,17 @@ namespace ObveDex.Tests
 			File.WriteAllLines(Path.Combine(m_Dir, "in.csv"), new[] { "A1,1.0,2.0,3.0,", "A2,north,2.0,3.0,", "A3,4.0,5.0,,C" });
 			int shownErrors = -1;
 
-			DialogResult result = Run(() => new DataExchangeClass().DataIn(dc), new Dictionary<Type, Action<Form>>
-			{
-				{ typeof(ImportForm), f =>
-					{
-						// What the file dialog sets: the folder and the file name.
-						f.GetType().GetField("m_path", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, m_Dir);
-						Field<TextBox>(f, "textBox_FileName").Text = "in.csv";
-						Field<ComboBox>(f, "comboBox_SelectData").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatCVSCoordinate;
-						Click(((BaseForm)f).ButtonOK);
-					} },
-				{ typeof(ErrorInfoForm), f => { shownErrors = Field<ListView>(f, "listView").Items.Count; f.Close(); } },
-			});
+			DialogResult result = Run(() => new DataExchangeClass().DataIn(dc), new FormDriver()
+				.On<ImportForm>(f =>
+				{
+					// What the file dialog sets: the folder and the file name.
+					f.GetType().GetField("m_path", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, m_Dir);
+					Find<TextBox>(f, "textBox_FileName").Text = "in.csv";
+					Find<ComboBox>(f, "comboBox_SelectData").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatCVSCoordinate;
+					Click(f.ButtonOK);
+				})
+				.Let<ImportProgressForm>()
+				.On<ErrorInfoForm>(f => { shownErrors = Find<ListView>(f, "listView").Items.Count; f.Close(); }));
 
 			Assert.Equal(DialogResult.OK, result);
 			Assert.Equal(1, shownErrors);
@@ -147,9 +126,7 @@ namespace ObveDex.Tests
 		{
 			DataCenter dc = NewJob();
 			string path = Path.Combine(m_Dir, "road.sim");
-			// A 90 degree right turn at IP1 with a radius of 50 m: X is north, Y is east.
-			File.WriteAllLines(path, new[] { "G00,03,JOB,", "A00,", "A01,1,BP,0.0,0.0,,", "A01,2,IP1,100.0,0.0,,", "A01,3,EP,100.0,100.0,,", "A99,",
-				"D00,1,R1,0.0,", "D01,1,BP,0,,,", "D01,2,IP1,50,,,", "D01,3,EP,0,,,", "D99," });
+			WriteSimaRoad(path);
 
 			Assert.Empty(Import(dc, path, ImportFormat.SIMA_Road));
 
@@ -177,6 +154,19 @@ namespace ObveDex.Tests
 			Assert.Equal(50.0 - 50.0 * Math.Cos(Math.PI / 4), (double)onArc.OffsetCoord.E, 3);
 		}
 
+		/// <summary>The export form set to coordinates in CSV, then OK (the progress form closes itself).</summary>
+		private static FormDriver ExportCsv()
+		{
+			return new FormDriver()
+				.On<ExportForm>(f =>
+				{
+					Find<ComboBox>(f, "comboBox_ExportType").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatTypeCoordinate;
+					Find<ComboBox>(f, "comboBox_ExportFormat").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatCVSCoordinate;
+					Click(f.ButtonOK);
+				})
+				.Let<ExportProgressForm>();
+		}
+
 		/// <summary>A job created and opened as the job manager does it.</summary>
 		private DataCenter OpenJob(string name)
 		{
@@ -188,56 +178,10 @@ namespace ObveDex.Tests
 			return dc;
 		}
 
-		/// <summary>
-		/// Runs a job whose forms are modal, doing each form's step once it is the last form open (the
-		/// progress forms close themselves); 20 s gone, the form is closed and the test fails.
-		/// </summary>
-		private static DialogResult Run(Func<DialogResult> job, Dictionary<Type, Action<Form>> steps)
-		{
-			var done = new HashSet<Form>();
-			Exception error = null;
-			DateTime limit = DateTime.Now.AddSeconds(20);
-			using (var timer = new Timer { Interval = 200 })
-			{
-				timer.Tick += (s, e) =>
-				{
-					Form last = Application.OpenForms.Count == 0 ? null : Application.OpenForms[Application.OpenForms.Count - 1];
-					Action<Form> step;
-					if (last == null || !last.Visible)
-					{
-						return;
-					}
-					if (DateTime.Now > limit)
-					{
-						error = error ?? new TimeoutException("Open at the time limit: " + last.GetType().Name);
-						last.Close();
-					}
-					else if (done.Add(last) && steps.TryGetValue(last.GetType(), out step))
-					{
-						step(last);
-					}
-				};
-				timer.Start();
-				DialogResult result = job();
-				Assert.Null(error);
-				return result;
-			}
-		}
-
-		private static T Field<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
-		private static void Click(Button button)
-		{
-			button.BeginInvoke((Action)button.PerformClick);
-		}
-
 		private DataCenter NewJob()
 		{
 			var dc = new DataCenter();
-			dc.DBConnection = DBConverter.CreateDB(Path.Combine(m_Dir, "job" + m_Jobs.Count + ".moj"), DBConnection.DataBaseType.SQLight);
+			dc.DBConnection = CreateDB("job" + m_Jobs.Count + ".moj");
 			m_Jobs.Add(dc.DBConnection);
 			return dc;
 		}
@@ -248,17 +192,6 @@ namespace ObveDex.Tests
 			coord.PointCtrl.PointName = name;
 			coord.PointCtrl.FCode = code;
 			coord.AddToDB(job);
-		}
-
-		/// <summary>As ImportProgressForm runs the import, collecting the rejected lines.</summary>
-		private static List<ErrorInfo> Import(DataCenter dc, string path, ImportFormat format)
-		{
-			var errors = new List<ErrorInfo>();
-			var param = new DataExchangeParam { FilePath = path, Connection = dc.DBConnection };
-			var dx = new DataExchange();
-			dx.DataExchangeFinalizeEvent += new DataExchangeFinalizeHandler(list => errors.AddRange(list));
-			dx.Import(param, StreamType.File, format, new ProgressReportDelegate((done, next) => { }), new ProgressTimerEnableDelegate(enable => { }));
-			return errors;
 		}
 	}
 }

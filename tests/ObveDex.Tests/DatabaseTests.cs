@@ -12,23 +12,11 @@ namespace ObveDex.Tests
 	/// The job database: a new job file, its table classes, transactions and the batch conversion
 	/// of a SQL Server Compact job to SQLite (a .moj file is an SQLite file here).
 	/// </summary>
-	public class DatabaseTests : IDisposable
+	public class DatabaseTests : TestBase
 	{
-		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexDb" + Guid.NewGuid().ToString("N"));
-
 		public DatabaseTests()
+			: base("Db", quiet: false)
 		{
-			Directory.CreateDirectory(m_Dir);
-		}
-
-		public void Dispose()
-		{
-			Directory.Delete(m_Dir, true);
-		}
-
-		private DBConnection CreateJob(string name, DBConnection.DataBaseType type)
-		{
-			return DBConverter.CreateDB(Path.Combine(m_Dir, name), type);
 		}
 
 		private static TblPointNameControl Point(string name, string code)
@@ -39,7 +27,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void NewJob_RowsWrittenAreReadBackAfterReopening()
 		{
-			DBConnection db = CreateJob("new.moj", DBConnection.DataBaseType.SqlCompact);
+			DBConnection db = CreateDB("new.moj", DBConnection.DataBaseType.SqlCompact);
 			Assert.True(TblPointNameControl.AddToDB(db, new List<TblPointNameControl> { Point("P1", "A"), Point("P2", null) }));
 			var info = new List<TblJobInfo>();
 			TblJobInfo.UpdateItem(ref info, "JobName", "Road 1");
@@ -68,7 +56,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void RolledBackTransaction_LeavesNoRow()
 		{
-			DBConnection db = CreateJob("rollback.moj", DBConnection.DataBaseType.SqlCompact);
+			DBConnection db = CreateDB("rollback.moj", DBConnection.DataBaseType.SqlCompact);
 			db.BeginTransaction();
 			Point("P1", "A").AddToDB(db);
 			Assert.Equal(1, TblPointNameControl.Count(db, null));
@@ -81,7 +69,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void SqlCompactJob_ConvertsToSQLiteKeepingKeys()
 		{
-			DBConnection db = CreateJob("old.moj", DBConnection.DataBaseType.SqlCompact);
+			DBConnection db = CreateDB("old.moj", DBConnection.DataBaseType.SqlCompact);
 			var first = new DbCoordinate { PointType = 1, CoordValue = new Coordinate(100.5, 200.25, 10.0) };
 			first.PointCtrl.PointName = "A1";
 			first.AddToDB(db);
@@ -126,7 +114,7 @@ namespace ObveDex.Tests
 				"0", "POINT", "8", "Road", "10", "1.5", "20", "2.5", "30", "3.5",
 				"0", "ENDSEC", "0", "EOF", "",
 			}));
-			DBConnection db = CreateJob("bgi.moj", DBConnection.DataBaseType.SqlCompact);
+			DBConnection db = CreateDB("bgi.moj", DBConnection.DataBaseType.SqlCompact);
 			var manager = new ObveDex.Mobile.BgiManager.BgiManager(db);
 			Assert.False(manager.HasBackGroundImage());
 

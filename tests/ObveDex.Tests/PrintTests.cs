@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DBManager;
-using ObveDex.Mobile.DBManager.Tables;
 using ObveDex.Mobile.UIParts;
 using Xunit;
 
@@ -21,27 +20,21 @@ namespace ObveDex.Tests
 	/// pdftotext.
 	/// </summary>
 	[Collection("WinForms")]
-	public class PrintTests : IDisposable
+	public class PrintTests : TestBase
 	{
 		private static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
-		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexPrint" + Guid.NewGuid().ToString("N"));
 		private readonly DataCenter m_Dc = new DataCenter();
-		private readonly bool m_IsTest = MesBox.IsTest;
 
 		public PrintTests()
+			: base("Print", key: "PrintTests")
 		{
-			Directory.CreateDirectory(m_Dir);
-			MesBox.IsTest = true;
-			RegistryMgr.RegistryRoot = @"Software\ObveDex\PrintTests\";
-			m_Dc.DBConnection = DBConverter.CreateDB(Path.Combine(m_Dir, "job.moj"), DBConnection.DataBaseType.SQLight);
+			m_Dc.DBConnection = CreateDB("job.moj");
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
-			MesBox.IsTest = m_IsTest;
 			m_Dc.DBConnection.Close();
-			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\ObveDex\PrintTests", false);
-			Directory.Delete(m_Dir, true);
+			base.Dispose();
 		}
 
 		[Fact]
@@ -67,7 +60,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void J19_Center_OnePlanWithTheElementPoints()
 		{
-			AddRoad();
+			AddCurvedRoad(m_Dc);
 
 			List<string> pages = Print(1, "1/1");
 
@@ -82,7 +75,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void J20_Vertical_OneProfileWithThePlannedHeights()
 		{
-			AddRoad();
+			AddCurvedRoad(m_Dc);
 			m_Dc.Vertical = new DbVertical { VerticalID = 1, Name = "V1" };
 			m_Dc.PVIPntList = new List<DbPVIPnt>
 			{
@@ -102,7 +95,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void J21_XSections_ThreeToAPage()
 		{
-			AddRoad();
+			AddCurvedRoad(m_Dc);
 			m_Dc.XSections = new DbXSections { XSectionsID = 1, HorizontalID = 1, Name = "S1" };
 			for (int i = 0; i < 4; i++)
 			{
@@ -134,7 +127,7 @@ namespace ObveDex.Tests
 			var instanceData = new AppInstanceData(m_Dc, null) { PrinterNum = 0 };
 			var shown = new List<string>();
 
-			DialogResult result = Drive(() => new Printer().AppMenu[0].Do(instanceData), f => { shown.Add(f.GetType().Name); f.Close(); });
+			DialogResult result = Run(() => new Printer().AppMenu[0].Do(instanceData), new FormDriver().On<Form>(f => { shown.Add(f.GetType().Name); f.Close(); }));
 
 			Assert.Equal(DialogResult.Cancel, result);
 			Assert.Single(shown);
@@ -154,14 +147,14 @@ namespace ObveDex.Tests
 			var instanceData = new AppInstanceData(m_Dc, null) { PrinterNum = -1 };
 			string label = null;
 
-			Drive(() => new Printer().AppMenu[index].Do(instanceData), f =>
+			Run(() => new Printer().AppMenu[index].Do(instanceData), new FormDriver().On<Form>(f =>
 			{
 				Assert.Equal("PrintForm", f.GetType().Name);
 				Find<ComboBox>(f, "comboBox_PrinterName").SelectedIndex = pdf;
 				label = Find<Label>(f, "LabalPageNumber").Text;
 				Find<Button>(f, "buttonPrint").PerformClick();
 				f.Close();
-			});
+			}));
 
 			Assert.Equal(pageLabel, label);
 			Assert.Equal(pdf, instanceData.PrinterNum);
@@ -193,109 +186,6 @@ namespace ObveDex.Tests
 				System.Threading.Thread.Sleep(500);
 			}
 			throw new TimeoutException("No PDF of " + title + " from the CUPS printer PDF in " + PdfDir);
-		}
-
-		/// <summary>
-		/// Runs the job while a timer of the test thread hands each form shown to the step; a step
-		/// that fails, or 60 s gone, closes the forms and fails the test.
-		/// </summary>
-		private static DialogResult Drive(Func<DialogResult> job, Action<Form> step)
-		{
-			var seen = new HashSet<Form>();
-			Exception error = null;
-			DateTime limit = DateTime.Now.AddSeconds(60);
-			using (var timer = new Timer { Interval = 200 })
-			{
-				timer.Tick += (s, e) =>
-				{
-					if (error == null && DateTime.Now > limit)
-					{
-						error = new TimeoutException("Forms still open");
-					}
-					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-					{
-						if (error != null)
-						{
-							form.Close();
-						}
-						else if (form.Visible && seen.Add(form))
-						{
-							try
-							{
-								step(form);
-							}
-							catch (Exception ex)
-							{
-								error = error ?? ex;
-								form.Close();
-							}
-						}
-					}
-				};
-				timer.Start();
-				DialogResult result = job();
-				if (error != null)
-				{
-					throw new Exception("Form step failed", error);
-				}
-				return result;
-			}
-		}
-
-		private static T Find<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>
-		/// The road R1: a straight of 100 m northwards, then a right-hand arc of radius 100 m over
-		/// a quarter turn.
-		/// </summary>
-		private void AddRoad()
-		{
-			int a = AddPoint("BP", 0, 0), b = AddPoint("KA1", 100, 0), c = AddPoint("KE1", 200, 100);
-			double arc = Math.PI / 2 * 100;
-			AddRows(ElementPnt(a, 0), ElementPnt(b, 100), ElementPnt(c, 100 + arc));
-			AddRows(Element(LineElementType.StraightLine, a, b, 0, 100, 0), Element(LineElementType.CurveLine, b, c, 100, arc, 100));
-			m_Dc.Horizontal = new DbHorizontal { HorizontalID = 1, Name = "R1", CumulativeDist = 0.0, Length = 100 + arc };
-			m_Dc.CoordinateControlList.InitialCoordinate(m_Dc, false);
-		}
-
-		private int AddPoint(string name, double n, double e)
-		{
-			var point = new DbCoordinate { CoordValue = new Coordinate(n, e), PointType = PointTypeT.ElementPoint };
-			point.PointCtrl.PointName = name;
-			point.AddToDB(m_Dc.DBConnection);
-			return point.CoordID;
-		}
-
-		private static TblElementPnt ElementPnt(int coordID, double cumulativeDist)
-		{
-			var row = new TblElementPnt();
-			row["HorizontalID"] = 1;
-			row["CoordID"] = coordID;
-			row["CumulativeDist"] = cumulativeDist;
-			row["PointType"] = PointTypeT.ElementPoint;
-			return row;
-		}
-
-		private static TblGmElement Element(LineElementType type, int start, int end, double cumulativeDist, double length, double radius)
-		{
-			var row = new TblGmElement();
-			row["HorizontalID"] = 1;
-			row["LineType"] = (int)type;
-			row["StartPntID"] = start;
-			row["EndPntID"] = end;
-			row["CumulativeDist"] = cumulativeDist;
-			row["Length"] = length;
-			row["Direction"] = (int)DirectionType.CW;
-			row["R1"] = radius;
-			return row;
-		}
-
-		private void AddRows<T>(params T[] rows) where T : ColumnTable<T>, new()
-		{
-			Assert.True(ColumnTable<T>.AddToDB(m_Dc.DBConnection, new List<T>(rows)));
 		}
 	}
 }

@@ -17,29 +17,28 @@ namespace ObveDex.Tests
 	/// (RAPI_DEVICE_ROOT, read by the rapi.dll stand-in); the forms are shown for real (Xvfb).
 	/// </summary>
 	[Collection("WinForms")]
-	public class RemoteTests : IDisposable
+	public class RemoteTests : TestBase
 	{
 		private readonly string m_Device = Path.Combine(Path.GetTempPath(), "h10-device-" + Guid.NewGuid().ToString("N"));
 		private readonly string m_PC = Path.Combine(Path.GetTempPath(), "h10-pc-" + Guid.NewGuid().ToString("N"));
 		private readonly string m_Job = "job" + Guid.NewGuid().ToString("N").Substring(0, 8);
-		private readonly string m_OldPath = JobInfoPrmIO.JobPath, m_OldJob = JobInfoPrmIO.JobFullPath;
 
 		public RemoteTests()
+			: base(null, quiet: false)
 		{
 			Directory.CreateDirectory(Path.Combine(m_Device, "My Documents", "LANDRiV"));
 			Directory.CreateDirectory(m_PC);
 			File.WriteAllText(PC(".moj"), "job database " + m_Job);
 			File.WriteAllText(PC(".log"), "job log " + m_Job);
 			Environment.SetEnvironmentVariable("RAPI_DEVICE_ROOT", m_Device);
-			JobInfoPrmIO.JobPath = m_PC;
+			SetJobFolder(m_PC);
 			JobInfoPrmIO.JobFullPath = string.Empty;
 			JobInfoPrmIO.JobCEPath = "\\My Documents\\LANDRiV";
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
-			JobInfoPrmIO.JobPath = m_OldPath;
-			JobInfoPrmIO.JobFullPath = m_OldJob;
+			base.Dispose();
 			Directory.Delete(m_Device, true);
 			Directory.Delete(m_PC, true);
 		}

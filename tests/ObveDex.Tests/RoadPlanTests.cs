@@ -23,30 +23,24 @@ namespace ObveDex.Tests
 	/// form shown (Xvfb) and driven by a timer, and the entry refused on a job without a road.
 	/// </summary>
 	[Collection("WinForms")]
-	public class RoadPlanTests : IDisposable
+	public class RoadPlanTests : TestBase
 	{
 		// A 90 degree right turn at IP1 with a radius of 50 m: length 100 + 25 pi.
 		private static readonly double RoadLength = 100.0 + 25.0 * Math.PI;
-		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexRoadPlan" + Guid.NewGuid().ToString("N"));
 		private readonly DataCenter m_Dc = new DataCenter();
-		private readonly bool m_IsTest = MesBox.IsTest;
-		private readonly string m_OldPath = JobInfoPrmIO.JobPath;
 
 		public RoadPlanTests()
+			: base("RoadPlan")
 		{
-			Directory.CreateDirectory(m_Dir);
-			MesBox.IsTest = true;
-			JobInfoPrmIO.JobPath = m_Dir;
+			SetJobFolder(m_Dir);
 			JobManager.Clear(m_Dc);
 			Assert.True(new JobManagerTool(m_Dc).CreateJob("Plan"));
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
 			JobManager.Clear(m_Dc);
-			JobInfoPrmIO.JobPath = m_OldPath;
-			MesBox.IsTest = m_IsTest;
-			Directory.Delete(m_Dir, true);
+			base.Dispose();
 		}
 
 		[Fact]
@@ -55,10 +49,9 @@ namespace ObveDex.Tests
 			ImportRoad();
 			string[] types = null;
 
-			DialogResult result = Run(Entry(0),
-				f =>
+			DialogResult result = Run(Entry(0), new FormDriver()
+				.On<CenterLineForm>(form =>
 				{
-					CenterLineForm form = (CenterLineForm)f;
 					types = new string[form.listView_Element.Items.Count];
 					for (int i = 0; i < types.Length; i++)
 					{
@@ -68,8 +61,8 @@ namespace ObveDex.Tests
 					form.listView_IP.Items[1].Selected = true;
 					form.textBox_R.Text = "30";
 					Click(form.button_SetR);
-				},
-				f => Click(((BaseForm)f).ButtonOK));
+				})
+				.On<CenterLineForm>(f => Click(f.ButtonOK)));
 
 			Assert.Equal(DialogResult.OK, result);
 			Assert.Equal(new[] { "StraightLine", "CurveLine", "StraightLine" }, types);
@@ -84,21 +77,21 @@ namespace ObveDex.Tests
 			ImportRoad();
 			int drawn = 0;
 
-			DialogResult result = Run(Entry(1),
-				f =>
+			DialogResult result = Run(Entry(1), new FormDriver()
+				.On<VerticalDesignForm>(f =>
 				{
-					DataGridView grid = ((VerticalDesignForm)f).dataGridView;
+					DataGridView grid = f.dataGridView;
 					grid.Rows.Add(null, "0", "10", "0");
 					grid.Rows.Add(null, "60", "12", "40");
 					grid.Rows.Add(null, RoadLength.ToString(System.Globalization.CultureInfo.InvariantCulture), "11", "0");
-					drawn = Entities(((VerticalDesignForm)f).verticalCadControl);
-					Click(((BaseForm)f).ButtonOK);
-				});
+					drawn = Entities(f.verticalCadControl);
+					Click(f.ButtonOK);
+				}));
 
 			Assert.Equal(DialogResult.OK, result);
 			Assert.True(drawn > 3);
 			// Read back from the job as the next entry reads it: the grade 2/60 before the curve.
-			Run(Entry(1), f => ((BaseForm)f).Close());
+			Run(Entry(1), new FormDriver().On<VerticalDesignForm>(f => f.Close()));
 			Assert.Equal(3, m_Dc.PVIPntList.Count);
 			Assert.Equal(11.0, (double)RoadCalc.CalcCoordinate(m_Dc, 30.0, 0.0).CenterCoord.Z, 6);
 		}
@@ -107,38 +100,35 @@ namespace ObveDex.Tests
 		public void J6_DesignXSection_AddsACrossSection_AndDrawsIt()
 		{
 			ImportRoad();
-			Run(Entry(1), f =>
+			Run(Entry(1), new FormDriver().On<VerticalDesignForm>(f =>
 			{
-				((VerticalDesignForm)f).dataGridView.Rows.Add(null, "0", "10", "0");
-				((VerticalDesignForm)f).dataGridView.Rows.Add(null, "100", "12", "0");
-				Click(((BaseForm)f).ButtonOK);
-			});
+				f.dataGridView.Rows.Add(null, "0", "10", "0");
+				f.dataGridView.Rows.Add(null, "100", "12", "0");
+				Click(f.ButtonOK);
+			}));
 			int listed = 0, drawn = 0;
 
-			DialogResult result = Run(Entry(2),
-				f =>
+			DialogResult result = Run(Entry(2), new FormDriver()
+				.On<XSectionDesignForm>(form =>
 				{
-					XSectionDesignForm form = (XSectionDesignForm)f;
 					form.textBox_Cumulative.Text = "50";
 					form.dataGridView_Point.Rows.Add("L1", "-5", "10.5");
 					form.dataGridView_Point.Rows.Add("CL", "0", "");
 					form.dataGridView_Point.Rows.Add("R1", "5", "10.5");
 					Click(form.button_Add);
-				},
-				f =>
+				})
+				.On<XSectionDesignForm>(form =>
 				{
-					XSectionDesignForm form = (XSectionDesignForm)f;
 					listed = form.listView_XSection.Items.Count;
 					// As a click does: the item focused, then selected.
 					form.listView_XSection.Items[0].Focused = true;
 					form.listView_XSection.Items[0].Selected = true;
-				},
-				f =>
+				})
+				.On<XSectionDesignForm>(form =>
 				{
-					XSectionDesignForm form = (XSectionDesignForm)f;
 					drawn = Entities(form.xSectionCadControl);
 					Click(form.ButtonOK);
-				});
+				}));
 
 			Assert.Equal(DialogResult.OK, result);
 			Assert.Equal(1, listed);
@@ -159,7 +149,7 @@ namespace ObveDex.Tests
 			List<string> boxes = new List<string>();
 			for (int i = 0; i < 3; i++)
 			{
-				Assert.Equal(DialogResult.Cancel, Run(Entry(i), f => { boxes.Add(f.Text); f.Close(); }));
+				Assert.Equal(DialogResult.Cancel, Run(Entry(i), new FormDriver().On<Form>(f => { boxes.Add(f.Text); f.Close(); })));
 			}
 			Assert.Equal(new[] { ObveDex.Mobile.App.Properties.Resources.CommonMessageCaption_Warning }, boxes.ToArray().Distinct());
 			Assert.Equal(3, boxes.Count);
@@ -178,11 +168,8 @@ namespace ObveDex.Tests
 		private void ImportRoad()
 		{
 			string path = Path.Combine(m_Dir, "road.sim");
-			File.WriteAllLines(path, new[] { "G00,03,JOB,", "A00,", "A01,1,BP,0.0,0.0,,", "A01,2,IP1,100.0,0.0,,", "A01,3,EP,100.0,100.0,,", "A99,",
-				"D00,1,R1,0.0,", "D01,1,BP,0,,,", "D01,2,IP1,50,,,", "D01,3,EP,0,,,", "D99," });
-			DataExchange dx = new DataExchange();
-			dx.Import(new DataExchangeParam { FilePath = path, Connection = m_Dc.DBConnection }, StreamType.File, ImportFormat.SIMA_Road,
-				new ProgressReportDelegate((done, next) => { }), new ProgressTimerEnableDelegate(enable => { }));
+			WriteSimaRoad(path);
+			Import(m_Dc, path, ImportFormat.SIMA_Road);
 			List<DbAlignment> alignments = DbAlignment.GetAlignmentListFromDB(m_Dc.DBConnection);
 			DbHorizontal horizontal = DbHorizontal.SearchDB(m_Dc.DBConnection, alignments[alignments.Count - 1].AlignmentID);
 			CenterLine centerLine = new CenterLine(m_Dc, horizontal, new BaseListView());
@@ -196,58 +183,6 @@ namespace ObveDex.Tests
 		private static int Entities(CadControl cad)
 		{
 			return ((List<CadEntity>)typeof(CadControl).GetField("m_Entities", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cad)).Count;
-		}
-
-		private static void Click(Button button)
-		{
-			button.BeginInvoke((Action)button.PerformClick);
-		}
-
-		/// <summary>
-		/// Runs the job, doing the steps one a tick on the last visible form; 20 s gone, the form is
-		/// closed and the test fails.
-		/// </summary>
-		private static DialogResult Run(Func<DialogResult> job, params Action<Form>[] steps)
-		{
-			Queue<Action<Form>> left = new Queue<Action<Form>>(steps);
-			Exception error = null;
-			DateTime limit = DateTime.Now.AddSeconds(20);
-			using (Timer timer = new Timer { Interval = 300 })
-			{
-				timer.Tick += (s, e) =>
-				{
-					Form last = null;
-					foreach (Form form in Application.OpenForms)
-					{
-						last = form.Visible ? form : last;
-					}
-					if (last == null)
-					{
-						return;
-					}
-					if (DateTime.Now > limit || left.Count == 0)
-					{
-						error = error ?? new TimeoutException("Left open: " + last.GetType().Name);
-						last.Close();
-						return;
-					}
-					try
-					{
-						left.Dequeue()(last);
-					}
-					catch (Exception ex)
-					{
-						error = error ?? ex;
-						last.Close();
-					}
-				};
-				timer.Start();
-				DialogResult result = job();
-				timer.Stop();
-				Assert.Null(error);
-				Assert.Empty(left);
-				return result;
-			}
 		}
 	}
 }

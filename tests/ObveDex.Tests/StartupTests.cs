@@ -12,24 +12,17 @@ namespace ObveDex.Tests
 	/// position of WindowPrmIO, the licence check of AuthorizationForm, the About box.
 	/// </summary>
 	[Collection("WinForms")]
-	public class StartupTests : IDisposable
+	public class StartupTests : TestBase
 	{
-		private const string Root = @"Software\ObveDex\StartupTests";
-		private readonly string m_Root = RegistryMgr.RegistryRoot;
-		private readonly bool m_IsTest = MesBox.IsTest;
-
 		public StartupTests()
+			: base(null, key: "StartupTests")
 		{
-			MesBox.IsTest = true;
-			RegistryMgr.RegistryRoot = Root + @"\";
 			AppPackageTool.Reset();
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
-			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Root, false);
-			RegistryMgr.RegistryRoot = m_Root;
-			MesBox.IsTest = m_IsTest;
+			base.Dispose();
 			AppPackageTool.Reset();
 		}
 

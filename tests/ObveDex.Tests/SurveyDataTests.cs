@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -21,33 +20,17 @@ namespace ObveDex.Tests
 	/// (Xvfb), filled and clicked from a timer.
 	/// </summary>
 	[Collection("WinForms")]
-	public class SurveyDataTests : IDisposable
+	public class SurveyDataTests : TestBase
 	{
-		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexSurvey" + Guid.NewGuid().ToString("N"));
-		private readonly Container m_Components = new Container();
 		private readonly DataCenter m_Dc;
-		private readonly bool m_IsTest = MesBox.IsTest;
-		private readonly string m_RegistryRoot = RegistryMgr.RegistryRoot;
 
 		public SurveyDataTests()
+			: base("Survey", key: "SurveyDataTests")
 		{
-			Directory.CreateDirectory(m_Dir);
-			MesBox.IsTest = true;
-			RegistryMgr.RegistryRoot = @"Software\ObveDex\SurveyDataTests\";
 			JobInfoPrmIO.JobPath = m_Dir;
-			m_Dc = new DataCenterComponent(m_Components).DataCenter;
+			m_Dc = MainDataCenter();
 			JobManager.Clear(m_Dc);
 			Assert.True(new JobManagerTool(m_Dc).CreateJob("Survey"));
-		}
-
-		public void Dispose()
-		{
-			JobManager.Clear(m_Dc);
-			m_Components.Dispose();
-			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\ObveDex\SurveyDataTests", false);
-			MesBox.IsTest = m_IsTest;
-			RegistryMgr.RegistryRoot = m_RegistryRoot;
-			Directory.Delete(m_Dir, true);
 		}
 
 		[Fact]
@@ -122,7 +105,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void J9_XSecRoad_ComputesTheCoordinatesOnTheRoadAndNamesTheStation()
 		{
-			SetRoad();
+			AddStraightRoad(m_Dc, 100);
 
 			DialogResult result = Run(() => Menu(1, 1),
 				f => On<XSectionInputForm>(f, x =>
@@ -144,7 +127,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void J10_XSection_ShowsTheWidthAndRecordsTheMeasuredOffsets()
 		{
-			SetRoad();
+			AddStraightRoad(m_Dc, 100);
 			string width = null;
 
 			DialogResult result = Run(() => Menu(1, 2),
@@ -273,31 +256,6 @@ namespace ObveDex.Tests
 			return item.Do(new AppInstanceData(m_Dc, null));
 		}
 
-		// A straight road of 100 m northwards from (0, 0).
-		private void SetRoad()
-		{
-			int a = AddPoint("BP", 0), b = AddPoint("EP", 100);
-			var start = new TblElementPnt();
-			start["HorizontalID"] = 1; start["CoordID"] = a; start["CumulativeDist"] = 0.0; start["PointType"] = PointTypeT.ElementPoint;
-			var end = new TblElementPnt();
-			end["HorizontalID"] = 1; end["CoordID"] = b; end["CumulativeDist"] = 100.0; end["PointType"] = PointTypeT.ElementPoint;
-			ColumnTable<TblElementPnt>.AddToDB(m_Dc.DBConnection, new List<TblElementPnt> { start, end });
-			var line = new TblGmElement();
-			line["HorizontalID"] = 1; line["LineType"] = (int)LineElementType.StraightLine; line["StartPntID"] = a; line["EndPntID"] = b;
-			line["CumulativeDist"] = 0.0; line["Length"] = 100.0;
-			ColumnTable<TblGmElement>.AddToDB(m_Dc.DBConnection, new List<TblGmElement> { line });
-			m_Dc.Horizontal = new DbHorizontal { HorizontalID = 1, Name = "R1", CumulativeDist = 0.0, Length = 100.0 };
-			m_Dc.CoordinateControlList.InitialCoordinate(m_Dc, false);
-		}
-
-		private int AddPoint(string name, double n)
-		{
-			var point = new DbCoordinate { CoordValue = new Coordinate(n, 0.0), PointType = PointTypeT.ElementPoint };
-			point.PointCtrl.PointName = name;
-			point.AddToDB(m_Dc.DBConnection);
-			return point.CoordID;
-		}
-
 		// Two sections of the road (chainage 20 and 40), with the composed points CL and SR each.
 		private List<DbComposedPnt> SetSections()
 		{
@@ -340,16 +298,6 @@ namespace ObveDex.Tests
 			}
 			action(page);
 			return true;
-		}
-
-		private static void Click(Button button)
-		{
-			button.BeginInvoke((Action)button.PerformClick);
-		}
-
-		private static T Find<T>(Control form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
 		}
 
 		/// <summary>

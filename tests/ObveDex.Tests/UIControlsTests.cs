@@ -21,21 +21,12 @@ namespace ObveDex.Tests
 	/// The input controls of the forms (ObveDex.Mobile.UIParts): unit boxes, input history, DrawDraw.
 	/// </summary>
 	[Collection("UIControls registry")]
-	public class UIControlsTests : IDisposable
+	public class UIControlsTests : TestBase
 	{
-		private const string Root = @"Software\ObveDex\UIControlsTests\";
-		private readonly string m_SavedRoot = RegistryMgr.RegistryRoot;
-
 		public UIControlsTests()
+			: base(null, quiet: false, key: "UIControlsTests")
 		{
-			RegistryMgr.RegistryRoot = Root;
-			Registry.CurrentUser.DeleteSubKeyTree(Root, false);
-		}
-
-		public void Dispose()
-		{
-			Registry.CurrentUser.DeleteSubKeyTree(Root, false);
-			RegistryMgr.RegistryRoot = m_SavedRoot;
+			Registry.CurrentUser.DeleteSubKeyTree(@"Software\ObveDex\UIControlsTests", false);
 		}
 
 		private static void SetDistanceUnit(DistanceUnit unit)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -21,55 +20,29 @@ namespace ObveDex.Tests
 	/// new MainMemu_Settings().AppMenu[i].Do(...), its forms shown for real (Xvfb) and driven by a timer.
 	/// </summary>
 	[Collection("WinForms")]
-	public class UtilityTests : IDisposable
+	public class UtilityTests : TestBase
 	{
-		private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "ObveDexUtility" + Guid.NewGuid().ToString("N"));
-		private readonly Container m_Components = new Container();
 		private readonly DataCenter m_Dc;
 		private readonly AppInstanceData m_App;
-		private readonly string m_Root = RegistryMgr.RegistryRoot;
-		private readonly bool m_IsTest = MesBox.IsTest;
 
 		public UtilityTests()
+			: base("Utility", key: "UtilityTests")
 		{
-			Directory.CreateDirectory(m_Dir);
-			MesBox.IsTest = true;
-			RegistryMgr.RegistryRoot = @"Software\ObveDex\UtilityTests\";
 			JobInfoPrmIO.JobPath = m_Dir;
-			m_Dc = new DataCenterComponent(m_Components).DataCenter;
+			m_Dc = MainDataCenter();
 			JobManager.Clear(m_Dc);
 			m_App = new AppInstanceData(m_Dc, null);
 		}
 
-		public void Dispose()
+		private DialogResult Do(Func<MainMemu_Settings, AppMenuItem> entry, FormDriver driver)
 		{
-			JobManager.Clear(m_Dc);
-			m_Components.Dispose();
-			MesBox.IsTest = m_IsTest;
-			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\ObveDex\UtilityTests", false);
-			RegistryMgr.RegistryRoot = m_Root;
-			Directory.Delete(m_Dir, true);
-		}
-
-		private DialogResult Do(Func<MainMemu_Settings, AppMenuItem> entry, Driver driver)
-		{
-			using (driver)
-			{
-				driver.Start();
-				DialogResult result = entry(new MainMemu_Settings()).Do(m_App);
-				if (driver.Error != null)
-				{
-					throw new Exception("Form step failed", driver.Error);
-				}
-				Assert.True(driver.Left == 0, "Form steps not reached: " + driver.Left);
-				return result;
-			}
+			return Run(() => entry(new MainMemu_Settings()).Do(m_App), driver);
 		}
 
 		[Fact]
 		public void CommSettings_ThePortChosenIsWhatCommPrmIOReads()
 		{
-			Do(m => m.AppMenu[0], new Driver().On<CommPrmForm>(f =>
+			Do(m => m.AppMenu[0], new FormDriver().On<CommPrmForm>(f =>
 			{
 				Find<ComboBox>(f, "comboBox_Port").Text = "COM7";
 				Find<ComboBox>(f, "comboBox_BaudRate").Text = "38400";
@@ -85,7 +58,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void U1_InitialSettings_SavesUnitsOrderAngleAndCorrection_AndCreatesAJob()
 		{
-			Do(m => m.AppMenu[1], new Driver()
+			Do(m => m.AppMenu[1], new FormDriver()
 				.On<InitialPrmForm>(f =>
 				{
 					Assert.Equal(string.Empty, f.label_Job.Text);
@@ -119,7 +92,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void U2_FormCtrlSettings_SavesTheStartCategoryAndPage()
 		{
-			Do(m => m.AppMenu[2].ChildMenu[0], new Driver().On<FormCtrlSettingForm>(f =>
+			Do(m => m.AppMenu[2].ChildMenu[0], new FormDriver().On<FormCtrlSettingForm>(f =>
 			{
 				f.comboBox_Category.SelectedIndex = 4;
 				f.numericUpDown_Page.Value = 2;
@@ -133,7 +106,7 @@ namespace ObveDex.Tests
 		[Fact]
 		public void U3_RegString_SavesTheStringEdited()
 		{
-			Do(m => m.AppMenu[3], new Driver().On<EditRegStringForm>(f =>
+			Do(m => m.AppMenu[3], new FormDriver().On<EditRegStringForm>(f =>
 			{
 				f.textBox_RegString[2].Text = "STA.";
 				Click(f.ButtonOK);
@@ -152,7 +125,7 @@ namespace ObveDex.Tests
 			RegistryMgr.SetValue(@"Settings\CodeList", "FullPath", first);
 			List<string> listed = new List<string>();
 
-			Do(m => m.AppMenu[4], new Driver()
+			Do(m => m.AppMenu[4], new FormDriver()
 				.On<CodeListSelectForm>(f => Click(Find<Button>(f, "button_Fourth")))
 				.On<Form>(f => OpenFile(f, empty))
 				.On<CodeListSelectForm>(f =>
@@ -188,7 +161,7 @@ namespace ObveDex.Tests
 			}
 			JobManager.Clear(m_Dc);
 
-			Do(m => m.AppMenu[5], new Driver()
+			Do(m => m.AppMenu[5], new FormDriver()
 				.On<JobConvertFormO>(f =>
 				{
 					ListView list = Find<ListView>(f, "listViewPC");
@@ -240,95 +213,6 @@ namespace ObveDex.Tests
 				foreach (Control d in All(c))
 				{
 					yield return d;
-				}
-			}
-		}
-
-		private static void Click(Button button)
-		{
-			button.BeginInvoke((Action)button.PerformClick);
-		}
-
-		private static T Find<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>
-		/// Drives the modal forms from a timer of the test thread: each step runs once the last form
-		/// opened is of its type; a form no step expects, or 20 s gone, is an error (the forms are closed).
-		/// </summary>
-		private sealed class Driver : IDisposable
-		{
-			private readonly Queue<KeyValuePair<Type, Action<Form>>> m_Steps = new Queue<KeyValuePair<Type, Action<Form>>>();
-			private readonly HashSet<Form> m_Seen = new HashSet<Form>();
-			private readonly List<Type> m_Let = new List<Type>();
-			private readonly Timer m_Timer = new Timer { Interval = 200 };
-			private DateTime m_Limit;
-
-			public Exception Error { get; private set; }
-
-			public int Left
-			{
-				get { return m_Steps.Count; }
-			}
-
-			public Driver On<T>(Action<T> action) where T : Form
-			{
-				m_Steps.Enqueue(new KeyValuePair<Type, Action<Form>>(typeof(T), f => action((T)f)));
-				return this;
-			}
-
-			// Forms of this type run by themselves (no step, no error).
-			public Driver Let<T>() where T : Form
-			{
-				m_Let.Add(typeof(T));
-				return this;
-			}
-
-			public void Start()
-			{
-				m_Limit = DateTime.Now.AddSeconds(20);
-				m_Timer.Tick += Tick;
-				m_Timer.Start();
-			}
-
-			public void Dispose()
-			{
-				m_Timer.Dispose();
-			}
-
-			private void Tick(object sender, EventArgs e)
-			{
-				Form last = Application.OpenForms.Count == 0 ? null : Application.OpenForms[Application.OpenForms.Count - 1];
-				if (last == null || !last.Visible || m_Let.Contains(last.GetType()))
-				{
-					return;
-				}
-				if (Error == null && DateTime.Now > m_Limit)
-				{
-					Error = new TimeoutException("Open at the time limit: " + last.GetType().Name);
-				}
-				if (Error == null && m_Steps.Count > 0 && m_Steps.Peek().Key.IsInstanceOfType(last) && (m_Steps.Peek().Key != typeof(Form) || !m_Seen.Contains(last)))
-				{
-					m_Seen.Add(last);
-					try
-					{
-						m_Steps.Dequeue().Value(last);
-					}
-					catch (Exception ex)
-					{
-						Error = ex;
-					}
-					return;
-				}
-				if (Error == null && !m_Seen.Contains(last))
-				{
-					Error = new InvalidOperationException("Form no step expects: " + last.GetType().Name + " " + last.Text);
-				}
-				if (Error != null)
-				{
-					last.Close();
 				}
 			}
 		}
