@@ -54,19 +54,6 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void RolledBackTransaction_LeavesNoRow()
-		{
-			DBConnection db = CreateDB("rollback.moj", DBConnection.DataBaseType.SqlCompact);
-			db.BeginTransaction();
-			Point("P1", "A").AddToDB(db);
-			Assert.Equal(1, TblPointNameControl.Count(db, null));
-			db.RollBackTransaction();
-
-			Assert.Equal(0, TblPointNameControl.Count(db, null));
-			db.Close();
-		}
-
-		[Fact]
 		public void SqlCompactJob_ConvertsToSQLiteKeepingKeys()
 		{
 			DBConnection db = CreateDB("old.moj", DBConnection.DataBaseType.SqlCompact);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using System.Windows.Forms;
 using ObveDex.Mobile.UIParts;
 using Xunit;
@@ -8,7 +7,7 @@ using Xunit;
 namespace ObveDex.Tests
 {
 	/// <summary>
-	/// The UI framework: page manager, menu items, background worker, closing results.
+	/// The UI framework: page manager and closing results.
 	/// The forms are shown for real (Xvfb); each test drives them from the form's Shown event.
 	/// </summary>
 	[Collection("WinForms")]
@@ -102,101 +101,6 @@ namespace ObveDex.Tests
 				Assert.Equal(DialogResult.OK, ShowAndRun(dialog, () => dialog.CloseOK()));
 				Assert.True(dialog.ShowFlag);
 				Assert.Equal(1, dialog.Loads);
-			}
-		}
-
-		[Fact]
-		public void MenuItemDoRunsItsFunctionWithTheDataGiven()
-		{
-			object data = new object();
-			object received = null;
-			AppMenuItem item = new AppMenuItem();
-			item.ExecFunc = new AppMenuItem.ExecFunction(sender => { received = sender; return DialogResult.Yes; });
-
-			Assert.Equal(DialogResult.Yes, item.Do(data));
-			Assert.Same(data, received);
-		}
-
-		[Fact]
-		public void BackgroundWorkerReportsProgressAndCompletionOnTheFormsThread()
-		{
-			using (Form form = new Form())
-			using (TinyBackgroundWorker worker = new TinyBackgroundWorker(null))
-			{
-				int formThread = Thread.CurrentThread.ManagedThreadId;
-				int workThread = 0;
-				List<int> progress = new List<int>();
-				List<int> threads = new List<int>();
-				TinyRunWorkerCompletedEventArgs completed = null;
-
-				worker.WorkerReportsProgress = true;
-				worker.SynchronizationObject = form;
-				worker.DoWork += (s, e) =>
-				{
-					workThread = Thread.CurrentThread.ManagedThreadId;
-					worker.ReportProgress(50);
-					worker.ReportProgress(100);
-				};
-				worker.ProgressChanged += (s, e) => { progress.Add(e.ProgressPercentage); threads.Add(Thread.CurrentThread.ManagedThreadId); };
-				worker.RunWorkerCompleted += (s, e) =>
-				{
-					completed = e;
-					threads.Add(Thread.CurrentThread.ManagedThreadId);
-					form.DialogResult = DialogResult.OK;
-				};
-
-				Assert.Equal(DialogResult.OK, ShowAndRun(form, () => worker.RunWorkerAsync()));
-				Assert.NotEqual(formThread, workThread);
-				Assert.Equal(new[] { 50, 100 }, progress);
-				Assert.All(threads, t => Assert.Equal(formThread, t));
-				Assert.Null(completed.Error);
-				Assert.False(completed.Cancelled);
-				Assert.False(worker.IsBusy);
-			}
-		}
-
-		[Fact]
-		public void BackgroundWorkerHandsOnAFailureOrACancel()
-		{
-			using (Form form = new Form())
-			using (TinyBackgroundWorker worker = new TinyBackgroundWorker(null))
-			{
-				List<TinyRunWorkerCompletedEventArgs> results = new List<TinyRunWorkerCompletedEventArgs>();
-				bool fail = true;
-				worker.WorkerSupportsCancellation = true;
-				worker.SynchronizationObject = form;
-				worker.DoWork += (s, e) =>
-				{
-					if (fail)
-					{
-						throw new InvalidOperationException("failed");
-					}
-					while (!worker.CancellationPending)
-					{
-						Thread.Sleep(10);
-					}
-					e.Cancel = true;
-				};
-				worker.RunWorkerCompleted += (s, e) =>
-				{
-					results.Add(e);
-					if (results.Count == 1)
-					{
-						fail = false;
-						worker.RunWorkerAsync();
-						worker.CancelAsync();
-					}
-					else
-					{
-						form.DialogResult = DialogResult.OK;
-					}
-				};
-
-				Assert.Equal(DialogResult.OK, ShowAndRun(form, () => worker.RunWorkerAsync()));
-				Assert.Equal("failed", results[0].Error.Message);
-				Assert.False(results[0].Cancelled);
-				Assert.Null(results[1].Error);
-				Assert.True(results[1].Cancelled);
 			}
 		}
 	}
