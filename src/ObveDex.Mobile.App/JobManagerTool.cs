@@ -150,8 +150,8 @@ namespace ObveDex.Mobile.App
 			}
 			DBConnection connection = new DBConnection();
 			connection.Create(path, DBConnection.DataBaseType.SqlCompact);
-			// 事務所で作るジョブは種別なし
-			new TblJobInfo { Term = "JobType", IntData = (int)JobType.JobTypeNone }.AddToDB(connection);
+			// 事務所で作るジョブは道路のジョブ
+			new TblJobInfo { Term = "JobType", IntData = (int)JobType.Norma }.AddToDB(connection);
 			connection.Close();
 			OpenJob(path);
 			return true;

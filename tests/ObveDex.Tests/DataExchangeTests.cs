@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using ObveDex.Mobile.App;
+using ObveDex.Mobile.AppCmn.RoadManager;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DataExchange;
 using ObveDex.Mobile.DataExchange.Context;
@@ -104,21 +105,30 @@ namespace ObveDex.Tests
 			File.WriteAllLines(Path.Combine(m_Dir, "in.csv"), new[] { "A1,1.0,2.0,3.0,", "A2,north,2.0,3.0,", "A3,4.0,5.0,,C" });
 			int shownErrors = -1;
 
-			DialogResult result = Run(() => new DataExchangeClass().DataIn(dc), new FormDriver()
-				.On<ImportForm>(f =>
-				{
-					// What the file dialog sets: the folder and the file name.
-					f.GetType().GetField("m_path", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, m_Dir);
-					Find<TextBox>(f, "textBox_FileName").Text = "in.csv";
-					Find<ComboBox>(f, "comboBox_SelectData").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatCVSCoordinate;
-					Click(f.ButtonOK);
-				})
-				.Let<ImportProgressForm>()
+			DialogResult result = Run(() => new DataExchangeClass().DataIn(dc), ImportFile("in.csv", ObveDex.Mobile.App.Properties.Resources.FormatCVSCoordinate)
 				.On<ErrorInfoForm>(f => { shownErrors = Find<ListView>(f, "listView").Items.Count; f.Close(); }));
 
 			Assert.Equal(DialogResult.OK, result);
 			Assert.Equal(1, shownErrors);
 			Assert.Equal(new[] { "A1", "A3" }, dc.CoordinateControlList.ListUDF.ConvertAll(c => c.PointCtrl.PointName));
+		}
+
+		[Fact]
+		public void J16_ImportFromTheMenu_OnANewJob_ReadsASimaRoadAndSimaCoordinates()
+		{
+			DataCenter dc = OpenJob("A");
+			WriteSimaRoad(Path.Combine(m_Dir, "road.sim"));
+			File.WriteAllLines(Path.Combine(m_Dir, "coord.sim"), new[] { "G00,01,JOB,", "A00,", "A01,1,P1,10.0,20.0,3.0,", "A99," });
+			Func<DialogResult> import = () => new MainMenu_Job().AppMenu[5].ChildMenu[1].Do(new AppInstanceData(dc, new StationSetup()));
+
+			Run(import, ImportFile("road.sim", ObveDex.Mobile.App.Properties.Resources.FormatSIMARoad)
+				.On<RoadSelectForm>(f => { f.listView_Road.Items[0].Selected = true; Click(f.ButtonOK); }));
+			Run(import, ImportFile("coord.sim", ObveDex.Mobile.App.Properties.Resources.FormatSIMACoordinate));
+
+			Assert.Equal("R1", Assert.Single(DbAlignment.GetAlignmentListFromDB(dc.DBConnection)).Name);
+			Assert.Equal(3, DbGmElement.GetGmElementListFromDB(dc.DBConnection, dc.Horizontal.HorizontalID).Count);
+			DbCoordinate p1 = Assert.Single(DbCoordinate.GetListFromDB(dc.DBConnection), c => c.PointCtrl.PointName == "P1");
+			Assert.Equal(new Coordinate(10.0, 20.0, 3.0), p1.CoordValue);
 		}
 
 		[Fact]
@@ -165,6 +175,21 @@ namespace ObveDex.Tests
 					Click(f.ButtonOK);
 				})
 				.Let<ExportProgressForm>();
+		}
+
+		/// <summary>The import form set to the file in the test folder and the format, then OK.</summary>
+		private FormDriver ImportFile(string file, string format)
+		{
+			return new FormDriver()
+				.On<ImportForm>(f =>
+				{
+					// What the file dialog sets: the folder and the file name.
+					f.GetType().GetField("m_path", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, m_Dir);
+					Find<TextBox>(f, "textBox_FileName").Text = file;
+					Find<ComboBox>(f, "comboBox_SelectData").SelectedItem = format;
+					Click(f.ButtonOK);
+				})
+				.Let<ImportProgressForm>();
 		}
 
 		/// <summary>A job created and opened as the job manager does it.</summary>

@@ -57,7 +57,7 @@ namespace ObveDex.Tests
 			Assert.Equal(DialogResult.OK, created);
 			Assert.True(File.Exists(Path.Combine(m_Dir, "New.moj")));
 			Assert.Equal("New", m_Title);
-			Assert.Equal(JobType.JobTypeNone, m_Dc.JobInfo.JobType);
+			Assert.Equal(JobType.Norma, m_Dc.JobInfo.JobType);
 
 			DialogResult opened = Run(() => Do(0), new FormDriver()
 				.On<JobManagerForm>(f =>

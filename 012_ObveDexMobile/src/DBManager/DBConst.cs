@@ -9,7 +9,7 @@ namespace ObveDex.Mobile.DBManager
     public enum JobType
     {
         /// <summary>
-        /// 種別のない通常のジョブ（事務所で新規作成したジョブ）
+        /// 種別のない通常のジョブ
         /// </summary>
         JobTypeNone = -1,
 
