@@ -70,6 +70,7 @@ namespace ObveDex.Mobile.App
 			}
 			dc.JobInfo = null;
 			dc.Horizontal = null;
+			RoadInfoPrmIO.SetRoadName(string.Empty);
 			dc.Vertical = null;
 			dc.XSections = null;
 			dc.XSectType = new XSectType();

@@ -4,7 +4,7 @@ using ObveDex.Mobile.DBManager;
 namespace ObveDex.Mobile.App
 {
 	/// <summary>
-	/// 路線情報設定の読込み(レジストリ Settings\RoadInfo)
+	/// 路線情報設定の読み書き(レジストリ Settings\RoadInfo)
 	/// </summary>
 	public static class RoadInfoPrmIO
 	{
@@ -17,6 +17,12 @@ namespace ObveDex.Mobile.App
 		public static string GetRoadName()
 		{
 			return (string)RegistryMgr.GetValue(keyName, RegRoadName, string.Empty);
+		}
+
+		/// <summary>道路名を書く(路線を選ぶと設定し、ジョブを開く・閉じると空にする)</summary>
+		public static void SetRoadName(string name)
+		{
+			RegistryMgr.SetValue(keyName, RegRoadName, name);
 		}
 
 		/// <summary>測点名の接頭辞(なければ "NO.")</summary>

@@ -25,6 +25,7 @@ namespace ObveDex.Mobile.App
 				if (result == DialogResult.OK)
 				{
 					dc.Horizontal = DbHorizontal.SearchDB(dc.DBConnection, form.HorizontalID);
+					RoadInfoPrmIO.SetRoadName(dc.Horizontal.Name);
 					SetupCoordData(dc);
 				}
 				return result;

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.AppCmn.JobManager;
 using ObveDex.Mobile.AppCmn.RoadManager;
+using ObveDex.Mobile.Cad;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DBManager;
 using ObveDex.Mobile.DBManager.Tables;
@@ -23,7 +25,8 @@ namespace ObveDex.Tests
 	{
 		private readonly RoadCadComponent m_RoadCad;
 		private readonly DataCenter m_Dc;
-		private readonly EventHandler m_SetTitle;
+		private readonly EventHandler m_SetTitle, m_DrawMap;
+		private readonly MapAllForm m_Map = new MapAllForm();
 		private string m_Title;
 
 		public JobTabTests()
@@ -31,18 +34,25 @@ namespace ObveDex.Tests
 		{
 			SetJobFolder(m_Dir);
 
-			// MainWindow: the components, the road-data event that sets the title, the job cleared.
+			// MainWindow: the components, the road-data event that draws the map and sets the title,
+			// the job cleared.
 			m_RoadCad = new RoadCadComponent(m_Components);
+			DevelopmentCadComponent development = new DevelopmentCadComponent(m_Components);
 			m_Dc = MainDataCenter();
+			m_Components.Add(m_Map);
+			m_DrawMap = (s, e) => m_Map.DrawData(m_RoadCad, development);
 			m_SetTitle = (s, e) => m_Title = JobInfoPrmIO.JobName;
+			m_RoadCad.RoadDataSetuped += m_DrawMap;
 			m_RoadCad.RoadDataSetuped += m_SetTitle;
 			m_Dc.CoordinateControlList.CadControl = m_RoadCad.RoadCadControl;
 			JobManager.Clear(m_Dc);
 			JobInfoPrmIO.WriteCurrentJobKey();
+			m_Map.Initialize(m_Dc);
 		}
 
 		public override void Dispose()
 		{
+			m_RoadCad.RoadDataSetuped -= m_DrawMap;
 			m_RoadCad.RoadDataSetuped -= m_SetTitle;
 			base.Dispose();
 		}
@@ -78,27 +88,38 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void J2_RoadManager_LoadsTheRoadChosen()
+		public void J2_RoadManager_LoadsTheRoadChosen_AndTheMapDrawsIt()
 		{
 			new JobManagerTool(m_Dc).CreateJob("Road");
-			TblHorizontal horizontal = new TblHorizontal();
-			horizontal["Name"] = "R1";
-			Assert.True(ColumnTable<TblHorizontal>.AddToDB(m_Dc.DBConnection, new List<TblHorizontal> { horizontal }));
-			TblAlignment alignment = new TblAlignment();
-			alignment["HorizontalID"] = 1;
-			alignment["Name"] = "R1";
-			Assert.True(ColumnTable<TblAlignment>.AddToDB(m_Dc.DBConnection, new List<TblAlignment> { alignment }));
-			m_Title = null;
-
 			JobManagerTool tool = new JobManagerTool(m_Dc);
 			Assert.False(tool.CheckSelected_JobRoad());
-			Assert.True(tool.CheckSelected_JobInfoEx());
-			Run(() => Do(1), new FormDriver()
-				.On<RoadSelectForm>(f => { f.listView_Road.Items[0].Selected = true; Click(f.ButtonOK); }));
+			// R1 a straight of 100 m, R2 a road with no elements.
+			AddStraightRoad(m_Dc, 100.0);
+			foreach (string name in new[] { "R1", "R2" })
+			{
+				TblHorizontal horizontal = new TblHorizontal();
+				horizontal["Name"] = name;
+				Assert.True(ColumnTable<TblHorizontal>.AddToDB(m_Dc.DBConnection, new List<TblHorizontal> { horizontal }));
+				TblAlignment alignment = new TblAlignment();
+				alignment["HorizontalID"] = horizontal.ID;
+				alignment["Name"] = name;
+				Assert.True(ColumnTable<TblAlignment>.AddToDB(m_Dc.DBConnection, new List<TblAlignment> { alignment }));
+			}
+			m_Title = null;
 
+			Assert.True(tool.CheckSelected_JobInfoEx());
+			SelectRoad(0);
 			Assert.Equal("R1", m_Dc.Horizontal.Name);
 			Assert.Equal("Road", m_Title);
 			Assert.True(tool.CheckSelected_JobRoad());
+			// The map's plan: R1's centre line and its element points BP and EP.
+			Assert.Equal(new[] { "CadLineEntity", "CadPointEntity", "CadPointEntity" }, RoadEntities());
+
+			SelectRoad(1);
+			Assert.Equal("R2", m_Dc.Horizontal.Name);
+			Assert.Empty(RoadEntities());
+			Assert.True(tool.CreateJob("Next"));
+			Assert.Equal(string.Empty, RoadInfoPrmIO.GetRoadName());
 		}
 
 		[Fact]
@@ -156,6 +177,27 @@ namespace ObveDex.Tests
 				Assert.Equal(1, boxes);
 			}
 			Assert.Equal(string.Empty, JobInfoPrmIO.JobName);
+		}
+
+		// The road of the list's row chosen in the road manager.
+		private void SelectRoad(int row)
+		{
+			Run(() => Do(1), new FormDriver()
+				.On<RoadSelectForm>(f =>
+				{
+					foreach (ListViewItem item in f.listView_Road.Items)
+					{
+						item.Selected = item.Index == row;
+					}
+					Click(f.ButtonOK);
+				}));
+		}
+
+		// The types of the entities on the road layer of the map's plan.
+		private List<string> RoadEntities()
+		{
+			CadControl plan = (CadControl)typeof(MapAllForm).GetField("roadCadControl_Coord", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_Map);
+			return Entities(plan).FindAll(e => e.Layer == "CenterLine").ConvertAll(e => e.GetType().Name);
 		}
 
 		// Runs a job entry as the ribbon does.

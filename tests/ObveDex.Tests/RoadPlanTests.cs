@@ -84,7 +84,7 @@ namespace ObveDex.Tests
 					grid.Rows.Add(null, "0", "10", "0");
 					grid.Rows.Add(null, "60", "12", "40");
 					grid.Rows.Add(null, RoadLength.ToString(System.Globalization.CultureInfo.InvariantCulture), "11", "0");
-					drawn = Entities(f.verticalCadControl);
+					drawn = Entities(f.verticalCadControl).Count;
 					Click(f.ButtonOK);
 				}));
 
@@ -126,7 +126,7 @@ namespace ObveDex.Tests
 				})
 				.On<XSectionDesignForm>(form =>
 				{
-					drawn = Entities(form.xSectionCadControl);
+					drawn = Entities(form.xSectionCadControl).Count;
 					Click(form.ButtonOK);
 				}));
 
@@ -178,11 +178,6 @@ namespace ObveDex.Tests
 			m_Dc.Horizontal = horizontal;
 			RoadManager.SetupCoordData(m_Dc);
 			Assert.Equal(RoadLength, (double)m_Dc.Horizontal.Length, 6);
-		}
-
-		private static int Entities(CadControl cad)
-		{
-			return ((List<CadEntity>)typeof(CadControl).GetField("m_Entities", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cad)).Count;
 		}
 	}
 }

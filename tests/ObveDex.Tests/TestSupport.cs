@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using ObveDex.Mobile.App;
+using ObveDex.Mobile.Cad;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DataExchange;
 using ObveDex.Mobile.DataExchange.Context;
@@ -132,6 +134,12 @@ namespace ObveDex.Tests
 			}
 			Assert.True(driver.Left == 0, "Form steps not reached: " + driver.Left);
 			return result;
+		}
+
+		// The entities a CAD view holds.
+		protected static List<CadEntity> Entities(CadControl cad)
+		{
+			return (List<CadEntity>)typeof(CadControl).GetField("m_Entities", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cad);
 		}
 
 		#endregion
