@@ -186,6 +186,7 @@ namespace ObveDex.Mobile.App
 				Coordinate = coord.CoordValue,
 				PointName = coord.PointCtrl.PointName,
 				PointCode = coord.PointCtrl.FCode,
+				Note = coord.Remark,
 				Type = coord.PointType
 			};
 		}
@@ -210,6 +211,7 @@ namespace ObveDex.Mobile.App
 			db.CoordValue = coord.Coordinate;
 			db.PointCtrl.PointName = coord.PointName;
 			db.PointCtrl.FCode = coord.PointCode;
+			db.Remark = coord.Note;
 			db.PointType = coord.Type;
 		}
 

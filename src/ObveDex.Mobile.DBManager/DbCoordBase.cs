@@ -22,6 +22,9 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>Name and code of the point.</summary>
         public DbPointNameControl PointCtrl { get; set; } = new DbPointNameControl();
 
+        /// <summary>Note of the point.</summary>
+        public string Remark { get; set; }
+
         /// <summary>
         /// What deleting such a row must also reach: the row's own key, the point it refers to
         /// and the point's type.
@@ -50,6 +53,7 @@ namespace ObveDex.Mobile.DBManager
             CoordID = row.ID;
             PointType = DbRow.Int(row["PointType"]);
             CoordValue = new Coordinate(DbRow.Dist(row["N"]), DbRow.Dist(row["E"]), DbRow.Dist(row["Z"]));
+            Remark = DbRow.Str(row["Remark"]);
             TblPointNameControl point = TblPointNameControl.ReadFromDB(dbConnection, DbRow.Int(row["PointID"]));
             PointCtrl = new DbPointNameControl();
             if (point != null)
@@ -102,6 +106,7 @@ namespace ObveDex.Mobile.DBManager
             row["N"] = DbRow.Value(CoordValue.N);
             row["E"] = DbRow.Value(CoordValue.E);
             row["Z"] = DbRow.Value(CoordValue.Z);
+            row["Remark"] = Remark;
             return row;
         }
 

@@ -123,10 +123,11 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void J3_CoordinateList_AddsACoordinateAndListsIt()
+		public void J3_CoordinateList_AddsACoordinateAndListsIt_AndShowsItsNoteToEdit()
 		{
 			new JobManagerTool(m_Dc).CreateJob("Coord");
 			int listed = -1;
+			string note = null;
 
 			Run(() => Do(2), new FormDriver()
 				.On<ListViewCoordinate>(f => Click(Find<Button>(f, "button_First")))
@@ -136,15 +137,20 @@ namespace ObveDex.Tests
 					Find<ComboBoxDistance>(f, "comboBox_N").Data = 100.0;
 					Find<ComboBoxDistance>(f, "comboBox_E").Data = 200.0;
 					Find<ComboBoxDistance>(f, "comboBox_Z").Data = 10.0;
+					Find<ComboBox>(f, "comboBox_Note").Text = "N1";
 					Click(f.ButtonOK);
 				})
-				.On<ListViewCoordinate>(f => { listed = Find<BaseVirtualListView>(f, "virtualListView").ItemsCount; Click(f.ButtonOK); },
-					f => Find<BaseVirtualListView>(f, "virtualListView").ItemsCount > 0));
+				.On<ListViewCoordinate>(f => { listed = Find<BaseVirtualListView>(f, "virtualListView").ItemsCount; Click(Find<Button>(f, "button_Second")); },
+					f => Find<BaseVirtualListView>(f, "virtualListView").ItemsCount > 0)
+				.On<InputEditCoordinateForm>(f => { note = Find<ComboBox>(f, "comboBox_Note").Text; f.Close(); })
+				.On<ListViewCoordinate>(f => Click(f.ButtonOK)));
 
 			Assert.Equal(1, listed);
 			DbCoordinate stored = Assert.Single(DbCoordinate.GetListFromDB(m_Dc.DBConnection));
 			Assert.Equal("P1", stored.PointCtrl.PointName);
 			Assert.Equal(200.0, (double)stored.CoordValue.E, 3);
+			Assert.Equal("N1", stored.Remark);
+			Assert.Equal("N1", note);
 			Assert.Contains(m_Dc.CoordinateControlList.ListUDF, c => c.PointCtrl.PointName == "P1");
 		}
 
