@@ -166,7 +166,7 @@ namespace ObveDex.Mobile.DataExchange
 			if (name.Length == 0 || !TryDistance(n, unit, out dn) || !TryDistance(e, unit, out de)
 				|| (z.Trim().Length != 0 && !TryDistance(z, unit, out dz)))
 			{
-				errors.Add(new ErrorInfo(name, lineNumber, DataExchangeException.DeExceptionID.FormatError));
+				errors.Add(new ErrorInfo(name, lineNumber, name.Length == 0 ? DataExchangeException.DeExceptionID.InvalidCharacter : DataExchangeException.DeExceptionID.OverRange));
 				return;
 			}
 			AddCoordinate(param.Connection, name, code, new Coordinate(dn, de, dz), PointTypeT.Undefined);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ObveDex.Mobile.App;
@@ -98,11 +99,11 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void J16_DataIn_ImportsTheFile_AndShowsTheMalformedLine()
+		public void J16_DataIn_ImportsTheFile_AndShowsWhyTheMalformedLineIsLeftOut()
 		{
 			DataCenter dc = OpenJob("Imp");
 			File.WriteAllLines(Path.Combine(m_Dir, "in.csv"), new[] { "A1,1.0,2.0,3.0,", "A2,north,2.0,3.0,", "A3,4.0,5.0,,C" });
-			int shownErrors = -1;
+			string shownCause = null;
 
 			DialogResult result = Run(() => new DataExchangeClass().DataIn(dc), new FormDriver()
 				.On<ImportForm>(f =>
@@ -114,10 +115,10 @@ namespace ObveDex.Tests
 					Click(f.ButtonOK);
 				})
 				.Let<ImportProgressForm>()
-				.On<ErrorInfoForm>(f => { shownErrors = Find<ListView>(f, "listView").Items.Count; f.Close(); }));
+				.On<ErrorInfoForm>(f => { shownCause = Assert.Single(Find<ListView>(f, "listView").Items.Cast<ListViewItem>()).SubItems[2].Text; f.Close(); }));
 
 			Assert.Equal(DialogResult.OK, result);
-			Assert.Equal(1, shownErrors);
+			Assert.Equal(ObveDex.Mobile.App.Properties.Resources.Err_OverRange, shownCause);
 			Assert.Equal(new[] { "A1", "A3" }, dc.CoordinateControlList.ListUDF.ConvertAll(c => c.PointCtrl.PointName));
 		}
 
