@@ -94,9 +94,7 @@ namespace ObveDex.Mobile.App
 			string order = (string)RegistryMgr.GetValue("Settings\\IO",regValue,defaultdata);
 			int definition = (int)RegistryMgr.GetValue("Settings\\Coordinate","Definition",0);
 			int ordering = (int)RegistryMgr.GetValue("Settings\\Coordinate","Order",0);
-			// The label setting defaults to 1 here but to 0 in SetIOOrder, so when it is unset,
-			// reading and writing map the axes differently.
-			int labeling = (int)RegistryMgr.GetValue("Settings\\Coordinate","Label",1);
+			int labeling = (int)RegistryMgr.GetValue("Settings\\Coordinate","Label",0);
 
 			if(ordering==0)//左座標系
 			{

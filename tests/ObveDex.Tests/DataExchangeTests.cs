@@ -99,6 +99,28 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
+		public void J15_OrderEditedWithoutAChange_KeepsNAndEInPlace()
+		{
+			DataCenter dc = OpenJob("Order");
+			AddCoordinate(dc.DBConnection, "P1", "K", 1.5, 2.5, 3.5);
+			dc.CoordinateControlList.InitialCoordinate(dc, false);
+			RegistryMgr.SetValue("Project", "ExportPath", m_Dir);
+
+			Run(() => new DataExchangeClass().DataOut(dc), new FormDriver()
+				.On<ExportForm>(f =>
+				{
+					Find<ComboBox>(f, "comboBox_ExportType").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatTypeCoordinate;
+					Find<ComboBox>(f, "comboBox_ExportFormat").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatCVSCoordinate;
+					Click(Find<Button>(f, "button_Edit"));
+				})
+				.On<EditOrderForm>(f => Click(f.ButtonOK))
+				.On<ExportForm>(f => Click(f.ButtonOK))
+				.Let<ExportProgressForm>());
+
+			Assert.Equal(new[] { "P1,1.50000,2.50000,3.50000,K" }, File.ReadAllLines(Assert.Single(Directory.GetFiles(m_Dir, "Order_*.csv"))));
+		}
+
+		[Fact]
 		public void J16_DataIn_ImportsTheFile_AndShowsWhyTheMalformedLineIsLeftOut()
 		{
 			DataCenter dc = OpenJob("Imp");
