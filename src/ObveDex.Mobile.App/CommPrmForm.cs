@@ -77,7 +77,11 @@ namespace ObveDex.Mobile.App
 				m_Prm.BaudRate = int.TryParse(comboBox_BaudRate.Text, out baudRate) ? baudRate : m_Prm.BaudRate;
 				m_Prm.UseTSComm = checkBox_UseTSComm.Checked ? 1 : 0;
 				m_Prm.Write();
-				CommOpen();
+				if (!CommOpen())
+				{
+					MesBox.Show(Properties.Resources.ErrorCommOpen, MessageBoxIcon.Error);
+					return;
+				}
 				CloseOK();
 			}
 			catch (Exception ex)

@@ -40,19 +40,27 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void CommSettings_ThePortChosenIsWhatCommPrmIOReads()
+		public void CommSettings_KeepsAPortThatCantOpen_AndTheOneThatOpensIsWhatCommPrmIOReads()
 		{
-			Do(m => m.AppMenu[0], new FormDriver().On<CommPrmForm>(f =>
-			{
-				Find<ComboBox>(f, "comboBox_Port").Text = "COM7";
-				Find<ComboBox>(f, "comboBox_BaudRate").Text = "38400";
-				Click(f.ButtonOK);
-			}));
+			string port = System.IO.Ports.SerialPort.GetPortNames()[0];
+			Do(m => m.AppMenu[0], new FormDriver()
+				.On<CommPrmForm>(f =>
+				{
+					Find<ComboBox>(f, "comboBox_Port").Text = "COM7";
+					Find<ComboBox>(f, "comboBox_BaudRate").Text = "38400";
+					Click(f.ButtonOK);
+				})
+				.On<CommPrmForm>(f =>
+				{
+					Find<ComboBox>(f, "comboBox_Port").Text = port;
+					Click(f.ButtonOK);
+				}));
 
 			CommPrmIO prm = new CommPrmIO();
 			prm.Read();
-			Assert.Equal("COM7", prm.PortName);
+			Assert.Equal(port, prm.PortName);
 			Assert.Equal(38400, prm.BaudRate);
+			DataCenterStaticInstance.GetInstance().CommObject.Close();
 		}
 
 		[Fact]
