@@ -157,15 +157,19 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void U6_JobConvert_ConvertsTheJobsOfAFolderToDbFilesWithTheSameRows()
+		public void U6_JobConvert_ConvertsTheJobsOfAFolderToDbFilesWithTheSameRowsAndKeys()
 		{
 			JobManagerTool tool = new JobManagerTool(m_Dc);
 			foreach (string name in new[] { "One", "Two" })
 			{
 				Assert.True(tool.CreateJob(name));
-				TblHorizontal horizontal = new TblHorizontal();
-				horizontal["Name"] = name;
-				Assert.True(ColumnTable<TblHorizontal>.AddToDB(m_Dc.DBConnection, new List<TblHorizontal> { horizontal }));
+				foreach (string road in new[] { "Deleted", name })
+				{
+					TblHorizontal horizontal = new TblHorizontal();
+					horizontal["Name"] = road;
+					Assert.True(ColumnTable<TblHorizontal>.AddToDB(m_Dc.DBConnection, new List<TblHorizontal> { horizontal }));
+				}
+				Assert.True(ColumnTable<TblHorizontal>.DeleteFromDB(m_Dc.DBConnection, 1));
 			}
 			JobManager.Clear(m_Dc);
 
@@ -190,7 +194,7 @@ namespace ObveDex.Tests
 				db.Open(Path.Combine(m_Dir, name + ".db"), DBConnection.DataBaseType.SQLight);
 				try
 				{
-					Assert.Equal(new[] { name }, ColumnTable<TblHorizontal>.SearchDB(db).Select(h => (string)h["Name"]));
+					Assert.Equal(new[] { "2 " + name }, ColumnTable<TblHorizontal>.SearchDB(db).Select(h => h.ID + " " + h["Name"]));
 				}
 				finally
 				{

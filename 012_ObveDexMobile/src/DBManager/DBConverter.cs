@@ -517,10 +517,8 @@ namespace ObveDex.Mobile.DBManager
             List<TblHorizontal> list = TblHorizontal.SearchDB(dbConnectionFrom);
 
             // Add a convert source list to SQLite DB.
-            TblHorizontal.AddToDB(dbConnectionTo, list);
+            TblHorizontal.CopyToDB(dbConnectionTo, list);
 
-            // AddToDB is used for this table. The progress total still grows by the source row
-            // count.
             return GetListCount(list);
         }
 
