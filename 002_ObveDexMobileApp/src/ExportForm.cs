@@ -253,6 +253,7 @@ namespace ObveDex.Mobile.App
             // その他値生成
             param.Connection = m_Connection;
             param.CommObject = m_dc.CommObject;
+            param.ZModemPortName = useZModem ? (m_dc.CommObject == null ? "COMBT" : "COMBT_OPEND") : null;
             if (param.CommObject != null)
             {
                 // WriteDelayCheck of 0 forces a fixed 200 delay. Any other value uses
