@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DBManager;
 using ObveDex.Mobile.DBManager.Tables;
@@ -9,6 +11,7 @@ namespace ObveDex.Mobile.DataExchange
 	/// 単断面の出力（SIMA 単断面 De ファイル）
 	/// G00 ヘッダに続き、単断面ごとに C00,番号,横断名,追加距離, と C01,番号,点名,離れ,高さ, の行、C99, で閉じる。
 	/// 水糸実測点（SIMACrossRawData）は計測の順、その他は離れの順。選んだ単断面が無ければジョブの全ての単断面。
+	/// <para>成果データ（XSections、.xml）：&lt;XSections&gt;&lt;XSection Name CumulativeDist&gt;&lt;Point Name Offset H/&gt;…&lt;/XSection&gt;&lt;/XSections&gt; の XML。</para>
 	/// </summary>
 	internal static class CrossFormats
 	{
@@ -24,6 +27,23 @@ namespace ObveDex.Mobile.DataExchange
 				}
 			}
 
+			if (format == ExportFormat.XSections)
+			{
+				var root = new XElement("XSections");
+				foreach (DeSIMACrossParam section in sections)
+				{
+					XMeasurePnts pnts = all.Find(p => p.XMeasurePntsID == section.XMeasurePntsID);
+					var element = new XElement("XSection", new XAttribute("Name", pnts == null ? string.Empty : pnts.XSectionName),
+						new XAttribute("CumulativeDist", pnts == null ? string.Empty : ExchangeFormats.Meter(pnts.CumulativeDist, param)));
+					foreach (XMsrResult result in section.Results)
+					{
+						element.Add(new XElement("Point", new XAttribute("Name", result.PointName), new XAttribute("Offset", ExchangeFormats.Meter(result.Offset, param)), new XAttribute("H", ExchangeFormats.Meter(result.Height, param))));
+					}
+					root.Add(element);
+				}
+				lines.AddRange(new XDocument(root).ToString().Split('\n').Select(l => l.TrimEnd('\r')));
+				return;
+			}
 			lines.Add("G00,04," + param.JobName + ",");
 			lines.Add("Z00,単断面データ,");
 			for (int i = 0; i < sections.Count; i++)

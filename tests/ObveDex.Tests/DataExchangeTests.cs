@@ -4,11 +4,13 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DataExchange;
 using ObveDex.Mobile.DataExchange.Context;
 using ObveDex.Mobile.DBManager;
+using ObveDex.Mobile.DBManager.Tables;
 using ObveDex.Mobile.UIParts;
 using Xunit;
 
@@ -118,6 +120,51 @@ namespace ObveDex.Tests
 				.Let<ExportProgressForm>());
 
 			Assert.Equal(new[] { "P1,1.50000,2.50000,3.50000,K" }, File.ReadAllLines(Assert.Single(Directory.GetFiles(m_Dir, "Order_*.csv"))));
+		}
+
+		[Fact]
+		public void J15_CrossSectionResults_AreWrittenAsXml()
+		{
+			DataCenter dc = OpenJob("XSec");
+			using (var command = dc.DBConnection.SqlConnection.CreateCommand())
+			{
+				command.CommandText = "UPDATE DefinitionList SET IntData = @Sub WHERE Term = 'JobType'";
+				command.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Sub", (int)JobType.Sub));
+				command.ExecuteNonQuery();
+			}
+			var coord = new DbCoordinate { CoordValue = new Coordinate(1, 2, 3) };
+			coord.PointCtrl.PointName = "A";
+			coord.AddToDB(dc.DBConnection);
+			var section = new TblXSection();
+			section["XSectionName"] = "NO.1";
+			section["CumulativeDist"] = 20.0;
+			var pnts = new TblXMeasurePnts();
+			pnts["XSectionID"] = 1;
+			var raw = new TblTSRawData();
+			raw["CoordID"] = coord.CoordID;
+			var point = new TblXMeasurePnt();
+			point["XMeasurePntsID"] = 1;
+			point["TSRawID"] = 1;
+			point["CLOffset"] = -3.5;
+			point["H"] = 9.0;
+			AddRows(dc.DBConnection, section);
+			AddRows(dc.DBConnection, pnts);
+			AddRows(dc.DBConnection, raw);
+			AddRows(dc.DBConnection, point);
+			RegistryMgr.SetValue("Project", "ExportPath", m_Dir);
+
+			Run(() => new DataExchangeClass().DataOut(dc), new FormDriver()
+				.On<ExportForm>(f =>
+				{
+					Find<ComboBox>(f, "comboBox_ExportType").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatTypeSurveyData;
+					Find<ComboBox>(f, "comboBox_ExportFormat").SelectedItem = ObveDex.Mobile.App.Properties.Resources.FormatFormMeasure;
+					Click(f.ButtonOK);
+				})
+				.Let<ExportProgressForm>());
+
+			XElement xml = XDocument.Load(Assert.Single(Directory.GetFiles(m_Dir, "XSec_*.xml"))).Root.Element("XSection");
+			Assert.Equal("NO.1 20.00000", xml.Attribute("Name").Value + " " + xml.Attribute("CumulativeDist").Value);
+			Assert.Equal(new[] { "A -3.50000 9.00000" }, xml.Elements("Point").Select(e => e.Attribute("Name").Value + " " + e.Attribute("Offset").Value + " " + e.Attribute("H").Value));
 		}
 
 		[Fact]
