@@ -40,19 +40,27 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void CommSettings_ThePortChosenIsWhatCommPrmIOReads()
+		public void CommSettings_KeepsAPortThatCantOpen_AndTheOneThatOpensIsWhatCommPrmIOReads()
 		{
-			Do(m => m.AppMenu[0], new FormDriver().On<CommPrmForm>(f =>
-			{
-				Find<ComboBox>(f, "comboBox_Port").Text = "COM7";
-				Find<ComboBox>(f, "comboBox_BaudRate").Text = "38400";
-				Click(f.ButtonOK);
-			}));
+			string port = System.IO.Ports.SerialPort.GetPortNames()[0];
+			Do(m => m.AppMenu[0], new FormDriver()
+				.On<CommPrmForm>(f =>
+				{
+					Find<ComboBox>(f, "comboBox_Port").Text = "COM7";
+					Find<ComboBox>(f, "comboBox_BaudRate").Text = "38400";
+					Click(f.ButtonOK);
+				})
+				.On<CommPrmForm>(f =>
+				{
+					Find<ComboBox>(f, "comboBox_Port").Text = port;
+					Click(f.ButtonOK);
+				}));
 
 			CommPrmIO prm = new CommPrmIO();
 			prm.Read();
-			Assert.Equal("COM7", prm.PortName);
+			Assert.Equal(port, prm.PortName);
 			Assert.Equal(38400, prm.BaudRate);
+			DataCenterStaticInstance.GetInstance().CommObject.Close();
 		}
 
 		[Fact]
@@ -149,15 +157,19 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void U6_JobConvert_ConvertsTheJobsOfAFolderToDbFilesWithTheSameRows()
+		public void U6_JobConvert_ConvertsTheJobsOfAFolderToDbFilesWithTheSameRowsAndKeys()
 		{
 			JobManagerTool tool = new JobManagerTool(m_Dc);
 			foreach (string name in new[] { "One", "Two" })
 			{
 				Assert.True(tool.CreateJob(name));
-				TblHorizontal horizontal = new TblHorizontal();
-				horizontal["Name"] = name;
-				Assert.True(ColumnTable<TblHorizontal>.AddToDB(m_Dc.DBConnection, new List<TblHorizontal> { horizontal }));
+				foreach (string road in new[] { "Deleted", name })
+				{
+					TblHorizontal horizontal = new TblHorizontal();
+					horizontal["Name"] = road;
+					Assert.True(ColumnTable<TblHorizontal>.AddToDB(m_Dc.DBConnection, new List<TblHorizontal> { horizontal }));
+				}
+				Assert.True(ColumnTable<TblHorizontal>.DeleteFromDB(m_Dc.DBConnection, 1));
 			}
 			JobManager.Clear(m_Dc);
 
@@ -182,7 +194,7 @@ namespace ObveDex.Tests
 				db.Open(Path.Combine(m_Dir, name + ".db"), DBConnection.DataBaseType.SQLight);
 				try
 				{
-					Assert.Equal(new[] { name }, ColumnTable<TblHorizontal>.SearchDB(db).Select(h => (string)h["Name"]));
+					Assert.Equal(new[] { "2 " + name }, ColumnTable<TblHorizontal>.SearchDB(db).Select(h => h.ID + " " + h["Name"]));
 				}
 				finally
 				{
