@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -195,6 +196,23 @@ namespace ObveDex.Tests
 			}
 			Assert.Equal(ObveDex.Mobile.App.Properties.Resources.WarMes_ConnectToCE, shown);
 		}
+
+		[Fact]
+		public void ConnectFormRunFromTheOfficeProgramsOutputCopiesGetProgramVersionToTheDevice()
+		{
+			// MainWindow shows ConnectForm; here the library is loaded from the office program's build.
+			string office = AppDomain.CurrentDomain.BaseDirectory.Replace("tests/ObveDex.Tests/bin/ObveDex.Tests", "bin/LANDRiVOffice");
+			string copied = Path.Combine(m_Device, "Program Files", "LANDRiV", "GetProgramVersion.exe");
+			Directory.CreateDirectory(Path.GetDirectoryName(copied));
+			string show = "new ObveDex.Mobile.App.ConnectForm().Show(); for (int i = 0; i < 100; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(20); }";
+			using (var p = Process.Start(new ProcessStartInfo("csharp", "-r:System.Windows.Forms \"-r:" + Path.Combine(office, "ObveDex.Mobile.dll") + "\" -e \"" + show + "\"") { UseShellExecute = false, RedirectStandardError = true }))
+			{
+				string err = p.StandardError.ReadToEnd();
+				p.WaitForExit();
+				Assert.True(File.Exists(copied), err);
+			}
+		}
+
 		// A program list; the server's also lists another program first.
 		private static string Xml(string name, string series, string version, bool server = true)
 		{
