@@ -241,7 +241,7 @@ namespace ObveDex.Mobile.App
                         else
                         {
                             //上書確認
-                            if (DialogResult.Yes != MesBox.Show(Resources.MessageOverWrite, MessageBoxIcon.Question))
+                            if (DialogResult.Yes != MesBox.Show(string.Format(Resources.MessageOverWrite, param.FilePath), MessageBoxIcon.Question))
                             {
                                 return;
                             }
@@ -568,7 +568,7 @@ namespace ObveDex.Mobile.App
             if (File.Exists(outPath))
             {
                 //上書確認
-                if (DialogResult.Yes != MesBox.Show(Resources.MessageOverWrite, MessageBoxIcon.Question))
+                if (DialogResult.Yes != MesBox.Show(string.Format(Resources.MessageOverWrite, outPath), MessageBoxIcon.Question))
                 {
                     // If the user declines to overwrite, a counter is appended. ++i makes the
                     // first candidate a_grid(2).csv, not (1), and counting continues until the

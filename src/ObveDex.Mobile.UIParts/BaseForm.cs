@@ -276,8 +276,9 @@ namespace ObveDex.Mobile.UIParts
 		private void button_OK_ButtonOKTypeChanged(object sender, EventArgs e)
 		{
 			ButtonOKType type = this.button_OK.ButtonOKType;
-			// the names that are no plain word get their label
-			string[] labels = { "OK", "Calc", "Next", "To list", "Accept all", "Round measure" };
+			// the names that are no plain word get the label of what their button does (ToList records
+			// the Cogo results, RoundMeasure calculates on the azimuth/distance page)
+			string[] labels = { "OK", "Calc", "Next", "Record", "Accept all", "Calc" };
 			int i = Array.IndexOf(new[] { ButtonOKType.Ok, ButtonOKType.Calic, ButtonOKType.NextGreen, ButtonOKType.ToList, ButtonOKType.AllAccept, ButtonOKType.RoundMeasure }, type);
 			this.button_OK.Text = (i >= 0) ? labels[i] : type.ToString();
 		}
