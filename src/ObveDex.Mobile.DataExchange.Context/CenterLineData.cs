@@ -105,10 +105,14 @@ namespace ObveDex.Mobile.DataExchange.Context
 			return cum + length;
 		}
 
-		/// <summary>要素点・要素を書き、平面線形を計算済み（IP 座標法）にする</summary>
+		/// <summary>前の要素点（座標・点名）と要素を消して要素点・要素を書き、平面線形を計算済み（IP 座標法）にする</summary>
 		private static void Store(CenterLineData data, List<DbGmElement> elements, List<KeyValuePair<Coordinate, Distance>> points, double length)
 		{
 			int id = data.Horizontal.HorizontalID;
+			foreach (DbElementPnt old in DbElementPnt.GetElementPntListFromDB(data.Connection, id))
+			{
+				old.DeleteCoordinateFromDB(data.Connection);
+			}
 			foreach (string table in new[] { "GmElement", "ElementPnt" })
 			{
 				using (DbCommand command = data.Connection.SqlConnection.CreateCommand())

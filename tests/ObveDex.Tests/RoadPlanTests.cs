@@ -69,6 +69,9 @@ namespace ObveDex.Tests
 			// With R 30 the tangent length is 30: 70 + 15 pi + 70.
 			Assert.Equal(140.0 + 15.0 * Math.PI, (double)m_Dc.Horizontal.Length, 6);
 			Assert.Equal(30.0, (double)DbGmElement.GetGmElementListFromDB(m_Dc.DBConnection, m_Dc.Horizontal.HorizontalID)[1].R1, 6);
+			// The element points recalculated replace the old ones: none is left over in the coordinates.
+			Assert.Equal(4, m_Dc.CoordinateControlList.ListEM.Count);
+			Assert.Empty(m_Dc.CoordinateControlList.ListUDF);
 		}
 
 		[Fact]
@@ -162,20 +165,13 @@ namespace ObveDex.Tests
 		}
 
 		/// <summary>
-		/// The SIMA road imported through the data exchange, its centre line computed as ImportForm
-		/// does, and the road selected as the road manager selects it.
+		/// The SIMA road imported through the data exchange and selected as the road manager selects it.
 		/// </summary>
 		private void ImportRoad()
 		{
 			string path = Path.Combine(m_Dir, "road.sim");
 			WriteSimaRoad(path);
-			Import(m_Dc, path, ImportFormat.SIMA_Road);
-			List<DbAlignment> alignments = DbAlignment.GetAlignmentListFromDB(m_Dc.DBConnection);
-			DbHorizontal horizontal = DbHorizontal.SearchDB(m_Dc.DBConnection, alignments[alignments.Count - 1].AlignmentID);
-			CenterLine centerLine = new CenterLine(m_Dc, horizontal, new BaseListView());
-			centerLine.InitialListViewData();
-			CenterLineData.CalcCenterLine(centerLine.CenterLineData, false);
-			m_Dc.Horizontal = horizontal;
+			m_Dc.Horizontal = ImportSimaRoad(m_Dc, path);
 			RoadManager.SetupCoordData(m_Dc);
 			Assert.Equal(RoadLength, (double)m_Dc.Horizontal.Length, 6);
 		}

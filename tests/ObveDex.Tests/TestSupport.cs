@@ -210,6 +210,23 @@ namespace ObveDex.Tests
 				"D00,1,R1,0.0,", "D01,1,BP,0,,,", "D01,2,IP1,50,,,", "D01,3,EP,0,,,", "D99," });
 		}
 
+		/// <summary>
+		/// A SIMA road file imported, its centre line computed as ImportForm then does: the road's
+		/// horizontal alignment as stored.
+		/// </summary>
+		protected static DbHorizontal ImportSimaRoad(DataCenter dc, string path)
+		{
+			Assert.Empty(Import(dc, path, ImportFormat.SIMA_Road));
+			List<DbAlignment> alignments = DbAlignment.GetAlignmentListFromDB(dc.DBConnection);
+			DbHorizontal horizontal = DbHorizontal.SearchDB(dc.DBConnection, alignments[alignments.Count - 1].AlignmentID);
+			Assert.Equal(HorizontalMethod.Function, horizontal.Method);
+			CenterLine centerLine = new CenterLine(dc, horizontal, new BaseListView());
+			centerLine.InitialListViewData();
+			centerLine.CenterLineData.Method = HorizontalMethod.Function;
+			CenterLineData.CalcCenterLine(centerLine.CenterLineData, false);
+			return DbHorizontal.SearchDB(dc.DBConnection, horizontal.HorizontalID);
+		}
+
 		/// <summary>As ImportProgressForm runs the import, collecting the rejected lines.</summary>
 		protected static List<ErrorInfo> Import(DataCenter dc, string path, ImportFormat format)
 		{
