@@ -1,15 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Windows.Forms;
+using ObveDex.Mobile.App.Properties;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DataExchange;
 using ObveDex.Mobile.DBManager;
 using ObveDex.Mobile.DBManager.Tables;
+using ObveDex.Mobile.UIParts;
 
 namespace ObveDex.Mobile.DataExchange.Context
 {
 	/// <summary>
-	/// 中心線（IP 法の平面線形）のデータと、IP から要素（直線・円弧）と要素点を求める計算
+	/// 中心線（IP 法の平面線形）のデータと、IP から要素（直線・円弧・クロソイド）と要素点を求める計算
 	/// </summary>
 	public class CenterLineData
 	{
@@ -47,8 +50,8 @@ namespace ObveDex.Mobile.DataExchange.Context
 		public List<IPData> IPList { get; } = new List<IPData>();
 
 		/// <summary>
-		/// IP から要素を計算する。各 IP の R で円弧（BC〜EC）を入れ、その間を直線でつなぐ（R が 0 の IP は折れ点）。
-		/// A1・A2 は保持するが、緩和曲線は入れない。
+		/// IP から要素を計算する。各 IP の R で円弧を、A1・A2 があれば前後に緩和曲線（クロソイド）を入れ、
+		/// その間を直線でつなぐ（R が 0 の IP は折れ点）。クロソイドが入らなければメッセージを出し、要素なしを返す。
 		/// </summary>
 		/// <param name="data">中心線</param>
 		/// <param name="preview">true なら計算だけでジョブへ書かない</param>
@@ -66,29 +69,63 @@ namespace ObveDex.Mobile.DataExchange.Context
 			double cum = start;
 			Coordinate prev = ip[0].Value;
 			points.Add(new KeyValuePair<Coordinate, Distance>(prev, cum));
+			double lastTurn = 0.0, lastL2 = 0.0;
 			for (int i = 1; i < ip.Count; i++)
 			{
 				Coordinate next = ip[i].Value;
 				double r = ip[i].R.HasValue ? (double)ip[i].R : 0.0;
+				double a1 = ip[i].A1.HasValue ? (double)ip[i].A1 : 0.0, a2 = ip[i].A2.HasValue ? (double)ip[i].A2 : 0.0;
+				double l1 = r > 0.0 ? a1 * a1 / r : 0.0, l2 = r > 0.0 ? a2 * a2 / r : 0.0;
 				double turn = 0.0;
 				if (i < ip.Count - 1)
 				{
 					turn = Azimuth(next, ip[i + 1].Value) - Azimuth(ip[i - 1].Value, next);
 					turn = Math.Atan2(Math.Sin(turn), Math.Cos(turn));
+					if (r <= 0.0 && (a1 > 0.0 || a2 > 0.0))
+					{
+						return Fail(Resources.RoadPlanMessage_InvalidClothoidPrm);
+					}
 				}
 				if (r > 0.0 && turn != 0.0)
 				{
-					double t = r * Math.Tan(Math.Abs(turn) / 2);
-					Coordinate bc = Along(next, ip[i - 1].Value, t), ec = Along(next, ip[i + 1].Value, t);
-					cum = AddElement(elements, points, LineElementType.StraightLine, prev, bc, cum, Length(prev, bc), DirectionType.CW, 0.0);
-					cum = AddElement(elements, points, LineElementType.CurveLine, bc, ec, cum, r * Math.Abs(turn), turn > 0 ? DirectionType.CW : DirectionType.CCW, r);
+					// 緩和曲線 (L = A²/R) の移程量と、円の中心の接線方向位置から接線長 (KA〜IP) を求める
+					double angle = Math.Abs(turn), side = turn > 0 ? 1.0 : -1.0, x1, y1, shift1, xm1, x2, y2, shift2, xm2;
+					Clothoid(l1, r, out x1, out y1, out shift1, out xm1);
+					Clothoid(l2, r, out x2, out y2, out shift2, out xm2);
+					double t1 = xm1 + (r + shift2 - (r + shift1) * Math.Cos(angle)) / Math.Sin(angle);
+					double t2 = xm2 + (r + shift1 - (r + shift2) * Math.Cos(angle)) / Math.Sin(angle);
+					if ((l1 + l2) / (2 * r) > angle)
+					{
+						return Fail(Resources.MessageIPCalcHairpinConvexClothoidError);
+					}
+					if (turn * lastTurn > 0.0 && (l1 > 0.0 || lastL2 > 0.0) && Length(ip[i - 1].Value, prev) + t1 > Length(ip[i - 1].Value, next))
+					{
+						return Fail(Resources.RoadPlanMessage_CannotCalcEggClothoid);
+					}
+					Coordinate bc = Along(next, ip[i - 1].Value, t1), ec = Along(next, ip[i + 1].Value, t2);
+					double az1 = Azimuth(ip[i - 1].Value, next), az2 = Azimuth(next, ip[i + 1].Value);
+					Coordinate kc1 = new Coordinate(bc.N + x1 * Math.Cos(az1) - side * y1 * Math.Sin(az1), bc.E + x1 * Math.Sin(az1) + side * y1 * Math.Cos(az1));
+					Coordinate kc2 = new Coordinate(ec.N - x2 * Math.Cos(az2) - side * y2 * Math.Sin(az2), ec.E - x2 * Math.Sin(az2) + side * y2 * Math.Cos(az2));
+					DirectionType direction = turn > 0 ? DirectionType.CW : DirectionType.CCW;
+					cum = AddElement(elements, points, LineElementType.StraightLine, prev, bc, cum, Length(prev, bc), DirectionType.CW, 0.0, 0.0, 0.0);
+					if (l1 > 0.0)
+					{
+						cum = AddElement(elements, points, LineElementType.Clothoid, bc, kc1, cum, l1, direction, 0.0, r, a1);
+					}
+					cum = AddElement(elements, points, LineElementType.CurveLine, kc1, kc2, cum, r * angle - (l1 + l2) / 2, direction, r, r, 0.0);
+					if (l2 > 0.0)
+					{
+						cum = AddElement(elements, points, LineElementType.Clothoid, kc2, ec, cum, l2, direction, r, 0.0, a2);
+					}
 					prev = ec;
 				}
 				else
 				{
-					cum = AddElement(elements, points, LineElementType.StraightLine, prev, next, cum, Length(prev, next), DirectionType.CW, 0.0);
+					cum = AddElement(elements, points, LineElementType.StraightLine, prev, next, cum, Length(prev, next), DirectionType.CW, 0.0, 0.0, 0.0);
 					prev = next;
 				}
+				lastTurn = r > 0.0 ? turn : 0.0;
+				lastL2 = l2;
 			}
 			if (!preview)
 			{
@@ -98,11 +135,37 @@ namespace ObveDex.Mobile.DataExchange.Context
 		}
 
 		private static double AddElement(List<DbGmElement> elements, List<KeyValuePair<Coordinate, Distance>> points, LineElementType type,
-			Coordinate from, Coordinate to, double cum, double length, DirectionType direction, double r)
+			Coordinate from, Coordinate to, double cum, double length, DirectionType direction, double r1, double r2, double a)
 		{
-			elements.Add(new DbGmElement { LineType = type, CumulativeDist = cum, Length = length, Direction = direction, R1 = r, R2 = r, A = 0.0 });
+			elements.Add(new DbGmElement { LineType = type, CumulativeDist = cum, Length = length, Direction = direction, R1 = r1, R2 = r2, A = a });
 			points.Add(new KeyValuePair<Coordinate, Distance>(to, cum + length));
 			return cum + length;
+		}
+
+		/// <summary>クロソイドの要素が入らないことを知らせ、要素なし（ジョブへ書かない）とする</summary>
+		private static List<DbGmElement> Fail(string message)
+		{
+			MesBox.Show(message, MessageBoxIcon.Warning);
+			return new List<DbGmElement>();
+		}
+
+		/// <summary>長さ l・終点半径 r のクロソイドの終点 (接線方向 x, 接線から y)、移程量 shift、円の中心の接線方向位置 xm</summary>
+		private static void Clothoid(double l, double r, out double x, out double y, out double shift, out double xm)
+		{
+			// x = l (1 - τ²/10 + τ⁴/216 - …), y = l (τ/3 - τ³/42 + τ⁵/1320 - …)、τ = l / 2r
+			double tau = l / (2 * r), term = l, sign = 1.0;
+			x = 0.0;
+			y = 0.0;
+			for (int n = 0; n < 15; n++)
+			{
+				x += sign * term / (4 * n + 1);
+				term *= tau / (2 * n + 1);
+				y += sign * term / (4 * n + 3);
+				term *= tau / (2 * n + 2);
+				sign = -sign;
+			}
+			shift = y + r * Math.Cos(tau) - r;
+			xm = x - r * Math.Sin(tau);
 		}
 
 		/// <summary>前の要素点（座標・点名）と要素を消して要素点・要素を書き、平面線形を計算済み（IP 座標法）にする</summary>

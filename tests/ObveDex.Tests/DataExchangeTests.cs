@@ -128,21 +128,9 @@ namespace ObveDex.Tests
 			string path = Path.Combine(m_Dir, "road.sim");
 			WriteSimaRoad(path);
 
-			Assert.Empty(Import(dc, path, ImportFormat.SIMA_Road));
-
-			// As ImportForm completes a road imported with its elements still to compute.
-			List<DbAlignment> alignments = DbAlignment.GetAlignmentListFromDB(dc.DBConnection);
-			DbHorizontal horizontal = DbHorizontal.SearchDB(dc.DBConnection, alignments[alignments.Count - 1].AlignmentID);
-			Assert.Equal(HorizontalMethod.Function, horizontal.Method);
-			CenterLine centerLine = new CenterLine(dc, horizontal, new BaseListView());
-			CenterLineData data = centerLine.CenterLineData;
-			centerLine.InitialListViewData();
-			data.Method = HorizontalMethod.Function;
-			CenterLineData.CalcCenterLine(data, false);
-
-			dc.Horizontal = DbHorizontal.SearchDB(dc.DBConnection, horizontal.HorizontalID);
+			dc.Horizontal = ImportSimaRoad(dc, path);
 			Assert.Equal(HorizontalMethod.IPCoord, dc.Horizontal.Method);
-			List<DbGmElement> elements = DbGmElement.GetGmElementListFromDB(dc.DBConnection, horizontal.HorizontalID);
+			List<DbGmElement> elements = DbGmElement.GetGmElementListFromDB(dc.DBConnection, dc.Horizontal.HorizontalID);
 			Assert.Equal(new List<LineElementType> { LineElementType.StraightLine, LineElementType.CurveLine, LineElementType.StraightLine }, elements.ConvertAll(e => e.LineType));
 			Assert.Equal(DirectionType.CW, elements[1].Direction);
 			Assert.Equal(50.0 + Math.PI * 25.0, (double)elements[2].CumulativeDist, 6);
@@ -152,6 +140,23 @@ namespace ObveDex.Tests
 			RoadPosition onArc = RoadCalc.CalcCoordinate(dc, 50.0 + Math.PI * 12.5, 0.0);
 			Assert.Equal(50.0 + 50.0 * Math.Sin(Math.PI / 4), (double)onArc.OffsetCoord.N, 3);
 			Assert.Equal(50.0 - 50.0 * Math.Cos(Math.PI / 4), (double)onArc.OffsetCoord.E, 3);
+
+			// With A1 = A2 = 40 at IP1 (R 80): a clothoid of 20 m before and after the arc (the shift 0.208).
+			dc = NewJob();
+			File.WriteAllLines(path, new[] { "G00,03,JOB,", "A00,", "A01,1,BP,1000.0,1000.0,,", "A01,2,IP1,1100.0,1050.0,,", "A01,3,EP,1150.0,1200.0,,", "A99,",
+				"D00,1,R1,0.0,", "D01,1,BP,0,,,", "D01,2,IP1,80,40,40,", "D01,3,EP,0,,,", "D99," });
+			dc.Horizontal = ImportSimaRoad(dc, path);
+			dc.CoordinateControlList.InitialCoordinate(dc, false);
+			Assert.Equal(new[] { 0.0, 68.585, 88.585, 131.417, 151.417, 266.313 }, dc.CoordinateControlList.ListEM.ConvertAll(p => Math.Round((double)p._CumulativeDist, 3)));
+			Assert.Equal(new List<LineElementType> { LineElementType.StraightLine, LineElementType.Clothoid, LineElementType.CurveLine, LineElementType.Clothoid, LineElementType.StraightLine },
+				dc.CoordinateControlList.ListGM.ConvertAll(e => e.LineType));
+			// 10 m into the first clothoid, 5 m to the right, and back.
+			RoadPosition onClothoid = RoadCalc.CalcCoordinate(dc, dc.CoordinateControlList.ListEM[1]._CumulativeDist + 10.0, 5.0);
+			Assert.Equal(1067.867, (double)onClothoid.OffsetCoord.N, 3);
+			Assert.Equal(1039.637, (double)onClothoid.OffsetCoord.E, 3);
+			RoadPosition back = RoadCalc.CalcAsBuilt(dc, onClothoid.OffsetCoord, false);
+			Assert.Equal((double)onClothoid.CumulativeDist, (double)back.CumulativeDist, 6);
+			Assert.Equal(5.0, (double)back.OffsetDist, 6);
 		}
 
 		/// <summary>The export form set to coordinates in CSV, then OK (the progress form closes itself).</summary>
