@@ -124,7 +124,14 @@ namespace ObveDex.Mobile.AppCmn.RoadPlan
 			try
 			{
 				this.dataGridView.EndEdit();
-				ObveDex.Mobile.App.RoadPlan.StoreVertical(m_Dc, GetPVIPnts());
+				List<DbPVIPnt> pviPnts = GetPVIPnts();
+				// 数値でない行（追加用の行を除く）があれば記録しない
+				if (pviPnts.Count < this.dataGridView.Rows.Count - 1)
+				{
+					MesBox.Show(Resources.CommonMessage_CheckInputData, MessageBoxIcon.Warning);
+					return;
+				}
+				ObveDex.Mobile.App.RoadPlan.StoreVertical(m_Dc, pviPnts);
 				CloseOK();
 			}
 			catch (Exception ex)

@@ -163,11 +163,21 @@ namespace ObveDex.Mobile.AppCmn.RoadPlan
 					cp.LocationType = clLength < 0.0 ? LocationType.Left : (clLength > 0.0 ? LocationType.Right : LocationType.CenterComposedPoint);
 					xSec.ComposedPoints.Add(cp);
 				}
-				xSec.CenterCoordinate = RoadCalc.CalcCoordinate(m_Dc, cumulativeDist, 0.0).CenterCoord;
+				RoadPosition position = RoadCalc.CalcCoordinate(m_Dc, cumulativeDist, 0.0);
+				if (position == null)
+				{
+					MesBox.Show(Resources.CommonMessage_OverRange, MessageBoxIcon.Warning);
+					return;
+				}
+				xSec.CenterCoordinate = position.CenterCoord;
 				if (InputXSection.AddXSection(m_Dc, xSec, false))
 				{
 					this.dataGridView_Point.Rows.Clear();
 					Reload();
+				}
+				else
+				{
+					MesBox.Show(Resources.RoadPlanMessage_AlreadyExistPlusSameCumulative, MessageBoxIcon.Warning);
 				}
 			}
 			catch (Exception ex)

@@ -27,10 +27,11 @@ namespace ObveDex.Tests
 	{
 		// A 90 degree right turn at IP1 with a radius of 50 m: length 100 + 25 pi.
 		private static readonly double RoadLength = 100.0 + 25.0 * Math.PI;
+		private static readonly string Warning = ObveDex.Mobile.App.Properties.Resources.CommonMessageCaption_Warning;
 		private readonly DataCenter m_Dc = new DataCenter();
 
 		public RoadPlanTests()
-			: base("RoadPlan")
+			: base("RoadPlan", key: "RoadPlanTests")
 		{
 			SetJobFolder(m_Dir);
 			JobManager.Clear(m_Dc);
@@ -93,6 +94,18 @@ namespace ObveDex.Tests
 
 			Assert.Equal(DialogResult.OK, result);
 			Assert.True(drawn > 3);
+			// A height that is not a number: a warning, and the profile stored is kept.
+			string box = null;
+			Run(Entry(1), new FormDriver()
+				.On<VerticalDesignForm>(f =>
+				{
+					MesBox.IsTest = false;
+					f.dataGridView.Rows[1].Cells[2].Value = "12m";
+					Click(f.ButtonOK);
+				})
+				.On<Form>(f => { box = f.Text; f.Close(); })
+				.On<VerticalDesignForm>(f => f.Close()));
+			Assert.Equal(Warning, box);
 			// Read back from the job as the next entry reads it: the grade 2/60 before the curve.
 			Run(Entry(1), new FormDriver().On<VerticalDesignForm>(f => f.Close()));
 			Assert.Equal(3, m_Dc.PVIPntList.Count);
@@ -109,7 +122,10 @@ namespace ObveDex.Tests
 				f.dataGridView.Rows.Add(null, "100", "12", "0");
 				Click(f.ButtonOK);
 			}));
+			// The road's name as the map's road drawing reads it (with it the sections are drawn).
+			RegistryMgr.SetValue(@"Settings\RoadInfo", "RoadName", "R1");
 			int listed = 0, drawn = 0;
+			List<string> boxes = new List<string>();
 
 			DialogResult result = Run(Entry(2), new FormDriver()
 				.On<XSectionDesignForm>(form =>
@@ -130,12 +146,25 @@ namespace ObveDex.Tests
 				.On<XSectionDesignForm>(form =>
 				{
 					drawn = Entities(form.xSectionCadControl);
-					Click(form.ButtonOK);
-				}));
+					// Again at 50, then past the road's end: each refused with a warning.
+					MesBox.IsTest = false;
+					form.textBox_Cumulative.Text = "50";
+					form.dataGridView_Point.Rows.Add("CL", "0", "");
+					Click(form.button_Add);
+				})
+				.On<Form>(f => { boxes.Add(f.Text); f.Close(); })
+				.On<XSectionDesignForm>(form =>
+				{
+					form.textBox_Cumulative.Text = "1000";
+					Click(form.button_Add);
+				})
+				.On<Form>(f => { boxes.Add(f.Text); f.Close(); })
+				.On<XSectionDesignForm>(form => Click(form.ButtonOK)));
 
 			Assert.Equal(DialogResult.OK, result);
 			Assert.Equal(1, listed);
 			Assert.True(drawn > 0);
+			Assert.Equal(new[] { Warning, Warning }, boxes);
 			Assert.Single(m_Dc.XSectType.DbXSectTypeList);
 			DbXSection stored = Assert.Single(XSectionControl.GetDbXSectionList(m_Dc));
 			Assert.Equal(50.0, (double)stored.CumulativeDist, 6);
@@ -154,7 +183,7 @@ namespace ObveDex.Tests
 			{
 				Assert.Equal(DialogResult.Cancel, Run(Entry(i), new FormDriver().On<Form>(f => { boxes.Add(f.Text); f.Close(); })));
 			}
-			Assert.Equal(new[] { ObveDex.Mobile.App.Properties.Resources.CommonMessageCaption_Warning }, boxes.ToArray().Distinct());
+			Assert.Equal(new[] { Warning }, boxes.ToArray().Distinct());
 			Assert.Equal(3, boxes.Count);
 		}
 
