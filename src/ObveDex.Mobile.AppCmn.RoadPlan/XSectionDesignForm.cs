@@ -175,8 +175,9 @@ namespace ObveDex.Mobile.AppCmn.RoadPlan
 					this.dataGridView_Point.Rows.Clear();
 					Reload();
 				}
-				else
+				else if (xSec.ComposedPoints.Count != 0)
 				{
+					// 構成点のある横断が断られた：その累加距離には既に横断がある
 					MesBox.Show(Resources.RoadPlanMessage_AlreadyExistPlusSameCumulative, MessageBoxIcon.Warning);
 				}
 			}
