@@ -258,12 +258,12 @@ namespace ObveDex.Mobile.App.Properties
 			return value.ToString("S" + extra);
 		}
 
-		/// <summary>水平角(後視の入力角を足した向き、後視がなければ観測値のまま)</summary>
+		/// <summary>水平角(後視の入力角からの角度、後視がなければ観測値のまま)</summary>
 		internal static string ToStringHA(Angle value, Angle bsInputAngle)
 		{
 			if (value.HasValue && bsInputAngle.HasValue)
 			{
-				value = new Angle(value + bsInputAngle).Normalization();
+				value = new Angle(value - bsInputAngle).Normalization();
 			}
 			return ToString(value);
 		}

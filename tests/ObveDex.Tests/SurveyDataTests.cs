@@ -37,7 +37,8 @@ namespace ObveDex.Tests
 		public void J7_SurveyCollection_SetsUpTheStationAndRecordsTheTypedObservation()
 		{
 			CoordinateControl.AddToDB_Coordinate(m_Dc, new SurveyCoordinate(0.0, 0.0, 10.0, "ST1") { Type = PointTypeT.MeasurePoint });
-			CoordinateControl.AddToDB_Coordinate(m_Dc, new SurveyCoordinate(100.0, 0.0, 10.0, "BS1") { Type = PointTypeT.MeasurePoint });
+			CoordinateControl.AddToDB_Coordinate(m_Dc, new SurveyCoordinate(100.0, 100.0, 10.0, "BS1") { Type = PointTypeT.MeasurePoint });
+			string listedHA = null;
 
 			DialogResult result = Run(() => Menu(0),
 				f => Page<SurveyStationForm>(f, p =>
@@ -56,7 +57,11 @@ namespace ObveDex.Tests
 					p.comboBox_SD.Text = "50";
 					Click(Find<Button>(p, "button_First"));
 				}),
-				f => Page<SurveyMeasureForm>(f, p => Click(Find<Button>(p, "button_Second")), () => TblBasicMeasurePnt.Count(m_Dc.DBConnection, null) > 0),
+				f => Page<SurveyMeasureForm>(f, p =>
+				{
+					listedHA = Find<ListView>(p, "listView").Items.Cast<ListViewItem>().Single(i => i.Text == "HA").SubItems[1].Text;
+					Click(Find<Button>(p, "button_Second"));
+				}, () => TblBasicMeasurePnt.Count(m_Dc.DBConnection, null) > 0),
 				f => On<InputMeasureCoordinateForm>(f, x =>
 				{
 					Find<ComboBox>(x, "comboBox_Name").Text = "P2";
@@ -66,6 +71,9 @@ namespace ObveDex.Tests
 				f => Page<SurveyMeasureForm>(f, p => Click(p.ButtonOK)));
 
 			Assert.Equal(DialogResult.OK, result);
+			// The reading is the direction angle (the instrument set to the backsight's 45 degrees):
+			// the point lies at 90 degrees, the list shows the angle from the backsight.
+			Assert.Equal("45.0000", listedHA);
 			DbCoordinate p1 = DbCoordinate.GetListFromDB(m_Dc.DBConnection).Single(c => c.PointCtrl.PointName == "P1");
 			Assert.Equal(0.0, (double)p1.CoordValue.N, 3);
 			Assert.Equal(50.0, (double)p1.CoordValue.E, 3);
