@@ -18,9 +18,11 @@ namespace ObveDex.Mobile.App
 		/// <param name="centerHeight">横断の中心の標高</param>
 		/// <param name="composedPoints">構成点（中心からの距離と標高。標高の無い点は中心の標高）</param>
 		/// <param name="buildForm">構成線</param>
-		/// <param name="control">管理点として加える</param>
+		/// <param name="control">管理点として加える（ターゲットも登録する）</param>
 		public static void AddNewPnts(DBConnection dbConnection, Distance cumulativeDist, Distance centerHeight, List<ComposedPoint> composedPoints, DbBuildForm buildForm, bool control)
 		{
+			DbXSection xsec = new DbXSection();
+			xsec.ReadFromDB(dbConnection, buildForm.XSectionID);
 			foreach (ComposedPoint cp in composedPoints)
 			{
 				DbComposedPnt pnt = cp.ComposedPnt;
@@ -31,6 +33,20 @@ namespace ObveDex.Mobile.App
 				pnt.LocationType = cp.LocationType;
 				pnt.Controled = control;
 				pnt.AddToDB(dbConnection);
+				if (control)
+				{
+					// 管理点のターゲットレコードを追加する（XSectionBuilderEx の新規指定と同じ）
+					DbFormCtrlTarget ct = new DbFormCtrlTarget();
+					ct.ComposedPntID1 = pnt.ComposedPntID;
+					ct.ComposedPntID2 = pnt.ComposedPntID;
+					ct.XSectionsID = xsec.XSectionsID;
+					ct.AddToDB(dbConnection);
+					DbFormCtrlTargetPnt ctpnt = new DbFormCtrlTargetPnt();
+					ctpnt.BuildFormID = pnt.BuildFormID;
+					ctpnt.ComposedPntID = pnt.ComposedPntID;
+					ctpnt.FormCtrlTargetID = ct.FormCtrlTargetID;
+					ctpnt.AddToDB(dbConnection);
+				}
 			}
 		}
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.AppCmn.DataEdit;
+using ObveDex.Mobile.AppCmn.RoadPlan;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DBManager;
 using ObveDex.Mobile.DBManager.Tables;
@@ -169,6 +170,36 @@ namespace ObveDex.Tests
 			Assert.Equal(points[1].ComposedPntID, Convert.ToInt32(target["ComposedPntID2"]));
 			Assert.Single(TblFormCtrlTargetPnt.SearchDB(m_Dc.DBConnection));
 			Assert.True(Convert.ToBoolean(TblComposedPnt.ReadFromDB(m_Dc.DBConnection, points[1].ComposedPntID)["Controled"]));
+		}
+
+		[Fact]
+		public void J11_FormCtrl_DesignPointsTickedAreThePointsWithTargets()
+		{
+			AddStraightRoad(m_Dc, 100);
+			Run(() => new MainMenu_Job().AppMenu[3].ChildMenu[2].Do(new AppInstanceData(m_Dc, null)),
+				f => On<XSectionDesignForm>(f, x =>
+				{
+					x.textBox_Cumulative.Text = "60";
+					x.dataGridView_Point.Rows.Add("CL", "0", "10");
+					x.dataGridView_Point.Rows.Add("R1", "5", "10");
+					Click(x.button_Add);
+					Click(x.ButtonOK);
+				}));
+			var ticked = new List<bool>();
+
+			// Scene, then wide-area reopened: OK as opened.
+			foreach (int entry in new[] { 0, 2 })
+			{
+				Run(() => Menu(2, entry), f => On<FormCtrlTargetForm>(f, x =>
+				{
+					ticked.AddRange(x.listView.Items.Cast<ListViewItem>().Select(i => i.Checked));
+					Click(x.ButtonOK);
+				}));
+			}
+
+			Assert.Equal(new[] { true, true, true, true }, ticked);
+			Assert.Equal(2, TblFormCtrlTarget.SearchDB(m_Dc.DBConnection).Count);
+			Assert.Equal(2, TblFormCtrlTargetPnt.SearchDB(m_Dc.DBConnection).Count);
 		}
 
 		[Fact]
