@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.AppCmn.DataEdit;
+using ObveDex.Mobile.AppCmn.RoadPlan;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DBManager;
 using ObveDex.Mobile.DBManager.Tables;
@@ -37,7 +38,8 @@ namespace ObveDex.Tests
 		public void J7_SurveyCollection_SetsUpTheStationAndRecordsTheTypedObservation()
 		{
 			CoordinateControl.AddToDB_Coordinate(m_Dc, new SurveyCoordinate(0.0, 0.0, 10.0, "ST1") { Type = PointTypeT.MeasurePoint });
-			CoordinateControl.AddToDB_Coordinate(m_Dc, new SurveyCoordinate(100.0, 0.0, 10.0, "BS1") { Type = PointTypeT.MeasurePoint });
+			CoordinateControl.AddToDB_Coordinate(m_Dc, new SurveyCoordinate(100.0, 100.0, 10.0, "BS1") { Type = PointTypeT.MeasurePoint });
+			string listedHA = null;
 
 			DialogResult result = Run(() => Menu(0),
 				f => Page<SurveyStationForm>(f, p =>
@@ -56,7 +58,11 @@ namespace ObveDex.Tests
 					p.comboBox_SD.Text = "50";
 					Click(Find<Button>(p, "button_First"));
 				}),
-				f => Page<SurveyMeasureForm>(f, p => Click(Find<Button>(p, "button_Second")), () => TblBasicMeasurePnt.Count(m_Dc.DBConnection, null) > 0),
+				f => Page<SurveyMeasureForm>(f, p =>
+				{
+					listedHA = Find<ListView>(p, "listView").Items.Cast<ListViewItem>().Single(i => i.Text == "HA").SubItems[1].Text;
+					Click(Find<Button>(p, "button_Second"));
+				}, () => TblBasicMeasurePnt.Count(m_Dc.DBConnection, null) > 0),
 				f => On<InputMeasureCoordinateForm>(f, x =>
 				{
 					Find<ComboBox>(x, "comboBox_Name").Text = "P2";
@@ -66,6 +72,9 @@ namespace ObveDex.Tests
 				f => Page<SurveyMeasureForm>(f, p => Click(p.ButtonOK)));
 
 			Assert.Equal(DialogResult.OK, result);
+			// The reading is the direction angle (the instrument set to the backsight's 45 degrees):
+			// the point lies at 90 degrees, the list shows the angle from the backsight.
+			Assert.Equal("45.0000", listedHA);
 			DbCoordinate p1 = DbCoordinate.GetListFromDB(m_Dc.DBConnection).Single(c => c.PointCtrl.PointName == "P1");
 			Assert.Equal(0.0, (double)p1.CoordValue.N, 3);
 			Assert.Equal(50.0, (double)p1.CoordValue.E, 3);
@@ -161,6 +170,36 @@ namespace ObveDex.Tests
 			Assert.Equal(points[1].ComposedPntID, Convert.ToInt32(target["ComposedPntID2"]));
 			Assert.Single(TblFormCtrlTargetPnt.SearchDB(m_Dc.DBConnection));
 			Assert.True(Convert.ToBoolean(TblComposedPnt.ReadFromDB(m_Dc.DBConnection, points[1].ComposedPntID)["Controled"]));
+		}
+
+		[Fact]
+		public void J11_FormCtrl_DesignPointsTickedAreThePointsWithTargets()
+		{
+			AddStraightRoad(m_Dc, 100);
+			Run(() => new MainMenu_Job().AppMenu[3].ChildMenu[2].Do(new AppInstanceData(m_Dc, null)),
+				f => On<XSectionDesignForm>(f, x =>
+				{
+					x.textBox_Cumulative.Text = "60";
+					x.dataGridView_Point.Rows.Add("CL", "0", "10");
+					x.dataGridView_Point.Rows.Add("R1", "5", "10");
+					Click(x.button_Add);
+					Click(x.ButtonOK);
+				}));
+			var ticked = new List<bool>();
+
+			// Scene, then wide-area reopened: OK as opened.
+			foreach (int entry in new[] { 0, 2 })
+			{
+				Run(() => Menu(2, entry), f => On<FormCtrlTargetForm>(f, x =>
+				{
+					ticked.AddRange(x.listView.Items.Cast<ListViewItem>().Select(i => i.Checked));
+					Click(x.ButtonOK);
+				}));
+			}
+
+			Assert.Equal(new[] { true, true, true, true }, ticked);
+			Assert.Equal(2, TblFormCtrlTarget.SearchDB(m_Dc.DBConnection).Count);
+			Assert.Equal(2, TblFormCtrlTargetPnt.SearchDB(m_Dc.DBConnection).Count);
 		}
 
 		[Fact]
