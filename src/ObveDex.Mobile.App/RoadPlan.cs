@@ -50,14 +50,14 @@ namespace ObveDex.Mobile.App
 		internal static void SetupDesignData(DataCenter dc)
 		{
 			int horizontalID = dc.Horizontal.HorizontalID;
-			List<TblVertical> verticals = TblVertical.SearchDB(dc.DBConnection, SqlHelper.CommandHorizontalID(horizontalID)) ?? new List<TblVertical>();
+			List<TblVertical> verticals = TblVertical.SearchDB(dc.DBConnection, "HorizontalID = @ID", horizontalID) ?? new List<TblVertical>();
 			dc.Vertical = new DbVertical { Name = dc.Horizontal.Name };
 			dc.PVIPntList = new List<DbPVIPnt>();
 			if (verticals.Count > 0)
 			{
 				dc.Vertical.VerticalID = verticals[0].ID;
 				dc.Vertical.Name = DbRow.Str(verticals[0]["Name"]);
-				foreach (TblPVIPnt row in TblPVIPnt.SearchDB(dc.DBConnection, SqlHelper.MakeID("VerticalID", dc.Vertical.VerticalID)) ?? new List<TblPVIPnt>())
+				foreach (TblPVIPnt row in TblPVIPnt.SearchDB(dc.DBConnection, "VerticalID = @ID", dc.Vertical.VerticalID) ?? new List<TblPVIPnt>())
 				{
 					dc.PVIPntList.Add(new DbPVIPnt { PVIPntID = row.ID, CumulativeDist = DbRow.Dist(row["CumulativeDist"]), Height = DbRow.Dist(row["Height"]), VCL = DbRow.Dist(row["VCL"]) });
 				}
@@ -69,7 +69,7 @@ namespace ObveDex.Mobile.App
 			if (dc.XSections != null)
 			{
 				dc.XSectType.DbXSectTypeList.AddRange(DbXSectType.GetAllXSectTypeFromDB(dc.DBConnection, dc.XSections.XSectionsID));
-				foreach (TblBuildFormTemplate row in TblBuildFormTemplate.SearchDB(dc.DBConnection, SqlHelper.MakeID("XSectionsID", dc.XSections.XSectionsID)) ?? new List<TblBuildFormTemplate>())
+				foreach (TblBuildFormTemplate row in TblBuildFormTemplate.SearchDB(dc.DBConnection, "XSectionsID = @ID", dc.XSections.XSectionsID) ?? new List<TblBuildFormTemplate>())
 				{
 					dc.XSectType.DbTemplateList.Add(new DbBuildFormTemplate(row));
 				}
@@ -95,7 +95,7 @@ namespace ObveDex.Mobile.App
 					TblVertical.AddToDB(connection, new List<TblVertical> { vertical });
 					dc.Vertical.VerticalID = vertical.ID;
 				}
-				foreach (TblPVIPnt old in TblPVIPnt.SearchDB(connection, SqlHelper.MakeID("VerticalID", dc.Vertical.VerticalID)) ?? new List<TblPVIPnt>())
+				foreach (TblPVIPnt old in TblPVIPnt.SearchDB(connection, "VerticalID = @ID", dc.Vertical.VerticalID) ?? new List<TblPVIPnt>())
 				{
 					TblPVIPnt.DeleteFromDB(connection, old.ID);
 				}

@@ -273,8 +273,8 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			{
 				return dc.XSections.XSectionsID;
 			}
-			string condition = dc.Horizontal.HorizontalID == 0 ? "HorizontalID IS NULL" : SqlHelper.MakeID("HorizontalID", dc.Horizontal.HorizontalID);
-			List<TblXSections> list = TblXSections.SearchDB(dc.DBConnection, condition);
+			string condition = dc.Horizontal.HorizontalID == 0 ? "HorizontalID IS NULL" : "HorizontalID = @ID";
+			List<TblXSections> list = TblXSections.SearchDB(dc.DBConnection, condition, dc.Horizontal.HorizontalID);
 			if (list != null && list.Count > 0)
 			{
 				return list[0].ID;

@@ -141,7 +141,7 @@ namespace ObveDex.Mobile.AppCmn.RoadManager
 				if (m_Edited)
 				{
 					DBConnection connection = m_Dc.DBConnection;
-					foreach (TblPI row in TblPI.SearchDB(connection, SqlHelper.CommandHorizontalID(m_Dc.Horizontal.HorizontalID)) ?? new List<TblPI>())
+					foreach (TblPI row in TblPI.SearchDB(connection, "HorizontalID = @ID", m_Dc.Horizontal.HorizontalID) ?? new List<TblPI>())
 					{
 						CenterLineData.IPData ip = m_CenterLine.CenterLineData.IPList.Find(p => p.CoordID == DbRow.Int(row["CoordID"]));
 						if (ip != null)

@@ -107,6 +107,48 @@ namespace ObveDex.Mobile.DBManager.Tables
             return item.SearchDB<T>(dbConnection, searchCondition, item.GetOrderCommandUp());
         }
 
+        /// <summary>
+        /// The rows that meet the condition, whose value is the parameter @ID (for example
+        /// "HorizontalID = @ID"), in key order; null when none.
+        /// </summary>
+        public static List<T> SearchDB(DBConnection dbConnection, string searchCondition, int id)
+        {
+            T item = new T();
+            List<T> list = new List<T>();
+            using (DbCommand command = CreateCommand(dbConnection, SqlTool.AddSearchCondition("SELECT * FROM " + item.KeyName, searchCondition, item.GetOrderCommandUp()), id))
+            using (DbDataReader reader = SQLCommandTool.ExecuteReader(command))
+            {
+                while (reader.Read())
+                {
+                    T row = new T();
+                    row.OnReadFromDB(reader);
+                    list.Add(row);
+                }
+            }
+            return list.Count == 0 ? null : list;
+        }
+
+        /// <summary>Deletes the rows that meet the condition, whose value is the parameter @ID.</summary>
+        public static int DeleteFromDB(DBConnection dbConnection, string searchCondition, int id)
+        {
+            using (DbCommand command = CreateCommand(dbConnection, SqlTool.AddSearchCondition("DELETE FROM " + new T().KeyName, searchCondition, null), id))
+            {
+                return SQLCommandTool.ExecuteNonQuery(command);
+            }
+        }
+
+        private static DbCommand CreateCommand(DBConnection dbConnection, string commandText, int id)
+        {
+            DbCommand command = dbConnection.SqlConnection.CreateCommand();
+            SqlTool.SetTransaction(dbConnection, command);
+            command.CommandText = commandText;
+            DbParameter parameter = command.CreateParameter();
+            parameter.ParameterName = "@ID";
+            parameter.Value = id;
+            command.Parameters.Add(parameter);
+            return command;
+        }
+
         /// <summary>The row of the key; null when none.</summary>
         public static T ReadFromDB(DBConnection dbConnection, int id)
         {

@@ -9,7 +9,7 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The points measured from the station, in key order.</summary>
         public static List<DbBasicMeasurePnt> SearchDbByStationID(DBConnection dbConnection, int stationID)
         {
-            return (TblBasicMeasurePnt.SearchDB(dbConnection, SqlHelper.MakeID("StationID", stationID)) ?? new List<TblBasicMeasurePnt>()).ConvertAll(row => new DbBasicMeasurePnt());
+            return (TblBasicMeasurePnt.SearchDB(dbConnection, "StationID = @ID", stationID) ?? new List<TblBasicMeasurePnt>()).ConvertAll(row => new DbBasicMeasurePnt());
         }
     }
 }

@@ -17,7 +17,7 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The bench mark of the coordinate; null when none.</summary>
         public static DbBenchMark SearchDB(DBConnection dbConnection, int coordID)
         {
-            return SqlTool.GetListHead(FromRows<DbBenchMark, TblBenchMark>(dbConnection, TblBenchMark.SearchDB(dbConnection, SqlHelper.MakeID("CoordID", coordID)), (item, row) => item.ClassName = DbRow.Str(row["ClassName"])));
+            return SqlTool.GetListHead(FromRows<DbBenchMark, TblBenchMark>(dbConnection, TblBenchMark.SearchDB(dbConnection, "CoordID = @ID", coordID), (item, row) => item.ClassName = DbRow.Str(row["ClassName"])));
         }
 
         /// <summary>Writes the coordinate and the bench mark as new rows.</summary>

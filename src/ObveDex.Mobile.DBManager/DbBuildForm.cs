@@ -58,7 +58,7 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The build forms of a cross-section, in key order.</summary>
         public static List<DbBuildForm> GetBuildFormListFromDB(DBConnection dbConnection, int xSectionID)
         {
-            return (TblBuildForm.SearchDB(dbConnection, SqlHelper.MakeID("XSectionID", xSectionID)) ?? new List<TblBuildForm>()).ConvertAll(row => new DbBuildForm(row));
+            return (TblBuildForm.SearchDB(dbConnection, "XSectionID = @ID", xSectionID) ?? new List<TblBuildForm>()).ConvertAll(row => new DbBuildForm(row));
         }
 
         /// <summary>The build form of the key; null when none.</summary>

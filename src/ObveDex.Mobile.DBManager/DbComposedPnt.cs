@@ -39,13 +39,13 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The composed points of a build form, in key order.</summary>
         public static List<DbComposedPnt> GetComposedPntListFromDB(DBConnection dbConnection, int buildFormID)
         {
-            return (TblComposedPnt.SearchDB(dbConnection, SqlHelper.MakeID("BuildFormID", buildFormID)) ?? new List<TblComposedPnt>()).ConvertAll(row => new DbComposedPnt(row));
+            return (TblComposedPnt.SearchDB(dbConnection, "BuildFormID = @ID", buildFormID) ?? new List<TblComposedPnt>()).ConvertAll(row => new DbComposedPnt(row));
         }
 
         /// <summary>Deletes the form-control target points on the composed point, and the point itself when includeSelf.</summary>
         public static void DeleteRelatedDataFromDB(DBConnection dbConnection, int composedPntID, bool includeSelf)
         {
-            TblFormCtrlTargetPnt.DeleteFromDB(dbConnection, "DELETE FROM FormCtrlTargetPnt WHERE " + SqlHelper.MakeID("ComposedPntID", composedPntID));
+            TblFormCtrlTargetPnt.DeleteFromDB(dbConnection, "ComposedPntID = @ID", composedPntID);
             if (includeSelf)
             {
                 TblComposedPnt.DeleteFromDB(dbConnection, composedPntID);

@@ -17,7 +17,7 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The control point of the coordinate; null when none.</summary>
         public static DbControlPoint SearchDB(DBConnection dbConnection, int coordID)
         {
-            return SqlTool.GetListHead(FromRows<DbControlPoint, TblControlPoint>(dbConnection, TblControlPoint.SearchDB(dbConnection, SqlHelper.MakeID("CoordID", coordID)), (item, row) => item.ClassName = DbRow.Str(row["ClassName"])));
+            return SqlTool.GetListHead(FromRows<DbControlPoint, TblControlPoint>(dbConnection, TblControlPoint.SearchDB(dbConnection, "CoordID = @ID", coordID), (item, row) => item.ClassName = DbRow.Str(row["ClassName"])));
         }
 
         /// <summary>Writes the coordinate and the control point as new rows.</summary>

@@ -12,13 +12,13 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The element point on the coordinate; null when none.</summary>
         public static DbElementPnt SearchDB(DBConnection dbConnection, int coordID)
         {
-            return SqlTool.GetListHead(FromRows<DbElementPnt, TblElementPnt>(dbConnection, TblElementPnt.SearchDB(dbConnection, SqlHelper.MakeID("CoordID", coordID)), (item, row) => item._CumulativeDist = DbRow.Dist(row["CumulativeDist"])));
+            return SqlTool.GetListHead(FromRows<DbElementPnt, TblElementPnt>(dbConnection, TblElementPnt.SearchDB(dbConnection, "CoordID = @ID", coordID), (item, row) => item._CumulativeDist = DbRow.Dist(row["CumulativeDist"])));
         }
 
         /// <summary>The rows of a centre line, in key order.</summary>
         public static List<DbElementPnt> GetElementPntListFromDB(DBConnection dbConnection, int horizontalID)
         {
-            return FromRows<DbElementPnt, TblElementPnt>(dbConnection, TblElementPnt.SearchDB(dbConnection, SqlHelper.CommandHorizontalID(horizontalID)), (item, row) => item._CumulativeDist = DbRow.Dist(row["CumulativeDist"]));
+            return FromRows<DbElementPnt, TblElementPnt>(dbConnection, TblElementPnt.SearchDB(dbConnection, "HorizontalID = @ID", horizontalID), (item, row) => item._CumulativeDist = DbRow.Dist(row["CumulativeDist"]));
         }
     }
 }

@@ -29,9 +29,9 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The targets on the composed points of a build form, in key order.</summary>
         public static List<DbFormCtrlTarget> GetFormCtrlTargetListFromDB(DBConnection dbConnection, int buildFormID)
         {
-            string points = "(SELECT ComposedPntID FROM ComposedPnt WHERE " + SqlHelper.MakeID("BuildFormID", buildFormID) + ")";
+            string points = "(SELECT ComposedPntID FROM ComposedPnt WHERE BuildFormID = @ID)";
             string condition = string.Format("ComposedPntID1 IN {0} OR ComposedPntID2 IN {0}", points);
-            return (TblFormCtrlTarget.SearchDB(dbConnection, condition) ?? new List<TblFormCtrlTarget>()).ConvertAll(row => new DbFormCtrlTarget(row));
+            return (TblFormCtrlTarget.SearchDB(dbConnection, condition, buildFormID) ?? new List<TblFormCtrlTarget>()).ConvertAll(row => new DbFormCtrlTarget(row));
         }
 
         public bool AddToDB(DBConnection dbConnection) => TblFormCtrlTarget.AddToDB(dbConnection, new List<TblFormCtrlTarget> { Row });

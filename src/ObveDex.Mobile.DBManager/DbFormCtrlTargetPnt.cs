@@ -29,7 +29,7 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The target points of a build form, in key order.</summary>
         public static List<DbFormCtrlTargetPnt> GetFormCtrlTargetPntListBuildFormIDFromDB(DBConnection dbConnection, int buildFormID)
         {
-            return (TblFormCtrlTargetPnt.SearchDB(dbConnection, SqlHelper.MakeID("BuildFormID", buildFormID)) ?? new List<TblFormCtrlTargetPnt>()).ConvertAll(row => new DbFormCtrlTargetPnt(row));
+            return (TblFormCtrlTargetPnt.SearchDB(dbConnection, "BuildFormID = @ID", buildFormID) ?? new List<TblFormCtrlTargetPnt>()).ConvertAll(row => new DbFormCtrlTargetPnt(row));
         }
 
         public bool AddToDB(DBConnection dbConnection) => TblFormCtrlTargetPnt.AddToDB(dbConnection, new List<TblFormCtrlTargetPnt> { Row });

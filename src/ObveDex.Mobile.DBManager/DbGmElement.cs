@@ -37,7 +37,7 @@ namespace ObveDex.Mobile.DBManager
         public static List<DbGmElement> GetGmElementListFromDB(DBConnection dbConnection, int horizontalID)
         {
             var list = new List<DbGmElement>();
-            foreach (TblGmElement row in TblGmElement.SearchDB(dbConnection, SqlHelper.CommandHorizontalID(horizontalID)) ?? new List<TblGmElement>())
+            foreach (TblGmElement row in TblGmElement.SearchDB(dbConnection, "HorizontalID = @ID", horizontalID) ?? new List<TblGmElement>())
             {
                 list.Add(new DbGmElement
                 {

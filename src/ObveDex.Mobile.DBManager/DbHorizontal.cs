@@ -55,7 +55,7 @@ namespace ObveDex.Mobile.DBManager
 
         private static Distance SubPitch(DBConnection dbConnection, int horizontalID)
         {
-            List<TblSubPitch> rows = TblSubPitch.SearchDB(dbConnection, SqlHelper.CommandHorizontalID(horizontalID));
+            List<TblSubPitch> rows = TblSubPitch.SearchDB(dbConnection, "HorizontalID = @ID", horizontalID);
             return (rows == null || rows.Count == 0) ? Distance.DataEmpty : DbRow.Dist(rows[0]["Pitch"]);
         }
     }

@@ -12,7 +12,7 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The rows of a centre line, in key order.</summary>
         public static List<DbIntermediatePnt> GetListFromDB(DBConnection dbConnection, int horizontalID)
         {
-            return FromRows<DbIntermediatePnt, TblIntermediatePnt>(dbConnection, TblIntermediatePnt.SearchDB(dbConnection, SqlHelper.CommandHorizontalID(horizontalID)), (item, row) => item.CumulativeDist = DbRow.Dist(row["CumulativeDist"]));
+            return FromRows<DbIntermediatePnt, TblIntermediatePnt>(dbConnection, TblIntermediatePnt.SearchDB(dbConnection, "HorizontalID = @ID", horizontalID), (item, row) => item.CumulativeDist = DbRow.Dist(row["CumulativeDist"]));
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The rows of a centre line, in key order.</summary>
         public static List<DbPI> GetListFromDB(DBConnection dbConnection, int horizontalID)
         {
-            return FromRows<DbPI, TblPI>(dbConnection, TblPI.SearchDB(dbConnection, SqlHelper.CommandHorizontalID(horizontalID)), null);
+            return FromRows<DbPI, TblPI>(dbConnection, TblPI.SearchDB(dbConnection, "HorizontalID = @ID", horizontalID), null);
         }
     }
 }

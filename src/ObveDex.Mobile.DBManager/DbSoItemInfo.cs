@@ -32,7 +32,7 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The stakeout item of the composed point; null when none.</summary>
         public static DbSoItemInfo SearchDB(DBConnection dbConnection, int composedPntID)
         {
-            List<TblSoItemInfo> rows = TblSoItemInfo.SearchDB(dbConnection, SqlHelper.MakeID("ComposedPntID", composedPntID));
+            List<TblSoItemInfo> rows = TblSoItemInfo.SearchDB(dbConnection, "ComposedPntID = @ID", composedPntID);
             return rows == null || rows.Count == 0 ? null : new DbSoItemInfo(rows[0]);
         }
 

@@ -27,7 +27,7 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The cross-section types of a cross-section set.</summary>
         public static List<DbXSectType> GetAllXSectTypeFromDB(DBConnection dbConnection, int xSectionsID)
         {
-            return (TblXSectType.SearchDB(dbConnection, SqlHelper.MakeID("XSectionsID", xSectionsID)) ?? new List<TblXSectType>()).ConvertAll(row => new DbXSectType(row));
+            return (TblXSectType.SearchDB(dbConnection, "XSectionsID = @ID", xSectionsID) ?? new List<TblXSectType>()).ConvertAll(row => new DbXSectType(row));
         }
 
         public bool AddToDB(DBConnection dbConnection) => TblXSectType.AddToDB(dbConnection, new List<TblXSectType> { Row });

@@ -46,7 +46,7 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The cross-sections of a set, by cumulative distance.</summary>
         public static List<DbXSection> GetXSectionListFromDB(DBConnection dbConnection, int xSectionsID)
         {
-            List<DbXSection> list = (TblXSection.SearchDB(dbConnection, SqlHelper.MakeID("XSectionsID", xSectionsID)) ?? new List<TblXSection>()).ConvertAll(row => new DbXSection(row));
+            List<DbXSection> list = (TblXSection.SearchDB(dbConnection, "XSectionsID = @ID", xSectionsID) ?? new List<TblXSection>()).ConvertAll(row => new DbXSection(row));
             list.Sort((x, y) => ((double)x.CumulativeDist).CompareTo(y.CumulativeDist));
             return list;
         }

@@ -21,7 +21,7 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The cross-section sets of a centre line.</summary>
         public static List<DbXSections> GetXSectionsListFromDB(DBConnection dbConnection, int horizontalID)
         {
-            return (TblXSections.SearchDB(dbConnection, SqlHelper.CommandHorizontalID(horizontalID)) ?? new List<TblXSections>()).ConvertAll(row => new DbXSections
+            return (TblXSections.SearchDB(dbConnection, "HorizontalID = @ID", horizontalID) ?? new List<TblXSections>()).ConvertAll(row => new DbXSections
             {
                 XSectionsID = row.ID,
                 HorizontalID = DbRow.Int(row["HorizontalID"]),

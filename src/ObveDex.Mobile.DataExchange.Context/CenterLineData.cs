@@ -29,7 +29,7 @@ namespace ObveDex.Mobile.DataExchange.Context
 			Connection = connection;
 			Horizontal = horizontal;
 			Method = horizontal.Method;
-			foreach (TblPI row in TblPI.SearchDB(connection, SqlHelper.CommandHorizontalID(horizontal.HorizontalID)) ?? new List<TblPI>())
+			foreach (TblPI row in TblPI.SearchDB(connection, "HorizontalID = @ID", horizontal.HorizontalID) ?? new List<TblPI>())
 			{
 				DbCoordinate coord = DbCoordinate.SearchDB(connection, DbRow.Int(row["CoordID"]));
 				IPList.Add(new IPData { CoordID = coord.CoordID, Name = coord.PointCtrl.PointName, Value = coord.CoordValue, R = DbRow.Dist(row["R"]), A1 = DbRow.Dist(row["A1"]), A2 = DbRow.Dist(row["A2"]) });

@@ -45,7 +45,7 @@ namespace ObveDex.Mobile.DataExchange
 		private static List<XMsrResult> Results(DBConnection connection, int xMeasurePntsID)
 		{
 			var list = new List<XMsrResult>();
-			foreach (TblXMeasurePnt row in TblXMeasurePnt.SearchDB(connection, SqlHelper.MakeID("XMeasurePntsID", xMeasurePntsID)) ?? new List<TblXMeasurePnt>())
+			foreach (TblXMeasurePnt row in TblXMeasurePnt.SearchDB(connection, "XMeasurePntsID = @ID", xMeasurePntsID) ?? new List<TblXMeasurePnt>())
 			{
 				DbTSRawData raw = DbTSRawData.SearchDB(connection, DbRow.Int(row["TSRawID"]));
 				DbCoordinate coord = raw != null && raw.CoordID.HasValue ? DbCoordinate.SearchDB(connection, raw.CoordID.Value) : null;

@@ -49,7 +49,7 @@ namespace ObveDex.Mobile.DataExchange
 				dx.CheckCancel(DataExchangeException.DeExceptionID.Cancel);
 				lines.Add(string.Join(",", "ST", Name(param.Connection, stations[i]["CoordID"]), DbRow.Dist(stations[i]["IH"]).ToString(distance, ExchangeFormats.Invariant),
 					Name(param.Connection, stations[i]["BSCoordID"])) + ",");
-				foreach (TblTSRawData raw in TblTSRawData.SearchDB(param.Connection, SqlHelper.MakeID("StationID", stations[i].ID)) ?? new List<TblTSRawData>())
+				foreach (TblTSRawData raw in TblTSRawData.SearchDB(param.Connection, "StationID = @ID", stations[i].ID) ?? new List<TblTSRawData>())
 				{
 					lines.Add(string.Join(",", "SS", Name(param.Connection, raw["CoordID"]), DbRow.Dist(raw["HT"]).ToString(distance, ExchangeFormats.Invariant),
 						Dms(raw["HA"]), Dms(raw["VA"]), DbRow.Dist(raw["SD"]).ToString(distance, ExchangeFormats.Invariant)) + ",");

@@ -91,7 +91,7 @@ namespace ObveDex.Mobile.DataExchange
 				road.Name = horizontal.Name ?? string.Empty;
 				road.StartDist = horizontal.CumulativeDist.HasValue ? horizontal.CumulativeDist : 0.0;
 			}
-			foreach (TblPI row in TblPI.SearchDB(connection, SqlHelper.CommandHorizontalID(horizontalID)) ?? new List<TblPI>())
+			foreach (TblPI row in TblPI.SearchDB(connection, "HorizontalID = @ID", horizontalID) ?? new List<TblPI>())
 			{
 				DbCoordinate coord = DbCoordinate.SearchDB(connection, DbRow.Int(row["CoordID"]));
 				road.IPs.Add(new IP { Name = coord.PointCtrl.PointName, Value = coord.CoordValue, R = DbRow.Dist(row["R"]), A1 = DbRow.Dist(row["A1"]), A2 = DbRow.Dist(row["A2"]) });

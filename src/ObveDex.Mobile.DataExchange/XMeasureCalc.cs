@@ -21,7 +21,7 @@ namespace ObveDex.Mobile.DataExchange
 		public List<XMsrResult> CalcXSec(XMeasurePnts xmsrPnts)
 		{
 			var list = new List<XMsrResult>();
-			foreach (TblXMeasurePnt row in TblXMeasurePnt.SearchDB(m_Dc.DBConnection, SqlHelper.MakeID("XMeasurePntsID", xmsrPnts.XMeasurePntsID)) ?? new List<TblXMeasurePnt>())
+			foreach (TblXMeasurePnt row in TblXMeasurePnt.SearchDB(m_Dc.DBConnection, "XMeasurePntsID = @ID", xmsrPnts.XMeasurePntsID) ?? new List<TblXMeasurePnt>())
 			{
 				string name = string.Empty;
 				DbTSRawData raw = DbTSRawData.SearchDB(m_Dc.DBConnection, DbRow.Int(row["TSRawID"]));
