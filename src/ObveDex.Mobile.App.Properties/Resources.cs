@@ -3,185 +3,185 @@ namespace ObveDex.Mobile.App.Properties {
     ///   Resources that the program reads but no Resources.Designer.cs declares (texts in Resources.resx).
     /// </summary>
     internal partial class Resources {
-        internal static string Button_AllSelect => ResourceManager.GetString("Button_AllSelect", resourceCulture);
-        internal static string Button_UnSelect => ResourceManager.GetString("Button_UnSelect", resourceCulture);
-        internal static string Cause => ResourceManager.GetString("Cause", resourceCulture);
-        internal static string CodeListFilter => ResourceManager.GetString("CodeListFilter", resourceCulture);
-        internal static string ComboBox_ListOrder_NEZ => ResourceManager.GetString("ComboBox_ListOrder_NEZ", resourceCulture);
-        internal static string ComboBox_ListOrder_XYZ => ResourceManager.GetString("ComboBox_ListOrder_XYZ", resourceCulture);
-        internal static string ComboBox_ListOrder_ZNE => ResourceManager.GetString("ComboBox_ListOrder_ZNE", resourceCulture);
-        internal static string ComboBox_ListOrder_ZXY => ResourceManager.GetString("ComboBox_ListOrder_ZXY", resourceCulture);
-        internal static string CommonMessageCaption_Error => ResourceManager.GetString("CommonMessageCaption_Error", resourceCulture);
-        internal static string CommonMessageCaption_Question => ResourceManager.GetString("CommonMessageCaption_Question", resourceCulture);
-        internal static string CommonMessageCaption_Warning => ResourceManager.GetString("CommonMessageCaption_Warning", resourceCulture);
-        internal static string CoordinateClass1BenchMark => ResourceManager.GetString("CoordinateClass1BenchMark", resourceCulture);
-        internal static string CoordinateClass1ControlPoint => ResourceManager.GetString("CoordinateClass1ControlPoint", resourceCulture);
-        internal static string CoordinateClass2BenchMark => ResourceManager.GetString("CoordinateClass2BenchMark", resourceCulture);
-        internal static string CoordinateClass2ControlPoint => ResourceManager.GetString("CoordinateClass2ControlPoint", resourceCulture);
-        internal static string CoordinateClass3BenchMark => ResourceManager.GetString("CoordinateClass3BenchMark", resourceCulture);
-        internal static string CoordinateClass3ControlPoint => ResourceManager.GetString("CoordinateClass3ControlPoint", resourceCulture);
-        internal static string CoordinateClass4BenchMark => ResourceManager.GetString("CoordinateClass4BenchMark", resourceCulture);
-        internal static string CoordinateClass4ControlPoint => ResourceManager.GetString("CoordinateClass4ControlPoint", resourceCulture);
-        internal static string CoordinateClassSimplifiedBenchmark => ResourceManager.GetString("CoordinateClassSimplifiedBenchmark", resourceCulture);
-        internal static string CoordinateClassificationNone => ResourceManager.GetString("CoordinateClassificationNone", resourceCulture);
-        internal static string CoordinateGrade1BenchMark => ResourceManager.GetString("CoordinateGrade1BenchMark", resourceCulture);
-        internal static string CoordinateGrade1Trypod => ResourceManager.GetString("CoordinateGrade1Trypod", resourceCulture);
-        internal static string CoordinateGrade2BenchMark => ResourceManager.GetString("CoordinateGrade2BenchMark", resourceCulture);
-        internal static string CoordinateGrade2Trypod => ResourceManager.GetString("CoordinateGrade2Trypod", resourceCulture);
-        internal static string CoordinateGrade3BenchMark => ResourceManager.GetString("CoordinateGrade3BenchMark", resourceCulture);
-        internal static string CoordinateGrade3Trypod => ResourceManager.GetString("CoordinateGrade3Trypod", resourceCulture);
-        internal static string CoordinateGrade4Trypod => ResourceManager.GetString("CoordinateGrade4Trypod", resourceCulture);
-        internal static string EditOrderItemBlank => ResourceManager.GetString("EditOrderItemBlank", resourceCulture);
-        internal static string ErrMes_NotStart => ResourceManager.GetString("ErrMes_NotStart", resourceCulture);
-        internal static string Err_CodeLength_Over => ResourceManager.GetString("Err_CodeLength_Over", resourceCulture);
-        internal static string Err_ExportCommFailure => ResourceManager.GetString("Err_ExportCommFailure", resourceCulture);
-        internal static string Err_OverRange => ResourceManager.GetString("Err_OverRange", resourceCulture);
-        internal static string Err_PointName => ResourceManager.GetString("Err_PointName", resourceCulture);
-        internal static string Err_PtNameLength_Over => ResourceManager.GetString("Err_PtNameLength_Over", resourceCulture);
-        internal static string ErrorCodeNotInput => ResourceManager.GetString("ErrorCodeNotInput", resourceCulture);
-        internal static string ErrorCodeNotSelected => ResourceManager.GetString("ErrorCodeNotSelected", resourceCulture);
-        internal static string ErrorGroupNotInput => ResourceManager.GetString("ErrorGroupNotInput", resourceCulture);
-        internal static string ErrorNoGroupData => ResourceManager.GetString("ErrorNoGroupData", resourceCulture);
-        internal static string ErrorTooLongCode => ResourceManager.GetString("ErrorTooLongCode", resourceCulture);
-        internal static string ErrorTooLongGroup => ResourceManager.GetString("ErrorTooLongGroup", resourceCulture);
-        internal static string ErrorTooLongRemark => ResourceManager.GetString("ErrorTooLongRemark", resourceCulture);
-        internal static string FileDlgFilter_CSV => ResourceManager.GetString("FileDlgFilter_CSV", resourceCulture);
-        internal static string FileDlgFilter_DXF => ResourceManager.GetString("FileDlgFilter_DXF", resourceCulture);
-        internal static string FileDlgFilter_GTR => ResourceManager.GetString("FileDlgFilter_GTR", resourceCulture);
-        internal static string FileDlgFilter_RXL => ResourceManager.GetString("FileDlgFilter_RXL", resourceCulture);
-        internal static string FileDlgFilter_SIMA => ResourceManager.GetString("FileDlgFilter_SIMA", resourceCulture);
-        internal static string FileDlgFilter_XYZ => ResourceManager.GetString("FileDlgFilter_XYZ", resourceCulture);
-        internal static string FormatAPACoordinate => ResourceManager.GetString("FormatAPACoordinate", resourceCulture);
-        internal static string FormatAPARaw => ResourceManager.GetString("FormatAPARaw", resourceCulture);
-        internal static string FormatAPATsuikai => ResourceManager.GetString("FormatAPATsuikai", resourceCulture);
-        internal static string FormatCSVCrossRoadCoordinate => ResourceManager.GetString("FormatCSVCrossRoadCoordinate", resourceCulture);
-        internal static string FormatCVSCoordinate => ResourceManager.GetString("FormatCVSCoordinate", resourceCulture);
-        internal static string FormatCVSCoordinateGrid => ResourceManager.GetString("FormatCVSCoordinateGrid", resourceCulture);
-        internal static string FormatDXF => ResourceManager.GetString("FormatDXF", resourceCulture);
-        internal static string FormatFormIntermediate => ResourceManager.GetString("FormatFormIntermediate", resourceCulture);
-        internal static string FormatFormMeasure => ResourceManager.GetString("FormatFormMeasure", resourceCulture);
-        internal static string FormatGTRFormControl => ResourceManager.GetString("FormatGTRFormControl", resourceCulture);
-        internal static string FormatLogHTML => ResourceManager.GetString("FormatLogHTML", resourceCulture);
-        internal static string FormatNikonRaw => ResourceManager.GetString("FormatNikonRaw", resourceCulture);
-        internal static string FormatRXLRoad => ResourceManager.GetString("FormatRXLRoad", resourceCulture);
-        internal static string FormatSDR2xCoordinate => ResourceManager.GetString("FormatSDR2xCoordinate", resourceCulture);
-        internal static string FormatSDR2xRaw => ResourceManager.GetString("FormatSDR2xRaw", resourceCulture);
-        internal static string FormatSDR33Coordinate => ResourceManager.GetString("FormatSDR33Coordinate", resourceCulture);
-        internal static string FormatSDR33Raw => ResourceManager.GetString("FormatSDR33Raw", resourceCulture);
-        internal static string FormatSIMACoordinate => ResourceManager.GetString("FormatSIMACoordinate", resourceCulture);
-        internal static string FormatSIMACoordinateTSXMeasure => ResourceManager.GetString("FormatSIMACoordinateTSXMeasure", resourceCulture);
-        internal static string FormatSIMARoad => ResourceManager.GetString("FormatSIMARoad", resourceCulture);
-        internal static string FormatSIMARoadCoordinate => ResourceManager.GetString("FormatSIMARoadCoordinate", resourceCulture);
-        internal static string FormatSIMARoadResult => ResourceManager.GetString("FormatSIMARoadResult", resourceCulture);
-        internal static string FormatSIMAXMeasureRaw => ResourceManager.GetString("FormatSIMAXMeasureRaw", resourceCulture);
-        internal static string FormatSIMAXMeasureResult => ResourceManager.GetString("FormatSIMAXMeasureResult", resourceCulture);
-        internal static string FormatTypeCoordinate => ResourceManager.GetString("FormatTypeCoordinate", resourceCulture);
-        internal static string FormatTypeLog => ResourceManager.GetString("FormatTypeLog", resourceCulture);
-        internal static string FormatTypeRoadData => ResourceManager.GetString("FormatTypeRoadData", resourceCulture);
-        internal static string FormatTypeSurveyData => ResourceManager.GetString("FormatTypeSurveyData", resourceCulture);
-        internal static string HelpMessage_APACoord => ResourceManager.GetString("HelpMessage_APACoord", resourceCulture);
-        internal static string HelpMessage_APARaw => ResourceManager.GetString("HelpMessage_APARaw", resourceCulture);
-        internal static string HelpMessage_APATsuikai => ResourceManager.GetString("HelpMessage_APATsuikai", resourceCulture);
-        internal static string HelpMessage_CSVCoord => ResourceManager.GetString("HelpMessage_CSVCoord", resourceCulture);
-        internal static string HelpMessage_CSVCrossRoadCoord => ResourceManager.GetString("HelpMessage_CSVCrossRoadCoord", resourceCulture);
-        internal static string HelpMessage_CSV_Grid => ResourceManager.GetString("HelpMessage_CSV_Grid", resourceCulture);
-        internal static string HelpMessage_Import_APACoord => ResourceManager.GetString("HelpMessage_Import_APACoord", resourceCulture);
-        internal static string HelpMessage_Import_CSVCoord => ResourceManager.GetString("HelpMessage_Import_CSVCoord", resourceCulture);
-        internal static string HelpMessage_Import_DXF => ResourceManager.GetString("HelpMessage_Import_DXF", resourceCulture);
-        internal static string HelpMessage_Import_GTRRoad => ResourceManager.GetString("HelpMessage_Import_GTRRoad", resourceCulture);
-        internal static string HelpMessage_Import_RXLRoad => ResourceManager.GetString("HelpMessage_Import_RXLRoad", resourceCulture);
-        internal static string HelpMessage_Import_SIMACoord => ResourceManager.GetString("HelpMessage_Import_SIMACoord", resourceCulture);
-        internal static string HelpMessage_Import_SIMARoad => ResourceManager.GetString("HelpMessage_Import_SIMARoad", resourceCulture);
-        internal static string HelpMessage_LogHTML => ResourceManager.GetString("HelpMessage_LogHTML", resourceCulture);
-        internal static string HelpMessage_NikonRaw => ResourceManager.GetString("HelpMessage_NikonRaw", resourceCulture);
-        internal static string HelpMessage_RXL => ResourceManager.GetString("HelpMessage_RXL", resourceCulture);
-        internal static string HelpMessage_SDR2xCoord => ResourceManager.GetString("HelpMessage_SDR2xCoord", resourceCulture);
-        internal static string HelpMessage_SDR2xRaw => ResourceManager.GetString("HelpMessage_SDR2xRaw", resourceCulture);
-        internal static string HelpMessage_SDR33Coord => ResourceManager.GetString("HelpMessage_SDR33Coord", resourceCulture);
-        internal static string HelpMessage_SDR33Raw => ResourceManager.GetString("HelpMessage_SDR33Raw", resourceCulture);
-        internal static string HelpMessage_SIMACoord => ResourceManager.GetString("HelpMessage_SIMACoord", resourceCulture);
-        internal static string HelpMessage_SIMACoordXSecMeasure => ResourceManager.GetString("HelpMessage_SIMACoordXSecMeasure", resourceCulture);
-        internal static string HelpMessage_SIMACrossRaw => ResourceManager.GetString("HelpMessage_SIMACrossRaw", resourceCulture);
-        internal static string HelpMessage_SIMACrossResult => ResourceManager.GetString("HelpMessage_SIMACrossResult", resourceCulture);
-        internal static string HelpMessage_SIMACrossRoadCoord => ResourceManager.GetString("HelpMessage_SIMACrossRoadCoord", resourceCulture);
-        internal static string HelpMessage_SIMACrossRoadResult => ResourceManager.GetString("HelpMessage_SIMACrossRoadResult", resourceCulture);
-        internal static string HelpMessage_SIMARoad => ResourceManager.GetString("HelpMessage_SIMARoad", resourceCulture);
-        internal static string HelpMessage_XSections => ResourceManager.GetString("HelpMessage_XSections", resourceCulture);
-        internal static string IntermediatePoint => ResourceManager.GetString("IntermediatePoint", resourceCulture);
-        internal static string LineNumber => ResourceManager.GetString("LineNumber", resourceCulture);
-        internal static string ListView_BgiLayerCount => ResourceManager.GetString("ListView_BgiLayerCount", resourceCulture);
-        internal static string ListView_BgiLayerName => ResourceManager.GetString("ListView_BgiLayerName", resourceCulture);
-        internal static string ListView_BgiName => ResourceManager.GetString("ListView_BgiName", resourceCulture);
-        internal static string ListView_Cumulative => ResourceManager.GetString("ListView_Cumulative", resourceCulture);
-        internal static string ListView_Data => ResourceManager.GetString("ListView_Data", resourceCulture);
-        internal static string ListView_HA => ResourceManager.GetString("ListView_HA", resourceCulture);
-        internal static string ListView_HD => ResourceManager.GetString("ListView_HD", resourceCulture);
-        internal static string ListView_HT => ResourceManager.GetString("ListView_HT", resourceCulture);
-        internal static string ListView_Item => ResourceManager.GetString("ListView_Item", resourceCulture);
-        internal static string ListView_MeasureDate => ResourceManager.GetString("ListView_MeasureDate", resourceCulture);
-        internal static string ListView_MeasureTime => ResourceManager.GetString("ListView_MeasureTime", resourceCulture);
-        internal static string ListView_PrismConst => ResourceManager.GetString("ListView_PrismConst", resourceCulture);
-        internal static string ListView_SD => ResourceManager.GetString("ListView_SD", resourceCulture);
-        internal static string ListView_VA => ResourceManager.GetString("ListView_VA", resourceCulture);
-        internal static string ListView_XSecName => ResourceManager.GetString("ListView_XSecName", resourceCulture);
-        internal static string MenuItem_Azimuth => ResourceManager.GetString("MenuItem_Azimuth", resourceCulture);
-        internal static string MenuItem_Coord => ResourceManager.GetString("MenuItem_Coord", resourceCulture);
-        internal static string MenuItem_MaxCircl => ResourceManager.GetString("MenuItem_MaxCircl", resourceCulture);
-        internal static string MenuItem_PointCode => ResourceManager.GetString("MenuItem_PointCode", resourceCulture);
-        internal static string MenuItem_PointName => ResourceManager.GetString("MenuItem_PointName", resourceCulture);
-        internal static string MenuItem_Scale => ResourceManager.GetString("MenuItem_Scale", resourceCulture);
-        internal static string MenuItem_XSection => ResourceManager.GetString("MenuItem_XSection", resourceCulture);
-        internal static string MessageCheckEditOrder => ResourceManager.GetString("MessageCheckEditOrder", resourceCulture);
-        internal static string MessageCheckInputData => ResourceManager.GetString("MessageCheckInputData", resourceCulture);
-        internal static string MessageCodeAdd => ResourceManager.GetString("MessageCodeAdd", resourceCulture);
-        internal static string MessageCodeEdit => ResourceManager.GetString("MessageCodeEdit", resourceCulture);
-        internal static string MessageConfirmSameCoordinate => ResourceManager.GetString("MessageConfirmSameCoordinate", resourceCulture);
-        internal static string MessageFailRecordSameName => ResourceManager.GetString("MessageFailRecordSameName", resourceCulture);
-        internal static string MessageGroupAdd => ResourceManager.GetString("MessageGroupAdd", resourceCulture);
-        internal static string MessageGroupEdit => ResourceManager.GetString("MessageGroupEdit", resourceCulture);
-        internal static string MessageInputPointName => ResourceManager.GetString("MessageInputPointName", resourceCulture);
-        internal static string MessageNotSelectRoad => ResourceManager.GetString("MessageNotSelectRoad", resourceCulture);
-        internal static string MessageSelectImportFile => ResourceManager.GetString("MessageSelectImportFile", resourceCulture);
-        internal static string MessageWar_SelectRoad => ResourceManager.GetString("MessageWar_SelectRoad", resourceCulture);
-        internal static System.Drawing.Bitmap NTPrinter => (System.Drawing.Bitmap)ResourceManager.GetObject("NTPrinter", resourceCulture);
-        internal static string PointName => ResourceManager.GetString("PointName", resourceCulture);
-        internal static string PreparingForTransfer => ResourceManager.GetString("PreparingForTransfer", resourceCulture);
-        internal static string QueMes_DeleteBackGroundImage => ResourceManager.GetString("QueMes_DeleteBackGroundImage", resourceCulture);
-        internal static string QueMes_DeleteEditData => ResourceManager.GetString("QueMes_DeleteEditData", resourceCulture);
-        internal static string QueMes_DeleteInputData => ResourceManager.GetString("QueMes_DeleteInputData", resourceCulture);
-        internal static string QueMes_EndBackGroundImage => ResourceManager.GetString("QueMes_EndBackGroundImage", resourceCulture);
-        internal static string QuestionDelete => ResourceManager.GetString("QuestionDelete", resourceCulture);
-        internal static string QuestionDeleteGroupConfirm => ResourceManager.GetString("QuestionDeleteGroupConfirm", resourceCulture);
-        internal static string QuestionRegisterCode => ResourceManager.GetString("QuestionRegisterCode", resourceCulture);
-        internal static string QuestionRegisterGroup => ResourceManager.GetString("QuestionRegisterGroup", resourceCulture);
-        internal static string TextInputFromBluetooth => ResourceManager.GetString("TextInputFromBluetooth", resourceCulture);
-        internal static string TextInputFromSerial => ResourceManager.GetString("TextInputFromSerial", resourceCulture);
-        internal static string TextOutputToBluetooth => ResourceManager.GetString("TextOutputToBluetooth", resourceCulture);
-        internal static string TextOutputToSerial => ResourceManager.GetString("TextOutputToSerial", resourceCulture);
-        internal static string Title_Cumulative => ResourceManager.GetString("Title_Cumulative", resourceCulture);
-        internal static string Title_Edit => ResourceManager.GetString("Title_Edit", resourceCulture);
-        internal static string Unknown => ResourceManager.GetString("Unknown", resourceCulture);
-        internal static string WaitingForCommPartner => ResourceManager.GetString("WaitingForCommPartner", resourceCulture);
-        internal static string WarMes_CoordOverRange => ResourceManager.GetString("WarMes_CoordOverRange", resourceCulture);
-        internal static string WarMes_InputCoordWhenControlPt => ResourceManager.GetString("WarMes_InputCoordWhenControlPt", resourceCulture);
-        internal static string WarMes_InvalidFolderPath => ResourceManager.GetString("WarMes_InvalidFolderPath", resourceCulture);
-        internal static string WarMes_NoChangeBM => ResourceManager.GetString("WarMes_NoChangeBM", resourceCulture);
-        internal static string WarMes_NoChangeControl => ResourceManager.GetString("WarMes_NoChangeControl", resourceCulture);
-        internal static string WarMes_NoRecordNoHeight => ResourceManager.GetString("WarMes_NoRecordNoHeight", resourceCulture);
-        internal static string WarMes_NoSelectPoint => ResourceManager.GetString("WarMes_NoSelectPoint", resourceCulture);
-        internal static string WarMes_NotCodeListFormat => ResourceManager.GetString("WarMes_NotCodeListFormat", resourceCulture);
-        internal static string WarMes_SelectData => ResourceManager.GetString("WarMes_SelectData", resourceCulture);
-        internal static string WarMes_SelectPoint => ResourceManager.GetString("WarMes_SelectPoint", resourceCulture);
-        internal static string WarMes_UseInOtherMeasure => ResourceManager.GetString("WarMes_UseInOtherMeasure", resourceCulture);
-        internal static string XSectionLabelCLHeight => ResourceManager.GetString("XSectionLabelCLHeight", resourceCulture);
-        internal static string XSectionLabelCLLength => ResourceManager.GetString("XSectionLabelCLLength", resourceCulture);
-        internal static string XSectionLabelElevation => ResourceManager.GetString("XSectionLabelElevation", resourceCulture);
-        internal static string XSectionLabelHeight => ResourceManager.GetString("XSectionLabelHeight", resourceCulture);
-        internal static string XSectionLabelLength => ResourceManager.GetString("XSectionLabelLength", resourceCulture);
-        internal static string XSectionLabelSlope => ResourceManager.GetString("XSectionLabelSlope", resourceCulture);
-        internal static string XSectionLabelSlopeRatio => ResourceManager.GetString("XSectionLabelSlopeRatio", resourceCulture);
-        internal static string XSectionLabelWidth => ResourceManager.GetString("XSectionLabelWidth", resourceCulture);
-        internal static string XSectionTitle => ResourceManager.GetString("XSectionTitle", resourceCulture);
-        internal static string menuItem_CenterLine => ResourceManager.GetString("menuItem_CenterLine", resourceCulture);
+        internal static string Button_AllSelect { get { return ResourceManager.GetString("Button_AllSelect", resourceCulture); } }
+        internal static string Button_UnSelect { get { return ResourceManager.GetString("Button_UnSelect", resourceCulture); } }
+        internal static string Cause { get { return ResourceManager.GetString("Cause", resourceCulture); } }
+        internal static string CodeListFilter { get { return ResourceManager.GetString("CodeListFilter", resourceCulture); } }
+        internal static string ComboBox_ListOrder_NEZ { get { return ResourceManager.GetString("ComboBox_ListOrder_NEZ", resourceCulture); } }
+        internal static string ComboBox_ListOrder_XYZ { get { return ResourceManager.GetString("ComboBox_ListOrder_XYZ", resourceCulture); } }
+        internal static string ComboBox_ListOrder_ZNE { get { return ResourceManager.GetString("ComboBox_ListOrder_ZNE", resourceCulture); } }
+        internal static string ComboBox_ListOrder_ZXY { get { return ResourceManager.GetString("ComboBox_ListOrder_ZXY", resourceCulture); } }
+        internal static string CommonMessageCaption_Error { get { return ResourceManager.GetString("CommonMessageCaption_Error", resourceCulture); } }
+        internal static string CommonMessageCaption_Question { get { return ResourceManager.GetString("CommonMessageCaption_Question", resourceCulture); } }
+        internal static string CommonMessageCaption_Warning { get { return ResourceManager.GetString("CommonMessageCaption_Warning", resourceCulture); } }
+        internal static string CoordinateClass1BenchMark { get { return ResourceManager.GetString("CoordinateClass1BenchMark", resourceCulture); } }
+        internal static string CoordinateClass1ControlPoint { get { return ResourceManager.GetString("CoordinateClass1ControlPoint", resourceCulture); } }
+        internal static string CoordinateClass2BenchMark { get { return ResourceManager.GetString("CoordinateClass2BenchMark", resourceCulture); } }
+        internal static string CoordinateClass2ControlPoint { get { return ResourceManager.GetString("CoordinateClass2ControlPoint", resourceCulture); } }
+        internal static string CoordinateClass3BenchMark { get { return ResourceManager.GetString("CoordinateClass3BenchMark", resourceCulture); } }
+        internal static string CoordinateClass3ControlPoint { get { return ResourceManager.GetString("CoordinateClass3ControlPoint", resourceCulture); } }
+        internal static string CoordinateClass4BenchMark { get { return ResourceManager.GetString("CoordinateClass4BenchMark", resourceCulture); } }
+        internal static string CoordinateClass4ControlPoint { get { return ResourceManager.GetString("CoordinateClass4ControlPoint", resourceCulture); } }
+        internal static string CoordinateClassSimplifiedBenchmark { get { return ResourceManager.GetString("CoordinateClassSimplifiedBenchmark", resourceCulture); } }
+        internal static string CoordinateClassificationNone { get { return ResourceManager.GetString("CoordinateClassificationNone", resourceCulture); } }
+        internal static string CoordinateGrade1BenchMark { get { return ResourceManager.GetString("CoordinateGrade1BenchMark", resourceCulture); } }
+        internal static string CoordinateGrade1Trypod { get { return ResourceManager.GetString("CoordinateGrade1Trypod", resourceCulture); } }
+        internal static string CoordinateGrade2BenchMark { get { return ResourceManager.GetString("CoordinateGrade2BenchMark", resourceCulture); } }
+        internal static string CoordinateGrade2Trypod { get { return ResourceManager.GetString("CoordinateGrade2Trypod", resourceCulture); } }
+        internal static string CoordinateGrade3BenchMark { get { return ResourceManager.GetString("CoordinateGrade3BenchMark", resourceCulture); } }
+        internal static string CoordinateGrade3Trypod { get { return ResourceManager.GetString("CoordinateGrade3Trypod", resourceCulture); } }
+        internal static string CoordinateGrade4Trypod { get { return ResourceManager.GetString("CoordinateGrade4Trypod", resourceCulture); } }
+        internal static string EditOrderItemBlank { get { return ResourceManager.GetString("EditOrderItemBlank", resourceCulture); } }
+        internal static string ErrMes_NotStart { get { return ResourceManager.GetString("ErrMes_NotStart", resourceCulture); } }
+        internal static string Err_CodeLength_Over { get { return ResourceManager.GetString("Err_CodeLength_Over", resourceCulture); } }
+        internal static string Err_ExportCommFailure { get { return ResourceManager.GetString("Err_ExportCommFailure", resourceCulture); } }
+        internal static string Err_OverRange { get { return ResourceManager.GetString("Err_OverRange", resourceCulture); } }
+        internal static string Err_PointName { get { return ResourceManager.GetString("Err_PointName", resourceCulture); } }
+        internal static string Err_PtNameLength_Over { get { return ResourceManager.GetString("Err_PtNameLength_Over", resourceCulture); } }
+        internal static string ErrorCodeNotInput { get { return ResourceManager.GetString("ErrorCodeNotInput", resourceCulture); } }
+        internal static string ErrorCodeNotSelected { get { return ResourceManager.GetString("ErrorCodeNotSelected", resourceCulture); } }
+        internal static string ErrorGroupNotInput { get { return ResourceManager.GetString("ErrorGroupNotInput", resourceCulture); } }
+        internal static string ErrorNoGroupData { get { return ResourceManager.GetString("ErrorNoGroupData", resourceCulture); } }
+        internal static string ErrorTooLongCode { get { return ResourceManager.GetString("ErrorTooLongCode", resourceCulture); } }
+        internal static string ErrorTooLongGroup { get { return ResourceManager.GetString("ErrorTooLongGroup", resourceCulture); } }
+        internal static string ErrorTooLongRemark { get { return ResourceManager.GetString("ErrorTooLongRemark", resourceCulture); } }
+        internal static string FileDlgFilter_CSV { get { return ResourceManager.GetString("FileDlgFilter_CSV", resourceCulture); } }
+        internal static string FileDlgFilter_DXF { get { return ResourceManager.GetString("FileDlgFilter_DXF", resourceCulture); } }
+        internal static string FileDlgFilter_GTR { get { return ResourceManager.GetString("FileDlgFilter_GTR", resourceCulture); } }
+        internal static string FileDlgFilter_RXL { get { return ResourceManager.GetString("FileDlgFilter_RXL", resourceCulture); } }
+        internal static string FileDlgFilter_SIMA { get { return ResourceManager.GetString("FileDlgFilter_SIMA", resourceCulture); } }
+        internal static string FileDlgFilter_XYZ { get { return ResourceManager.GetString("FileDlgFilter_XYZ", resourceCulture); } }
+        internal static string FormatAPACoordinate { get { return ResourceManager.GetString("FormatAPACoordinate", resourceCulture); } }
+        internal static string FormatAPARaw { get { return ResourceManager.GetString("FormatAPARaw", resourceCulture); } }
+        internal static string FormatAPATsuikai { get { return ResourceManager.GetString("FormatAPATsuikai", resourceCulture); } }
+        internal static string FormatCSVCrossRoadCoordinate { get { return ResourceManager.GetString("FormatCSVCrossRoadCoordinate", resourceCulture); } }
+        internal static string FormatCVSCoordinate { get { return ResourceManager.GetString("FormatCVSCoordinate", resourceCulture); } }
+        internal static string FormatCVSCoordinateGrid { get { return ResourceManager.GetString("FormatCVSCoordinateGrid", resourceCulture); } }
+        internal static string FormatDXF { get { return ResourceManager.GetString("FormatDXF", resourceCulture); } }
+        internal static string FormatFormIntermediate { get { return ResourceManager.GetString("FormatFormIntermediate", resourceCulture); } }
+        internal static string FormatFormMeasure { get { return ResourceManager.GetString("FormatFormMeasure", resourceCulture); } }
+        internal static string FormatGTRFormControl { get { return ResourceManager.GetString("FormatGTRFormControl", resourceCulture); } }
+        internal static string FormatLogHTML { get { return ResourceManager.GetString("FormatLogHTML", resourceCulture); } }
+        internal static string FormatNikonRaw { get { return ResourceManager.GetString("FormatNikonRaw", resourceCulture); } }
+        internal static string FormatRXLRoad { get { return ResourceManager.GetString("FormatRXLRoad", resourceCulture); } }
+        internal static string FormatSDR2xCoordinate { get { return ResourceManager.GetString("FormatSDR2xCoordinate", resourceCulture); } }
+        internal static string FormatSDR2xRaw { get { return ResourceManager.GetString("FormatSDR2xRaw", resourceCulture); } }
+        internal static string FormatSDR33Coordinate { get { return ResourceManager.GetString("FormatSDR33Coordinate", resourceCulture); } }
+        internal static string FormatSDR33Raw { get { return ResourceManager.GetString("FormatSDR33Raw", resourceCulture); } }
+        internal static string FormatSIMACoordinate { get { return ResourceManager.GetString("FormatSIMACoordinate", resourceCulture); } }
+        internal static string FormatSIMACoordinateTSXMeasure { get { return ResourceManager.GetString("FormatSIMACoordinateTSXMeasure", resourceCulture); } }
+        internal static string FormatSIMARoad { get { return ResourceManager.GetString("FormatSIMARoad", resourceCulture); } }
+        internal static string FormatSIMARoadCoordinate { get { return ResourceManager.GetString("FormatSIMARoadCoordinate", resourceCulture); } }
+        internal static string FormatSIMARoadResult { get { return ResourceManager.GetString("FormatSIMARoadResult", resourceCulture); } }
+        internal static string FormatSIMAXMeasureRaw { get { return ResourceManager.GetString("FormatSIMAXMeasureRaw", resourceCulture); } }
+        internal static string FormatSIMAXMeasureResult { get { return ResourceManager.GetString("FormatSIMAXMeasureResult", resourceCulture); } }
+        internal static string FormatTypeCoordinate { get { return ResourceManager.GetString("FormatTypeCoordinate", resourceCulture); } }
+        internal static string FormatTypeLog { get { return ResourceManager.GetString("FormatTypeLog", resourceCulture); } }
+        internal static string FormatTypeRoadData { get { return ResourceManager.GetString("FormatTypeRoadData", resourceCulture); } }
+        internal static string FormatTypeSurveyData { get { return ResourceManager.GetString("FormatTypeSurveyData", resourceCulture); } }
+        internal static string HelpMessage_APACoord { get { return ResourceManager.GetString("HelpMessage_APACoord", resourceCulture); } }
+        internal static string HelpMessage_APARaw { get { return ResourceManager.GetString("HelpMessage_APARaw", resourceCulture); } }
+        internal static string HelpMessage_APATsuikai { get { return ResourceManager.GetString("HelpMessage_APATsuikai", resourceCulture); } }
+        internal static string HelpMessage_CSVCoord { get { return ResourceManager.GetString("HelpMessage_CSVCoord", resourceCulture); } }
+        internal static string HelpMessage_CSVCrossRoadCoord { get { return ResourceManager.GetString("HelpMessage_CSVCrossRoadCoord", resourceCulture); } }
+        internal static string HelpMessage_CSV_Grid { get { return ResourceManager.GetString("HelpMessage_CSV_Grid", resourceCulture); } }
+        internal static string HelpMessage_Import_APACoord { get { return ResourceManager.GetString("HelpMessage_Import_APACoord", resourceCulture); } }
+        internal static string HelpMessage_Import_CSVCoord { get { return ResourceManager.GetString("HelpMessage_Import_CSVCoord", resourceCulture); } }
+        internal static string HelpMessage_Import_DXF { get { return ResourceManager.GetString("HelpMessage_Import_DXF", resourceCulture); } }
+        internal static string HelpMessage_Import_GTRRoad { get { return ResourceManager.GetString("HelpMessage_Import_GTRRoad", resourceCulture); } }
+        internal static string HelpMessage_Import_RXLRoad { get { return ResourceManager.GetString("HelpMessage_Import_RXLRoad", resourceCulture); } }
+        internal static string HelpMessage_Import_SIMACoord { get { return ResourceManager.GetString("HelpMessage_Import_SIMACoord", resourceCulture); } }
+        internal static string HelpMessage_Import_SIMARoad { get { return ResourceManager.GetString("HelpMessage_Import_SIMARoad", resourceCulture); } }
+        internal static string HelpMessage_LogHTML { get { return ResourceManager.GetString("HelpMessage_LogHTML", resourceCulture); } }
+        internal static string HelpMessage_NikonRaw { get { return ResourceManager.GetString("HelpMessage_NikonRaw", resourceCulture); } }
+        internal static string HelpMessage_RXL { get { return ResourceManager.GetString("HelpMessage_RXL", resourceCulture); } }
+        internal static string HelpMessage_SDR2xCoord { get { return ResourceManager.GetString("HelpMessage_SDR2xCoord", resourceCulture); } }
+        internal static string HelpMessage_SDR2xRaw { get { return ResourceManager.GetString("HelpMessage_SDR2xRaw", resourceCulture); } }
+        internal static string HelpMessage_SDR33Coord { get { return ResourceManager.GetString("HelpMessage_SDR33Coord", resourceCulture); } }
+        internal static string HelpMessage_SDR33Raw { get { return ResourceManager.GetString("HelpMessage_SDR33Raw", resourceCulture); } }
+        internal static string HelpMessage_SIMACoord { get { return ResourceManager.GetString("HelpMessage_SIMACoord", resourceCulture); } }
+        internal static string HelpMessage_SIMACoordXSecMeasure { get { return ResourceManager.GetString("HelpMessage_SIMACoordXSecMeasure", resourceCulture); } }
+        internal static string HelpMessage_SIMACrossRaw { get { return ResourceManager.GetString("HelpMessage_SIMACrossRaw", resourceCulture); } }
+        internal static string HelpMessage_SIMACrossResult { get { return ResourceManager.GetString("HelpMessage_SIMACrossResult", resourceCulture); } }
+        internal static string HelpMessage_SIMACrossRoadCoord { get { return ResourceManager.GetString("HelpMessage_SIMACrossRoadCoord", resourceCulture); } }
+        internal static string HelpMessage_SIMACrossRoadResult { get { return ResourceManager.GetString("HelpMessage_SIMACrossRoadResult", resourceCulture); } }
+        internal static string HelpMessage_SIMARoad { get { return ResourceManager.GetString("HelpMessage_SIMARoad", resourceCulture); } }
+        internal static string HelpMessage_XSections { get { return ResourceManager.GetString("HelpMessage_XSections", resourceCulture); } }
+        internal static string IntermediatePoint { get { return ResourceManager.GetString("IntermediatePoint", resourceCulture); } }
+        internal static string LineNumber { get { return ResourceManager.GetString("LineNumber", resourceCulture); } }
+        internal static string ListView_BgiLayerCount { get { return ResourceManager.GetString("ListView_BgiLayerCount", resourceCulture); } }
+        internal static string ListView_BgiLayerName { get { return ResourceManager.GetString("ListView_BgiLayerName", resourceCulture); } }
+        internal static string ListView_BgiName { get { return ResourceManager.GetString("ListView_BgiName", resourceCulture); } }
+        internal static string ListView_Cumulative { get { return ResourceManager.GetString("ListView_Cumulative", resourceCulture); } }
+        internal static string ListView_Data { get { return ResourceManager.GetString("ListView_Data", resourceCulture); } }
+        internal static string ListView_HA { get { return ResourceManager.GetString("ListView_HA", resourceCulture); } }
+        internal static string ListView_HD { get { return ResourceManager.GetString("ListView_HD", resourceCulture); } }
+        internal static string ListView_HT { get { return ResourceManager.GetString("ListView_HT", resourceCulture); } }
+        internal static string ListView_Item { get { return ResourceManager.GetString("ListView_Item", resourceCulture); } }
+        internal static string ListView_MeasureDate { get { return ResourceManager.GetString("ListView_MeasureDate", resourceCulture); } }
+        internal static string ListView_MeasureTime { get { return ResourceManager.GetString("ListView_MeasureTime", resourceCulture); } }
+        internal static string ListView_PrismConst { get { return ResourceManager.GetString("ListView_PrismConst", resourceCulture); } }
+        internal static string ListView_SD { get { return ResourceManager.GetString("ListView_SD", resourceCulture); } }
+        internal static string ListView_VA { get { return ResourceManager.GetString("ListView_VA", resourceCulture); } }
+        internal static string ListView_XSecName { get { return ResourceManager.GetString("ListView_XSecName", resourceCulture); } }
+        internal static string MenuItem_Azimuth { get { return ResourceManager.GetString("MenuItem_Azimuth", resourceCulture); } }
+        internal static string MenuItem_Coord { get { return ResourceManager.GetString("MenuItem_Coord", resourceCulture); } }
+        internal static string MenuItem_MaxCircl { get { return ResourceManager.GetString("MenuItem_MaxCircl", resourceCulture); } }
+        internal static string MenuItem_PointCode { get { return ResourceManager.GetString("MenuItem_PointCode", resourceCulture); } }
+        internal static string MenuItem_PointName { get { return ResourceManager.GetString("MenuItem_PointName", resourceCulture); } }
+        internal static string MenuItem_Scale { get { return ResourceManager.GetString("MenuItem_Scale", resourceCulture); } }
+        internal static string MenuItem_XSection { get { return ResourceManager.GetString("MenuItem_XSection", resourceCulture); } }
+        internal static string MessageCheckEditOrder { get { return ResourceManager.GetString("MessageCheckEditOrder", resourceCulture); } }
+        internal static string MessageCheckInputData { get { return ResourceManager.GetString("MessageCheckInputData", resourceCulture); } }
+        internal static string MessageCodeAdd { get { return ResourceManager.GetString("MessageCodeAdd", resourceCulture); } }
+        internal static string MessageCodeEdit { get { return ResourceManager.GetString("MessageCodeEdit", resourceCulture); } }
+        internal static string MessageConfirmSameCoordinate { get { return ResourceManager.GetString("MessageConfirmSameCoordinate", resourceCulture); } }
+        internal static string MessageFailRecordSameName { get { return ResourceManager.GetString("MessageFailRecordSameName", resourceCulture); } }
+        internal static string MessageGroupAdd { get { return ResourceManager.GetString("MessageGroupAdd", resourceCulture); } }
+        internal static string MessageGroupEdit { get { return ResourceManager.GetString("MessageGroupEdit", resourceCulture); } }
+        internal static string MessageInputPointName { get { return ResourceManager.GetString("MessageInputPointName", resourceCulture); } }
+        internal static string MessageNotSelectRoad { get { return ResourceManager.GetString("MessageNotSelectRoad", resourceCulture); } }
+        internal static string MessageSelectImportFile { get { return ResourceManager.GetString("MessageSelectImportFile", resourceCulture); } }
+        internal static string MessageWar_SelectRoad { get { return ResourceManager.GetString("MessageWar_SelectRoad", resourceCulture); } }
+        internal static System.Drawing.Bitmap NTPrinter { get { return (System.Drawing.Bitmap)ResourceManager.GetObject("NTPrinter", resourceCulture); } }
+        internal static string PointName { get { return ResourceManager.GetString("PointName", resourceCulture); } }
+        internal static string PreparingForTransfer { get { return ResourceManager.GetString("PreparingForTransfer", resourceCulture); } }
+        internal static string QueMes_DeleteBackGroundImage { get { return ResourceManager.GetString("QueMes_DeleteBackGroundImage", resourceCulture); } }
+        internal static string QueMes_DeleteEditData { get { return ResourceManager.GetString("QueMes_DeleteEditData", resourceCulture); } }
+        internal static string QueMes_DeleteInputData { get { return ResourceManager.GetString("QueMes_DeleteInputData", resourceCulture); } }
+        internal static string QueMes_EndBackGroundImage { get { return ResourceManager.GetString("QueMes_EndBackGroundImage", resourceCulture); } }
+        internal static string QuestionDelete { get { return ResourceManager.GetString("QuestionDelete", resourceCulture); } }
+        internal static string QuestionDeleteGroupConfirm { get { return ResourceManager.GetString("QuestionDeleteGroupConfirm", resourceCulture); } }
+        internal static string QuestionRegisterCode { get { return ResourceManager.GetString("QuestionRegisterCode", resourceCulture); } }
+        internal static string QuestionRegisterGroup { get { return ResourceManager.GetString("QuestionRegisterGroup", resourceCulture); } }
+        internal static string TextInputFromBluetooth { get { return ResourceManager.GetString("TextInputFromBluetooth", resourceCulture); } }
+        internal static string TextInputFromSerial { get { return ResourceManager.GetString("TextInputFromSerial", resourceCulture); } }
+        internal static string TextOutputToBluetooth { get { return ResourceManager.GetString("TextOutputToBluetooth", resourceCulture); } }
+        internal static string TextOutputToSerial { get { return ResourceManager.GetString("TextOutputToSerial", resourceCulture); } }
+        internal static string Title_Cumulative { get { return ResourceManager.GetString("Title_Cumulative", resourceCulture); } }
+        internal static string Title_Edit { get { return ResourceManager.GetString("Title_Edit", resourceCulture); } }
+        internal static string Unknown { get { return ResourceManager.GetString("Unknown", resourceCulture); } }
+        internal static string WaitingForCommPartner { get { return ResourceManager.GetString("WaitingForCommPartner", resourceCulture); } }
+        internal static string WarMes_CoordOverRange { get { return ResourceManager.GetString("WarMes_CoordOverRange", resourceCulture); } }
+        internal static string WarMes_InputCoordWhenControlPt { get { return ResourceManager.GetString("WarMes_InputCoordWhenControlPt", resourceCulture); } }
+        internal static string WarMes_InvalidFolderPath { get { return ResourceManager.GetString("WarMes_InvalidFolderPath", resourceCulture); } }
+        internal static string WarMes_NoChangeBM { get { return ResourceManager.GetString("WarMes_NoChangeBM", resourceCulture); } }
+        internal static string WarMes_NoChangeControl { get { return ResourceManager.GetString("WarMes_NoChangeControl", resourceCulture); } }
+        internal static string WarMes_NoRecordNoHeight { get { return ResourceManager.GetString("WarMes_NoRecordNoHeight", resourceCulture); } }
+        internal static string WarMes_NoSelectPoint { get { return ResourceManager.GetString("WarMes_NoSelectPoint", resourceCulture); } }
+        internal static string WarMes_NotCodeListFormat { get { return ResourceManager.GetString("WarMes_NotCodeListFormat", resourceCulture); } }
+        internal static string WarMes_SelectData { get { return ResourceManager.GetString("WarMes_SelectData", resourceCulture); } }
+        internal static string WarMes_SelectPoint { get { return ResourceManager.GetString("WarMes_SelectPoint", resourceCulture); } }
+        internal static string WarMes_UseInOtherMeasure { get { return ResourceManager.GetString("WarMes_UseInOtherMeasure", resourceCulture); } }
+        internal static string XSectionLabelCLHeight { get { return ResourceManager.GetString("XSectionLabelCLHeight", resourceCulture); } }
+        internal static string XSectionLabelCLLength { get { return ResourceManager.GetString("XSectionLabelCLLength", resourceCulture); } }
+        internal static string XSectionLabelElevation { get { return ResourceManager.GetString("XSectionLabelElevation", resourceCulture); } }
+        internal static string XSectionLabelHeight { get { return ResourceManager.GetString("XSectionLabelHeight", resourceCulture); } }
+        internal static string XSectionLabelLength { get { return ResourceManager.GetString("XSectionLabelLength", resourceCulture); } }
+        internal static string XSectionLabelSlope { get { return ResourceManager.GetString("XSectionLabelSlope", resourceCulture); } }
+        internal static string XSectionLabelSlopeRatio { get { return ResourceManager.GetString("XSectionLabelSlopeRatio", resourceCulture); } }
+        internal static string XSectionLabelWidth { get { return ResourceManager.GetString("XSectionLabelWidth", resourceCulture); } }
+        internal static string XSectionTitle { get { return ResourceManager.GetString("XSectionTitle", resourceCulture); } }
+        internal static string menuItem_CenterLine { get { return ResourceManager.GetString("menuItem_CenterLine", resourceCulture); } }
     }
 }

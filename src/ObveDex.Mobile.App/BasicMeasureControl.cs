@@ -20,14 +20,12 @@ namespace ObveDex.Mobile.App
 		public static void AddToDB_NewRawData(DataCenter dc, TSRawData tsRawData, string note)
 		{
 			Station station = dc.CurrentStation;
-			SurveyCoordinate coord = new SurveyCoordinate(station.GetTargetCoordinate(tsRawData))
-			{
-				PointName = tsRawData.PointName,
-				PointCode = tsRawData.PointCode,
-				Note = note,
-				Type = PointTypeT.MeasurePoint,
-				TimeStamp = tsRawData.TimeStamp
-			};
+			SurveyCoordinate coord = new SurveyCoordinate(station.GetTargetCoordinate(tsRawData));
+			coord.PointName = tsRawData.PointName;
+			coord.PointCode = tsRawData.PointCode;
+			coord.Note = note;
+			coord.Type = PointTypeT.MeasurePoint;
+			coord.TimeStamp = tsRawData.TimeStamp;
 			DbCoordinate db = CoordinateControl.AddToDB_Coordinate(dc, coord);
 
 			TblTSRawData raw = new TblTSRawData();

@@ -180,14 +180,13 @@ namespace ObveDex.Mobile.App
 		public static SurveyCoordinate ConvertToSurveyCoordinate(DbCoordBase coord)
 		{
 			if (coord == null) return null;
-			return new SurveyCoordinate
-			{
-				CoordID = coord.CoordID,
-				Coordinate = coord.CoordValue,
-				PointName = coord.PointCtrl.PointName,
-				PointCode = coord.PointCtrl.FCode,
-				Type = coord.PointType
-			};
+			SurveyCoordinate surveyCoord = new SurveyCoordinate();
+			surveyCoord.CoordID = coord.CoordID;
+			surveyCoord.Coordinate = coord.CoordValue;
+			surveyCoord.PointName = coord.PointCtrl.PointName;
+			surveyCoord.PointCode = coord.PointCtrl.FCode;
+			surveyCoord.Type = coord.PointType;
+			return surveyCoord;
 		}
 
 		/// <summary>測量座標から登録用の座標を作る</summary>

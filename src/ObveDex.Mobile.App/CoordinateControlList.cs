@@ -139,7 +139,10 @@ namespace ObveDex.Mobile.App
 					ListIP.AddRange(DbPI.GetListFromDB(dc.DBConnection, horizontalID));
 					foreach (DbElementPnt em in ListEM)
 					{
-						ListEMDist.Add(new ElementPnt { Name = em.PointCtrl.PointName, CumulativDist = em._CumulativeDist });
+						ElementPnt elementPnt = new ElementPnt();
+						elementPnt.Name = em.PointCtrl.PointName;
+						elementPnt.CumulativDist = em._CumulativeDist;
+						ListEMDist.Add(elementPnt);
 					}
 				}
 			}

@@ -151,7 +151,10 @@ namespace ObveDex.Mobile.App
 			DBConnection connection = new DBConnection();
 			connection.Create(path, DBConnection.DataBaseType.SqlCompact);
 			// 事務所で作るジョブは種別なし
-			new TblJobInfo { Term = "JobType", IntData = (int)JobType.JobTypeNone }.AddToDB(connection);
+			TblJobInfo info = new TblJobInfo();
+			info.Term = "JobType";
+			info.IntData = (int)JobType.JobTypeNone;
+			info.AddToDB(connection);
 			connection.Close();
 			OpenJob(path);
 			return true;

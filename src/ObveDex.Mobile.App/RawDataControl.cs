@@ -15,14 +15,12 @@ namespace ObveDex.Mobile.App
 		public static TSRawData ConvertToDc(DataCenter dc, DbTSRawData dbTSRawData)
 		{
 			TblTSRawData row = TblTSRawData.ReadFromDB(dc.DBConnection, dbTSRawData.TSRawID);
-			TSRawData raw = new TSRawData
-			{
-				HorizontalAngle = Value(row["HA"]),
-				VerticalAngle = Value(row["VA"]),
-				SlopeDistance = Value(row["SD"]),
-				TargetHeight = Value(row["HT"]),
-				TimeStamp = dbTSRawData.MsrDate
-			};
+			TSRawData raw = new TSRawData();
+			raw.HorizontalAngle = Value(row["HA"]);
+			raw.VerticalAngle = Value(row["VA"]);
+			raw.SlopeDistance = Value(row["SD"]);
+			raw.TargetHeight = Value(row["HT"]);
+			raw.TimeStamp = dbTSRawData.MsrDate;
 			if (dbTSRawData.CoordID.HasValue)
 			{
 				DbCoordinate coord = DbCoordinate.SearchDB(dc.DBConnection, dbTSRawData.CoordID.Value);

@@ -64,7 +64,11 @@ namespace ObveDex.Mobile.App
 					: targetID.HasValue && targets.Contains(targetID.Value);
 				if (match)
 				{
-					list.Add(new FormControlMeasurePoint { DbFormControlMeasurePnt = new FormControlMeasurePoint.MeasurePnt { TargetPointID = targetID } });
+					FormControlMeasurePoint.MeasurePnt pnt = new FormControlMeasurePoint.MeasurePnt();
+					pnt.TargetPointID = targetID;
+					FormControlMeasurePoint point = new FormControlMeasurePoint();
+					point.DbFormControlMeasurePnt = pnt;
+					list.Add(point);
 				}
 			}
 			return list;

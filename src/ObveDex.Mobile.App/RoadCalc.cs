@@ -75,16 +75,15 @@ namespace ObveDex.Mobile.App
 
 		private static RoadPosition ToRoadPosition(DataCenter dc, RoadPositionInfo info)
 		{
-			return new RoadPosition
-			{
-				Name = XSectionControl.GetCenterName(dc, info.CumulativeDist),
-				CumulativeDist = info.CumulativeDist,
-				CenterCoord = info.CenterCoord,
-				OffsetCoord = info.OffsetCoord,
-				OffsetDist = info.OffsetDist,
-				TangentLineAngle = info.TangentLineAngle,
-				TangentPureAngle = info.TangentPureAngle
-			};
+			RoadPosition position = new RoadPosition();
+			position.Name = XSectionControl.GetCenterName(dc, info.CumulativeDist);
+			position.CumulativeDist = info.CumulativeDist;
+			position.CenterCoord = info.CenterCoord;
+			position.OffsetCoord = info.OffsetCoord;
+			position.OffsetDist = info.OffsetDist;
+			position.TangentLineAngle = info.TangentLineAngle;
+			position.TangentPureAngle = info.TangentPureAngle;
+			return position;
 		}
 	}
 }

@@ -51,7 +51,9 @@ namespace ObveDex.Mobile.App
 		{
 			int horizontalID = dc.Horizontal.HorizontalID;
 			List<TblVertical> verticals = TblVertical.SearchDB(dc.DBConnection, "HorizontalID = @ID", horizontalID) ?? new List<TblVertical>();
-			dc.Vertical = new DbVertical { Name = dc.Horizontal.Name };
+			DbVertical vertical = new DbVertical();
+			vertical.Name = dc.Horizontal.Name;
+			dc.Vertical = vertical;
 			dc.PVIPntList = new List<DbPVIPnt>();
 			if (verticals.Count > 0)
 			{
@@ -59,7 +61,12 @@ namespace ObveDex.Mobile.App
 				dc.Vertical.Name = DbRow.Str(verticals[0]["Name"]);
 				foreach (TblPVIPnt row in TblPVIPnt.SearchDB(dc.DBConnection, "VerticalID = @ID", dc.Vertical.VerticalID) ?? new List<TblPVIPnt>())
 				{
-					dc.PVIPntList.Add(new DbPVIPnt { PVIPntID = row.ID, CumulativeDist = DbRow.Dist(row["CumulativeDist"]), Height = DbRow.Dist(row["Height"]), VCL = DbRow.Dist(row["VCL"]) });
+					DbPVIPnt pnt = new DbPVIPnt();
+					pnt.PVIPntID = row.ID;
+					pnt.CumulativeDist = DbRow.Dist(row["CumulativeDist"]);
+					pnt.Height = DbRow.Dist(row["Height"]);
+					pnt.VCL = DbRow.Dist(row["VCL"]);
+					dc.PVIPntList.Add(pnt);
 				}
 			}
 

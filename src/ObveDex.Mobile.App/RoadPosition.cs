@@ -32,15 +32,14 @@ namespace ObveDex.Mobile.App
 		/// <summary>計算用の位置情報にする</summary>
 		public RoadPositionInfo GetRoadPositionInfo()
 		{
-			return new RoadPositionInfo
-			{
-				CumulativeDist = CumulativeDist,
-				CenterCoord = CenterCoord,
-				OffsetCoord = OffsetCoord,
-				OffsetDist = OffsetDist,
-				TangentLineAngle = TangentLineAngle,
-				TangentPureAngle = TangentPureAngle,
-			};
+			RoadPositionInfo info = new RoadPositionInfo();
+			info.CumulativeDist = CumulativeDist;
+			info.CenterCoord = CenterCoord;
+			info.OffsetCoord = OffsetCoord;
+			info.OffsetDist = OffsetDist;
+			info.TangentLineAngle = TangentLineAngle;
+			info.TangentPureAngle = TangentPureAngle;
+			return info;
 		}
 	}
 }

@@ -138,13 +138,28 @@ namespace ObveDex.Mobile.App
 		/// <summary>構成点を計算データにする</summary>
 		public static List<ComposedPointData> SetComposedPntData(List<DbComposedPnt> composedPnts)
 		{
-			return composedPnts.ConvertAll(p => new ComposedPointData { ComposedPnt = p, Code = p.CPCode, CLLength = p.CLOffset, Height = p.H });
+			return composedPnts.ConvertAll(p =>
+			{
+				ComposedPointData data = new ComposedPointData();
+				data.ComposedPnt = p;
+				data.Code = p.CPCode;
+				data.CLLength = p.CLOffset;
+				data.Height = p.H;
+				return data;
+			});
 		}
 
 		/// <summary>計算データを構成点にする</summary>
 		public static List<ComposedPoint> SetComposedPntHeight(List<ComposedPointData> composedPointData)
 		{
-			return composedPointData.ConvertAll(d => new ComposedPoint(d.ComposedPnt) { Code = d.Code, CLLength = d.CLLength, Height = d.Height });
+			return composedPointData.ConvertAll(d =>
+			{
+				ComposedPoint point = new ComposedPoint(d.ComposedPnt);
+				point.Code = d.Code;
+				point.CLLength = d.CLLength;
+				point.Height = d.Height;
+				return point;
+			});
 		}
 
 		/// <summary>
@@ -158,13 +173,12 @@ namespace ObveDex.Mobile.App
 			{
 				ComposedPointData n = dataN.Find(d => d.Code == p.Code);
 				if (n == null) continue;
-				results.Add(new ComposedPointData
-				{
-					ComposedPnt = n.ComposedPnt,
-					Code = p.Code,
-					CLLength = p.CLLength + (n.CLLength - p.CLLength) * t,
-					Height = p.Height + (n.Height - p.Height) * t
-				});
+				ComposedPointData data = new ComposedPointData();
+				data.ComposedPnt = n.ComposedPnt;
+				data.Code = p.Code;
+				data.CLLength = p.CLLength + (n.CLLength - p.CLLength) * t;
+				data.Height = p.Height + (n.Height - p.Height) * t;
+				results.Add(data);
 			}
 		}
 

@@ -31,14 +31,13 @@ namespace ObveDex.Mobile.App
 			if (composedPointBase == null || composedPoint == null) return null;
 			double width = Math.Abs(composedPoint.CLLength - composedPointBase.CLLength);
 			double height = composedPoint.Height - composedPointBase.Height;
-			return new XSectionLineInfo
-			{
-				LineWidth = width,
-				Height = height,
-				Length = Math.Sqrt(width * width + height * height),
-				Slope = width == 0.0 ? (double)Distance.DataEmpty : height / width,
-				SlopeRatio = height == 0.0 ? (double)Distance.DataEmpty : width / Math.Abs(height)
-			};
+			XSectionLineInfo info = new XSectionLineInfo();
+			info.LineWidth = width;
+			info.Height = height;
+			info.Length = Math.Sqrt(width * width + height * height);
+			info.Slope = width == 0.0 ? (double)Distance.DataEmpty : height / width;
+			info.SlopeRatio = height == 0.0 ? (double)Distance.DataEmpty : width / Math.Abs(height);
+			return info;
 		}
 	}
 }

@@ -89,7 +89,10 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 				{
 					foreach (DbComposedPnt cp in DbComposedPnt.GetComposedPntListFromDB(dc.DBConnection, bf.BuildFormID) ?? new List<DbComposedPnt>())
 					{
-						list.Add(new SectionPoint { Section = section, Point = cp });
+						SectionPoint sectionPoint = new SectionPoint();
+						sectionPoint.Section = section;
+						sectionPoint.Point = cp;
+						list.Add(sectionPoint);
 					}
 				}
 			}
@@ -102,19 +105,42 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			this.Text = m_Mode == TargetMode.Control ? "Form control targets: scene" : m_Mode == TargetMode.User ? "Form control targets: user" : "Form control targets: wide-area soft keys";
 			this.ClientSize = new Size(480, 400);
 
-			this.listView = new ListView { Name = "listView", Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, CheckBoxes = m_Mode != TargetMode.User };
+			this.listView = new ListView();
+			this.listView.Name = "listView";
+			this.listView.Dock = DockStyle.Fill;
+			this.listView.View = View.Details;
+			this.listView.FullRowSelect = true;
+			this.listView.CheckBoxes = m_Mode != TargetMode.User;
 			this.listView.Columns.Add(m_Mode == TargetMode.Regio ? "Code" : "Target", 300);
 			this.Controls.Add(this.listView);
 
 			if (m_Mode == TargetMode.User)
 			{
-				Panel top = new Panel { Dock = DockStyle.Top, Height = 36 };
-				this.comboBox_Point1 = new ComboBox { Name = "comboBox_Point1", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(4, 6), Size = new Size(150, 24) };
-				this.comboBox_Point2 = new ComboBox { Name = "comboBox_Point2", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(160, 6), Size = new Size(150, 24) };
+				Panel top = new Panel();
+				top.Dock = DockStyle.Top;
+				top.Height = 36;
+				this.comboBox_Point1 = new ComboBox();
+				this.comboBox_Point1.Name = "comboBox_Point1";
+				this.comboBox_Point1.DropDownStyle = ComboBoxStyle.DropDownList;
+				this.comboBox_Point1.Location = new Point(4, 6);
+				this.comboBox_Point1.Size = new Size(150, 24);
+				this.comboBox_Point2 = new ComboBox();
+				this.comboBox_Point2.Name = "comboBox_Point2";
+				this.comboBox_Point2.DropDownStyle = ComboBoxStyle.DropDownList;
+				this.comboBox_Point2.Location = new Point(160, 6);
+				this.comboBox_Point2.Size = new Size(150, 24);
 				this.comboBox_Point1.Items.AddRange(m_Points.ToArray());
 				this.comboBox_Point2.Items.AddRange(m_Points.ToArray());
-				this.button_Add = new Button { Name = "button_Add", Text = "Add", Location = new Point(316, 4), Size = new Size(76, 26) };
-				this.button_Delete = new Button { Name = "button_Delete", Text = "Delete", Location = new Point(396, 4), Size = new Size(76, 26) };
+				this.button_Add = new Button();
+				this.button_Add.Name = "button_Add";
+				this.button_Add.Text = "Add";
+				this.button_Add.Location = new Point(316, 4);
+				this.button_Add.Size = new Size(76, 26);
+				this.button_Delete = new Button();
+				this.button_Delete.Name = "button_Delete";
+				this.button_Delete.Text = "Delete";
+				this.button_Delete.Location = new Point(396, 4);
+				this.button_Delete.Size = new Size(76, 26);
 				this.button_Add.Click += new EventHandler(this.button_Add_Click);
 				this.button_Delete.Click += new EventHandler(this.button_Delete_Click);
 				top.Controls.AddRange(new Control[] { this.comboBox_Point1, this.comboBox_Point2, this.button_Add, this.button_Delete });
@@ -132,7 +158,10 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			{
 				foreach (SectionPoint point in m_Points)
 				{
-					this.listView.Items.Add(new ListViewItem(point.ToString()) { Tag = point, Checked = point.Point.Controled });
+					ListViewItem item = new ListViewItem(point.ToString());
+					item.Tag = point;
+					item.Checked = point.Point.Controled;
+					this.listView.Items.Add(item);
 				}
 			}
 			else if (m_Mode == TargetMode.Regio)
@@ -140,7 +169,10 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 				foreach (string code in Codes())
 				{
 					m_CodeChecked[code] = m_Points.FindAll(p => p.Point.CPCode == code).TrueForAll(p => p.Point.Controled);
-					this.listView.Items.Add(new ListViewItem(code) { Tag = code, Checked = m_CodeChecked[code] });
+					ListViewItem item = new ListViewItem(code);
+					item.Tag = code;
+					item.Checked = m_CodeChecked[code];
+					this.listView.Items.Add(item);
 				}
 			}
 			else
@@ -149,7 +181,9 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 				{
 					SectionPoint p1 = m_Points.Find(p => p.Point.ComposedPntID == target.ComposedPntID1);
 					SectionPoint p2 = m_Points.Find(p => p.Point.ComposedPntID == target.ComposedPntID2);
-					this.listView.Items.Add(new ListViewItem(p1 + " - " + (p2 == null ? string.Empty : p2.Point.CPCode)) { Tag = target });
+					ListViewItem item = new ListViewItem(p1 + " - " + (p2 == null ? string.Empty : p2.Point.CPCode));
+					item.Tag = target;
+					this.listView.Items.Add(item);
 				}
 			}
 		}

@@ -28,14 +28,21 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			: base(dc)
 		{
 			this.Text = "Observation";
-			comboBox_HA = new ComboBoxAngle(new System.ComponentModel.Container()) { Name = "comboBox_HA" };
-			comboBox_VA = new ComboBoxAngle(new System.ComponentModel.Container()) { Name = "comboBox_VA" };
-			comboBox_SD = new ComboBoxDistance(new System.ComponentModel.Container()) { Name = "comboBox_SD" };
+			comboBox_HA = new ComboBoxAngle(new System.ComponentModel.Container());
+			comboBox_HA.Name = "comboBox_HA";
+			comboBox_VA = new ComboBoxAngle(new System.ComponentModel.Container());
+			comboBox_VA.Name = "comboBox_VA";
+			comboBox_SD = new ComboBoxDistance(new System.ComponentModel.Container());
+			comboBox_SD.Name = "comboBox_SD";
 			Control[] boxes = { comboBox_HA, comboBox_VA, comboBox_SD };
 			string[] labels = { "HA", "VA", "SD" };
 			for (int i = 0; i < boxes.Length; i++)
 			{
-				panel_Top.Controls.Add(new Label { Text = labels[i], Location = new Point(330, 8 + i * 30), Size = new Size(60, 24) });
+				Label label = new Label();
+				label.Text = labels[i];
+				label.Location = new Point(330, 8 + i * 30);
+				label.Size = new Size(60, 24);
+				panel_Top.Controls.Add(label);
 				boxes[i].Location = new Point(390, 4 + i * 30);
 				boxes[i].Size = new Size(150, 24);
 				panel_Top.Controls.Add(boxes[i]);
@@ -49,16 +56,15 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 		// 入力中の観測値
 		private TSRawData TypedRawData()
 		{
-			return new TSRawData
-			{
-				PointName = comboBox_Name.Text,
-				PointCode = comboBox_Code.Text,
-				HorizontalAngle = comboBox_HA.Data,
-				VerticalAngle = comboBox_VA.Data,
-				SlopeDistance = comboBox_SD.Data,
-				TargetHeight = comboBox_HT.Data,
-				TimeStamp = DateTime.Now
-			};
+			TSRawData raw = new TSRawData();
+			raw.PointName = comboBox_Name.Text;
+			raw.PointCode = comboBox_Code.Text;
+			raw.HorizontalAngle = comboBox_HA.Data;
+			raw.VerticalAngle = comboBox_VA.Data;
+			raw.SlopeDistance = comboBox_SD.Data;
+			raw.TargetHeight = comboBox_HT.Data;
+			raw.TimeStamp = DateTime.Now;
+			return raw;
 		}
 
 		private void button_Coord_Click(object sender, EventArgs e)
@@ -66,12 +72,10 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			try
 			{
 				TSRawData raw = TypedRawData();
-				SurveyCoordinate coord = new SurveyCoordinate(DataCenter.CurrentStation.GetTargetCoordinate(raw))
-				{
-					PointName = raw.PointName,
-					PointCode = raw.PointCode,
-					Type = PointTypeT.MeasurePoint
-				};
+				SurveyCoordinate coord = new SurveyCoordinate(DataCenter.CurrentStation.GetTargetCoordinate(raw));
+				coord.PointName = raw.PointName;
+				coord.PointCode = raw.PointCode;
+				coord.Type = PointTypeT.MeasurePoint;
 				using (InputMeasureCoordinateForm form = new InputMeasureCoordinateForm(DataCenter, coord, true))
 				{
 					form.RecordBasicMsrData = true;

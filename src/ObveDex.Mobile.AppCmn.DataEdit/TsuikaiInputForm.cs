@@ -50,21 +50,56 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			this.Text = "Traverse data input";
 			this.ClientSize = new Size(600, 460);
 
-			Panel top = new Panel { Dock = DockStyle.Top, Height = 36 };
-			this.textBox_Station = new TextBox { Name = "textBox_Station", Location = new Point(70, 6), Size = new Size(120, 24) };
-			this.comboBox_IH = new ComboBoxDistance(new System.ComponentModel.Container()) { Name = "comboBox_IH", Location = new Point(230, 6), Size = new Size(90, 24) };
-			this.numericUpDown_Sets = new NumericUpDown { Name = "numericUpDown_Sets", Location = new Point(370, 6), Size = new Size(50, 24), Minimum = 1, Maximum = 9 };
+			Panel top = new Panel();
+			top.Dock = DockStyle.Top;
+			top.Height = 36;
+			this.textBox_Station = new TextBox();
+			this.textBox_Station.Name = "textBox_Station";
+			this.textBox_Station.Location = new Point(70, 6);
+			this.textBox_Station.Size = new Size(120, 24);
+			this.comboBox_IH = new ComboBoxDistance(new System.ComponentModel.Container());
+			this.comboBox_IH.Name = "comboBox_IH";
+			this.comboBox_IH.Location = new Point(230, 6);
+			this.comboBox_IH.Size = new Size(90, 24);
+			this.numericUpDown_Sets = new NumericUpDown();
+			this.numericUpDown_Sets.Name = "numericUpDown_Sets";
+			this.numericUpDown_Sets.Location = new Point(370, 6);
+			this.numericUpDown_Sets.Size = new Size(50, 24);
+			this.numericUpDown_Sets.Minimum = 1;
+			this.numericUpDown_Sets.Maximum = 9;
 			this.numericUpDown_Sets.Value = Math.Max(1, Math.Min(9, m_Prm.SdSetNum));
 			this.numericUpDown_Sets.ValueChanged += new EventHandler(this.numericUpDown_Sets_ValueChanged);
-			this.button_Calc = new Button { Name = "button_Calc", Text = "Calc", Location = new Point(440, 4), Size = new Size(90, 26) };
+			this.button_Calc = new Button();
+			this.button_Calc.Name = "button_Calc";
+			this.button_Calc.Text = "Calc";
+			this.button_Calc.Location = new Point(440, 4);
+			this.button_Calc.Size = new Size(90, 26);
 			this.button_Calc.Click += new EventHandler(this.button_Calc_Click);
-			top.Controls.Add(new Label { Text = "Station", Location = new Point(4, 10), Size = new Size(64, 20) });
-			top.Controls.Add(new Label { Text = "IH", Location = new Point(200, 10), Size = new Size(28, 20) });
-			top.Controls.Add(new Label { Text = "Sets", Location = new Point(330, 10), Size = new Size(40, 20) });
+			Label label = new Label();
+			label.Text = "Station";
+			label.Location = new Point(4, 10);
+			label.Size = new Size(64, 20);
+			top.Controls.Add(label);
+			label = new Label();
+			label.Text = "IH";
+			label.Location = new Point(200, 10);
+			label.Size = new Size(28, 20);
+			top.Controls.Add(label);
+			label = new Label();
+			label.Text = "Sets";
+			label.Location = new Point(330, 10);
+			label.Size = new Size(40, 20);
+			top.Controls.Add(label);
 			top.Controls.AddRange(new Control[] { this.textBox_Station, this.comboBox_IH, this.numericUpDown_Sets, this.button_Calc });
 
-			this.dataGridView = new DataGridView { Name = "dataGridView", Dock = DockStyle.Fill };
-			this.listView_Result = new ListView { Name = "listView_Result", Dock = DockStyle.Bottom, Height = 140, View = View.Details };
+			this.dataGridView = new DataGridView();
+			this.dataGridView.Name = "dataGridView";
+			this.dataGridView.Dock = DockStyle.Fill;
+			this.listView_Result = new ListView();
+			this.listView_Result.Name = "listView_Result";
+			this.listView_Result.Dock = DockStyle.Bottom;
+			this.listView_Result.Height = 140;
+			this.listView_Result.View = View.Details;
 			foreach (string column in new[] { "Point", "Double angle", "Difference", "Double-angle spread", "Observation spread", "Result" })
 			{
 				this.listView_Result.Columns.Add(column, column.Length * 7 + 16);
@@ -124,14 +159,12 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 				for (int column = 1; column < this.dataGridView.Columns.Count; column++)
 				{
 					string text = Convert.ToString(row.Cells[column].Value);
-					TsuikaiTSRawData raw = new TsuikaiTSRawData
-					{
-						PointName = name,
-						SetNo = (column - 1) / 2 + 1,
-						Face = (column - 1) % 2 + 1,
-						HorizontalAngle = text.Trim() == string.Empty ? Angle.DataEmpty : Angle.Parse(text, AngleUnit.DMS),
-						TimeStamp = DateTime.Now
-					};
+					TsuikaiTSRawData raw = new TsuikaiTSRawData();
+					raw.PointName = name;
+					raw.SetNo = (column - 1) / 2 + 1;
+					raw.Face = (column - 1) % 2 + 1;
+					raw.HorizontalAngle = text.Trim() == string.Empty ? Angle.DataEmpty : Angle.Parse(text, AngleUnit.DMS);
+					raw.TimeStamp = DateTime.Now;
 					sets[raw.SetNo - 1].m_RawDataList.Add(raw);
 				}
 			}

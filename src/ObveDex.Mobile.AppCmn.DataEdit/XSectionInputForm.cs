@@ -57,18 +57,42 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 			this.Text = m_Mode == InputMode.Width ? "Cross section width check" : "Cross section data input";
 			this.ClientSize = new Size(560, 400);
 
-			Panel top = new Panel { Dock = DockStyle.Top, Height = 64 };
-			this.textBox_Name = new TextBox { Name = "textBox_Name", Location = new Point(110, 4), Size = new Size(200, 24) };
-			this.comboBox_Cumulative = new ComboBoxDistance(new System.ComponentModel.Container()) { Name = "comboBox_Cumulative", Location = new Point(110, 34), Size = new Size(200, 24) };
-			this.button_Calc = new Button { Name = "button_Calc", Text = "Calc", Location = new Point(330, 34), Size = new Size(90, 26), Visible = m_Mode != InputMode.Road };
+			Panel top = new Panel();
+			top.Dock = DockStyle.Top;
+			top.Height = 64;
+			this.textBox_Name = new TextBox();
+			this.textBox_Name.Name = "textBox_Name";
+			this.textBox_Name.Location = new Point(110, 4);
+			this.textBox_Name.Size = new Size(200, 24);
+			this.comboBox_Cumulative = new ComboBoxDistance(new System.ComponentModel.Container());
+			this.comboBox_Cumulative.Name = "comboBox_Cumulative";
+			this.comboBox_Cumulative.Location = new Point(110, 34);
+			this.comboBox_Cumulative.Size = new Size(200, 24);
+			this.button_Calc = new Button();
+			this.button_Calc.Name = "button_Calc";
+			this.button_Calc.Text = "Calc";
+			this.button_Calc.Location = new Point(330, 34);
+			this.button_Calc.Size = new Size(90, 26);
+			this.button_Calc.Visible = m_Mode != InputMode.Road;
 			this.button_Calc.Click += new EventHandler(this.button_Calc_Click);
-			top.Controls.Add(new Label { Text = "Section name", Location = new Point(4, 8), Size = new Size(100, 24) });
-			top.Controls.Add(new Label { Text = "Chainage", Location = new Point(4, 38), Size = new Size(100, 24) });
+			Label label = new Label();
+			label.Text = "Section name";
+			label.Location = new Point(4, 8);
+			label.Size = new Size(100, 24);
+			top.Controls.Add(label);
+			label = new Label();
+			label.Text = "Chainage";
+			label.Location = new Point(4, 38);
+			label.Size = new Size(100, 24);
+			top.Controls.Add(label);
 			top.Controls.Add(this.textBox_Name);
 			top.Controls.Add(this.comboBox_Cumulative);
 			top.Controls.Add(this.button_Calc);
 
-			this.dataGridView = new DataGridView { Name = "dataGridView", Dock = DockStyle.Fill, AllowUserToAddRows = true };
+			this.dataGridView = new DataGridView();
+			this.dataGridView.Name = "dataGridView";
+			this.dataGridView.Dock = DockStyle.Fill;
+			this.dataGridView.AllowUserToAddRows = true;
 			AddColumn("Name", false);
 			if (m_Mode == InputMode.Road)
 			{
@@ -115,7 +139,8 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 				{
 					continue;
 				}
-				XSecPoint point = new XSecPoint { Name = Convert.ToString(row.Cells["Name"].Value) };
+				XSecPoint point = new XSecPoint();
+				point.Name = Convert.ToString(row.Cells["Name"].Value);
 				if (m_Mode == InputMode.Road)
 				{
 					point.Offset = Cell(row, "Offset");
@@ -216,7 +241,10 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 						Distance addDistance;
 						name = XSectionControlEx.GetXsectionName(m_Dc, comboBox_Cumulative.Data, out stationNo, out addDistance);
 					}
-					xsec = new DbXSection { XSectionsID = xSectionsID, CumulativeDist = comboBox_Cumulative.Data, XSectionName = name };
+					xsec = new DbXSection();
+					xsec.XSectionsID = xSectionsID;
+					xsec.CumulativeDist = comboBox_Cumulative.Data;
+					xsec.XSectionName = name;
 					xsec.AddToDB(conn);
 				}
 
@@ -229,7 +257,10 @@ namespace ObveDex.Mobile.AppCmn.DataEdit
 				}
 				foreach (XSecPoint point in points)
 				{
-					SurveyCoordinate coord = new SurveyCoordinate(point.Coordinate) { PointName = point.Name, Type = PointTypeT.MeasurePoint, TimeStamp = DateTime.Now };
+					SurveyCoordinate coord = new SurveyCoordinate(point.Coordinate);
+					coord.PointName = point.Name;
+					coord.Type = PointTypeT.MeasurePoint;
+					coord.TimeStamp = DateTime.Now;
 					int coordID = CoordinateControl.AddToDB_Coordinate(m_Dc, coord).CoordID;
 					if (m_Mode == InputMode.Width)
 					{

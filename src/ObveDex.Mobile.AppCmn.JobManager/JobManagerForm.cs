@@ -46,10 +46,19 @@ namespace ObveDex.Mobile.AppCmn.JobManager
 			this.StartPosition = FormStartPosition.CenterParent;
 
 			// ジョブフォルダ
-			Panel panel_Folder = new Panel { Dock = DockStyle.Top, Height = 30, Visible = m_SelectJob };
-			this.button_Folder = new Button { Text = "...", Dock = DockStyle.Right, Width = 40 };
+			Panel panel_Folder = new Panel();
+			panel_Folder.Dock = DockStyle.Top;
+			panel_Folder.Height = 30;
+			panel_Folder.Visible = m_SelectJob;
+			this.button_Folder = new Button();
+			this.button_Folder.Text = "...";
+			this.button_Folder.Dock = DockStyle.Right;
+			this.button_Folder.Width = 40;
 			this.button_Folder.Click += new EventHandler(this.button_Folder_Click);
-			this.label_Folder = new Label { Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleLeft, AutoEllipsis = true };
+			this.label_Folder = new Label();
+			this.label_Folder.Dock = DockStyle.Fill;
+			this.label_Folder.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.label_Folder.AutoEllipsis = true;
 			panel_Folder.Controls.Add(this.label_Folder);
 			panel_Folder.Controls.Add(this.button_Folder);
 
@@ -66,12 +75,27 @@ namespace ObveDex.Mobile.AppCmn.JobManager
 			this.listView_Job.DoubleClick += new EventHandler(this.form_ButtonOK_Click);
 
 			// 新規作成とジョブ情報
-			Panel panel_New = new Panel { Dock = DockStyle.Bottom, Height = 32 };
-			Label label_NewJob = new Label { Text = Resources.JobInfo_JobName, Dock = DockStyle.Left, Width = 80, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
-			this.textBox_NewJob = new TextBox { Dock = DockStyle.Fill };
-			this.button_New = new Button { Text = Resources.CommonMenuItem_New, Dock = DockStyle.Right, Width = 80, Visible = m_SelectJob };
+			Panel panel_New = new Panel();
+			panel_New.Dock = DockStyle.Bottom;
+			panel_New.Height = 32;
+			Label label_NewJob = new Label();
+			label_NewJob.Text = Resources.JobInfo_JobName;
+			label_NewJob.Dock = DockStyle.Left;
+			label_NewJob.Width = 80;
+			label_NewJob.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.textBox_NewJob = new TextBox();
+			this.textBox_NewJob.Dock = DockStyle.Fill;
+			this.button_New = new Button();
+			this.button_New.Text = Resources.CommonMenuItem_New;
+			this.button_New.Dock = DockStyle.Right;
+			this.button_New.Width = 80;
+			this.button_New.Visible = m_SelectJob;
 			this.button_New.Click += new EventHandler(this.button_New_Click);
-			this.button_Info = new Button { Text = Resources.JobInfo, Dock = DockStyle.Right, Width = 120, Visible = m_SelectJob };
+			this.button_Info = new Button();
+			this.button_Info.Text = Resources.JobInfo;
+			this.button_Info.Dock = DockStyle.Right;
+			this.button_Info.Width = 120;
+			this.button_Info.Visible = m_SelectJob;
 			this.button_Info.Click += new EventHandler(this.button_Info_Click);
 			panel_New.Controls.Add(this.textBox_NewJob);
 			panel_New.Controls.Add(label_NewJob);

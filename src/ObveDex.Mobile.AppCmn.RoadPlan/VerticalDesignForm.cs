@@ -81,7 +81,11 @@ namespace ObveDex.Mobile.AppCmn.RoadPlan
 					continue;
 				}
 				Distance vcl = Value(row.Cells[3].Value);
-				list.Add(new DbPVIPnt { CumulativeDist = cumulativeDist, Height = height, VCL = vcl.HasValue ? vcl : (Distance)0.0 });
+				DbPVIPnt pnt = new DbPVIPnt();
+				pnt.CumulativeDist = cumulativeDist;
+				pnt.Height = height;
+				pnt.VCL = vcl.HasValue ? vcl : (Distance)0.0;
+				list.Add(pnt);
 			}
 			list.Sort(delegate(DbPVIPnt p, DbPVIPnt q) { return ((double)p.CumulativeDist).CompareTo((double)q.CumulativeDist); });
 			return list;

@@ -37,14 +37,22 @@ namespace ObveDex.Mobile.AppCmn.Settings
 			this.HelpContents = "reg_string";
 			this.ClientSize = new System.Drawing.Size(360, 32 + 26 * RegStringCount);
 
-			TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, RowCount = RegStringCount };
+			TableLayoutPanel table = new TableLayoutPanel();
+			table.Dock = DockStyle.Fill;
+			table.ColumnCount = 2;
+			table.RowCount = RegStringCount;
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 40));
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
 			this.textBox_RegString = new TextBox[RegStringCount];
 			for (int i = 0; i < RegStringCount; i++)
 			{
-				this.textBox_RegString[i] = new TextBox { Dock = DockStyle.Fill };
-				table.Controls.Add(new Label { Text = (i + 1).ToString(), Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleLeft });
+				this.textBox_RegString[i] = new TextBox();
+				this.textBox_RegString[i].Dock = DockStyle.Fill;
+				Label label = new Label();
+				label.Text = (i + 1).ToString();
+				label.Dock = DockStyle.Fill;
+				label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+				table.Controls.Add(label);
 				table.Controls.Add(this.textBox_RegString[i]);
 			}
 

@@ -38,18 +38,34 @@ namespace ObveDex.Mobile.AppCmn.Settings
 			this.HelpContents = "formctrl";
 			this.ClientSize = new System.Drawing.Size(320, 88);
 
-			TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, RowCount = 2 };
+			TableLayoutPanel table = new TableLayoutPanel();
+			table.Dock = DockStyle.Fill;
+			table.ColumnCount = 2;
+			table.RowCount = 2;
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 100));
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
 			// 機能選択画面の分類(その並び順で保存する)
-			this.comboBox_Category = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Fill };
+			this.comboBox_Category = new ComboBox();
+			this.comboBox_Category.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.comboBox_Category.Dock = DockStyle.Fill;
 			this.comboBox_Category.Items.AddRange(new object[] {
 				Resources.Category_Job, Resources.Category_StationSetup, Resources.Category_Observation,
 				Resources.Category_StakeOut, Resources.Category_Cogo, Resources.Category_Utility });
-			this.numericUpDown_Page = new NumericUpDown { Dock = DockStyle.Fill, Minimum = 0, Maximum = 9 };
-			table.Controls.Add(new Label { Text = "Category", Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleLeft });
+			this.numericUpDown_Page = new NumericUpDown();
+			this.numericUpDown_Page.Dock = DockStyle.Fill;
+			this.numericUpDown_Page.Minimum = 0;
+			this.numericUpDown_Page.Maximum = 9;
+			Label label = new Label();
+			label.Text = "Category";
+			label.Dock = DockStyle.Fill;
+			label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			table.Controls.Add(label);
 			table.Controls.Add(this.comboBox_Category);
-			table.Controls.Add(new Label { Text = "Page", Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleLeft });
+			label = new Label();
+			label.Text = "Page";
+			label.Dock = DockStyle.Fill;
+			label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			table.Controls.Add(label);
 			table.Controls.Add(this.numericUpDown_Page);
 
 			this.Controls.Add(table);

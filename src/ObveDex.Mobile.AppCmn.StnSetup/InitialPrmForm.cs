@@ -71,16 +71,27 @@ namespace ObveDex.Mobile.AppCmn.StnSetup
 			this.HelpContents = "initial";
 			this.ClientSize = new System.Drawing.Size(360, 260);
 
-			TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, RowCount = 7 };
+			TableLayoutPanel table = new TableLayoutPanel();
+			table.Dock = DockStyle.Fill;
+			table.ColumnCount = 2;
+			table.RowCount = 7;
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 150));
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
 			this.comboBox_Distance = NewComboBox(Enum.GetNames(typeof(DistanceUnit)));
 			this.comboBox_Angle = NewComboBox(Enum.GetNames(typeof(AngleUnit)));
 			this.comboBox_Order = NewComboBox("N, E", "E, N");
 			this.comboBox_V0 = NewComboBox(Enum.GetNames(typeof(AngleV0Direction)));
-			this.checkBox_Meteorological = new CheckBox { Text = Resources.SettingsCorrection_Meteorological, Dock = DockStyle.Fill };
-			this.label_Job = new Label { Dock = DockStyle.Fill, AutoEllipsis = true, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
-			this.button_NewJob = new Button { Text = Resources.CommonMenuItem_New, Anchor = AnchorStyles.Left | AnchorStyles.Top, Width = 80 };
+			this.checkBox_Meteorological = new CheckBox();
+			this.checkBox_Meteorological.Text = Resources.SettingsCorrection_Meteorological;
+			this.checkBox_Meteorological.Dock = DockStyle.Fill;
+			this.label_Job = new Label();
+			this.label_Job.Dock = DockStyle.Fill;
+			this.label_Job.AutoEllipsis = true;
+			this.label_Job.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.button_NewJob = new Button();
+			this.button_NewJob.Text = Resources.CommonMenuItem_New;
+			this.button_NewJob.Anchor = AnchorStyles.Left | AnchorStyles.Top;
+			this.button_NewJob.Width = 80;
 			this.button_NewJob.Click += new EventHandler(this.button_NewJob_Click);
 			AddRow(table, "Distance unit", this.comboBox_Distance);
 			AddRow(table, "Angle unit", this.comboBox_Angle);
@@ -99,14 +110,20 @@ namespace ObveDex.Mobile.AppCmn.StnSetup
 
 		private static ComboBox NewComboBox(params string[] items)
 		{
-			ComboBox comboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Fill };
+			ComboBox comboBox = new ComboBox();
+			comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+			comboBox.Dock = DockStyle.Fill;
 			comboBox.Items.AddRange(items);
 			return comboBox;
 		}
 
 		private static void AddRow(TableLayoutPanel table, string title, Control control)
 		{
-			table.Controls.Add(new Label { Text = title, Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleLeft });
+			Label label = new Label();
+			label.Text = title;
+			label.Dock = DockStyle.Fill;
+			label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			table.Controls.Add(label);
 			table.Controls.Add(control);
 		}
 

@@ -202,15 +202,14 @@ namespace ObveDex.Mobile.Calculation
 				double n, e, az;
 				Point(s, out n, out e, out az);
 				Coordinate center = new Coordinate(n, e);
-				return new RoadPositionInfo
-				{
-					CumulativeDist = StartDist + s,
-					CenterCoord = center,
-					OffsetDist = offset,
-					OffsetCoord = new Coordinate(n - offset * Math.Sin(az), e + offset * Math.Cos(az)),
-					TangentLineAngle = new Angle(m_ChordAngle).Normalization(),
-					TangentPureAngle = new Angle(az).Normalization()
-				};
+				RoadPositionInfo info = new RoadPositionInfo();
+				info.CumulativeDist = StartDist + s;
+				info.CenterCoord = center;
+				info.OffsetDist = offset;
+				info.OffsetCoord = new Coordinate(n - offset * Math.Sin(az), e + offset * Math.Cos(az));
+				info.TangentLineAngle = new Angle(m_ChordAngle).Normalization();
+				info.TangentPureAngle = new Angle(az).Normalization();
+				return info;
 			}
 
 			/// <summary>座標の、位置 s での接線方向の成分</summary>

@@ -66,7 +66,11 @@ namespace ObveDex.Mobile.Communications
 		{
 			get
 			{
-				return new InstInfo { Name = InstrumentStandIn.Name, EDM = InstrumentStandIn.EDM, JPGrade = InstrumentStandIn.JPGrade };
+				InstInfo info = new InstInfo();
+				info.Name = InstrumentStandIn.Name;
+				info.EDM = InstrumentStandIn.EDM;
+				info.JPGrade = InstrumentStandIn.JPGrade;
+				return info;
 			}
 		}
 

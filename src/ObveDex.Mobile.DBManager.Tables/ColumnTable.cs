@@ -79,7 +79,7 @@ namespace ObveDex.Mobile.DBManager.Tables
         }
 
         /// <summary>The key of the row.</summary>
-        public int ID => Convert.ToInt32(this[KeyNameID] ?? 0);
+        public int ID { get { return Convert.ToInt32(this[KeyNameID] ?? 0); } }
 
         internal static string GetCreateTable(DBConnection.DataBaseType type)
         {

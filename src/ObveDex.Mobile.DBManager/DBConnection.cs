@@ -155,7 +155,7 @@ namespace ObveDex.Mobile.DBManager
             }
         }
 
-        private string ConnectionString => "Data Source=" + FilePath;
+        private string ConnectionString { get { return "Data Source=" + FilePath; } }
 
         /// <summary>The CREATE TABLE of each table of a job.</summary>
         private static readonly Func<DataBaseType, string>[] CreateTables =

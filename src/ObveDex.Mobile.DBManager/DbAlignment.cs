@@ -13,11 +13,11 @@ namespace ObveDex.Mobile.DBManager
 
         internal TblAlignment Row { get; private set; }
 
-        public int AlignmentID => Row.ID;
+        public int AlignmentID { get { return Row.ID; } }
 
-        public int HorizontalID => DbRow.Int(Row["HorizontalID"]);
+        public int HorizontalID { get { return DbRow.Int(Row["HorizontalID"]); } }
 
-        public string Name => DbRow.Str(Row["Name"]);
+        public string Name { get { return DbRow.Str(Row["Name"]); } }
 
         /// <summary>Every alignment of the job, in key order.</summary>
         public static List<DbAlignment> GetAlignmentListFromDB(DBConnection dbConnection)

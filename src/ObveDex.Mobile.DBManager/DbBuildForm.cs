@@ -21,18 +21,18 @@ namespace ObveDex.Mobile.DBManager
 
         internal TblBuildForm Row { get; private set; }
 
-        public int BuildFormID => Row.ID;
+        public int BuildFormID { get { return Row.ID; } }
 
-        public int XSectionID { get => DbRow.Int(Row["XSectionID"]); set => Row["XSectionID"] = value; }
+        public int XSectionID { get { return DbRow.Int(Row["XSectionID"]); } set { Row["XSectionID"] = value; } }
 
-        public int TemplateID { get => DbRow.Int(Row["TemplateID"]); set => Row["TemplateID"] = value; }
+        public int TemplateID { get { return DbRow.Int(Row["TemplateID"]); } set { Row["TemplateID"] = value; } }
 
-        public int XSectTypeID { get => DbRow.Int(Row["XSectTypeID"]); set => Row["XSectTypeID"] = value; }
+        public int XSectTypeID { get { return DbRow.Int(Row["XSectTypeID"]); } set { Row["XSectTypeID"] = value; } }
 
-        public string Name { get => DbRow.Str(Row["Name"]); set => Row["Name"] = value; }
+        public string Name { get { return DbRow.Str(Row["Name"]); } set { Row["Name"] = value; } }
 
         /// <summary>Attribute bits.</summary>
-        public int Attributes { get => DbRow.Int(Row["Attributes"]); set => Row["Attributes"] = value; }
+        public int Attributes { get { return DbRow.Int(Row["Attributes"]); } set { Row["Attributes"] = value; } }
 
         /// <summary>Sets the template (and TemplateID) the build form follows.</summary>
         public DbBuildFormTemplate Template
@@ -81,8 +81,14 @@ namespace ObveDex.Mobile.DBManager
             }
         }
 
-        public bool AddToDB(DBConnection dbConnection) => TblBuildForm.AddToDB(dbConnection, new List<TblBuildForm> { Row });
+        public bool AddToDB(DBConnection dbConnection)
+        {
+            return TblBuildForm.AddToDB(dbConnection, new List<TblBuildForm> { Row });
+        }
 
-        public bool UpdateToDB(DBConnection dbConnection) => Row.UpdateToDB(dbConnection);
+        public bool UpdateToDB(DBConnection dbConnection)
+        {
+            return Row.UpdateToDB(dbConnection);
+        }
     }
 }

@@ -18,13 +18,13 @@ namespace ObveDex.Mobile.DBManager
 
         internal TblBuildFormTemplate Row { get; private set; }
 
-        public int TemplateID => Row.ID;
+        public int TemplateID { get { return Row.ID; } }
 
-        public int XSectionsID { get => DbRow.Int(Row["XSectionsID"]); set => Row["XSectionsID"] = value; }
+        public int XSectionsID { get { return DbRow.Int(Row["XSectionsID"]); } set { Row["XSectionsID"] = value; } }
 
-        public string Name { get => DbRow.Str(Row["Name"]); set => Row["Name"] = value; }
+        public string Name { get { return DbRow.Str(Row["Name"]); } set { Row["Name"] = value; } }
 
-        public int Number { get => DbRow.Int(Row["Number"]); set => Row["Number"] = value; }
+        public int Number { get { return DbRow.Int(Row["Number"]); } set { Row["Number"] = value; } }
 
         /// <summary>The template of the key; null when none.</summary>
         public static DbBuildFormTemplate SearchDB(DBConnection dbConnection, int templateID)
@@ -33,6 +33,9 @@ namespace ObveDex.Mobile.DBManager
             return row == null ? null : new DbBuildFormTemplate(row);
         }
 
-        public bool AddToDB(DBConnection dbConnection) => TblBuildFormTemplate.AddToDB(dbConnection, new List<TblBuildFormTemplate> { Row });
+        public bool AddToDB(DBConnection dbConnection)
+        {
+            return TblBuildFormTemplate.AddToDB(dbConnection, new List<TblBuildFormTemplate> { Row });
+        }
     }
 }

@@ -19,22 +19,22 @@ namespace ObveDex.Mobile.DBManager
 
         internal TblComposedPnt Row { get; private set; }
 
-        public int ComposedPntID => Row.ID;
+        public int ComposedPntID { get { return Row.ID; } }
 
-        public int BuildFormID { get => DbRow.Int(Row["BuildFormID"]); set => Row["BuildFormID"] = value; }
+        public int BuildFormID { get { return DbRow.Int(Row["BuildFormID"]); } set { Row["BuildFormID"] = value; } }
 
-        public string CPCode { get => DbRow.Str(Row["CPCode"]); set => Row["CPCode"] = value; }
+        public string CPCode { get { return DbRow.Str(Row["CPCode"]); } set { Row["CPCode"] = value; } }
 
         /// <summary>Offset from the centre line (right is positive).</summary>
-        public Distance CLOffset { get => DbRow.Dist(Row["CLOffset"]); set => Row["CLOffset"] = DbRow.Value(value); }
+        public Distance CLOffset { get { return DbRow.Dist(Row["CLOffset"]); } set { Row["CLOffset"] = DbRow.Value(value); } }
 
         /// <summary>Height.</summary>
-        public Distance H { get => DbRow.Dist(Row["H"]); set => Row["H"] = DbRow.Value(value); }
+        public Distance H { get { return DbRow.Dist(Row["H"]); } set { Row["H"] = DbRow.Value(value); } }
 
-        public LocationType LocationType { get => (LocationType)DbRow.Int(Row["LocationType"]); set => Row["LocationType"] = (int)value; }
+        public LocationType LocationType { get { return (LocationType)DbRow.Int(Row["LocationType"]); } set { Row["LocationType"] = (int)value; } }
 
         /// <summary>A point of form control.</summary>
-        public bool Controled { get => DbRow.Bool(Row["Controled"]); set => Row["Controled"] = value; }
+        public bool Controled { get { return DbRow.Bool(Row["Controled"]); } set { Row["Controled"] = value; } }
 
         /// <summary>The composed points of a build form, in key order.</summary>
         public static List<DbComposedPnt> GetComposedPntListFromDB(DBConnection dbConnection, int buildFormID)
@@ -52,8 +52,14 @@ namespace ObveDex.Mobile.DBManager
             }
         }
 
-        public bool AddToDB(DBConnection dbConnection) => TblComposedPnt.AddToDB(dbConnection, new List<TblComposedPnt> { Row });
+        public bool AddToDB(DBConnection dbConnection)
+        {
+            return TblComposedPnt.AddToDB(dbConnection, new List<TblComposedPnt> { Row });
+        }
 
-        public bool UpdateToDB(DBConnection dbConnection) => Row.UpdateToDB(dbConnection);
+        public bool UpdateToDB(DBConnection dbConnection)
+        {
+            return Row.UpdateToDB(dbConnection);
+        }
     }
 }

@@ -63,7 +63,9 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>Writes the point name and the coordinate as new rows; CoordID gets the new key.</summary>
         internal bool AddCoordinateToDB(DBConnection dbConnection)
         {
-            var point = new TblPointNameControl { PointName = PointCtrl.PointName, FCode = PointCtrl.FCode };
+            var point = new TblPointNameControl();
+            point.PointName = PointCtrl.PointName;
+            point.FCode = PointCtrl.FCode;
             point.AddToDB(dbConnection);
             PointCtrl.PointID = point.PointID;
 

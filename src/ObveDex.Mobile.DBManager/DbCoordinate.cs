@@ -29,10 +29,19 @@ namespace ObveDex.Mobile.DBManager
             return item.ReadCoordinate(dbConnection, coordID) ? item : null;
         }
 
-        public bool AddToDB(DBConnection dbConnection) => AddCoordinateToDB(dbConnection);
+        public bool AddToDB(DBConnection dbConnection)
+        {
+            return AddCoordinateToDB(dbConnection);
+        }
 
-        public bool UpdateToDB(DBConnection dbConnection) => UpdateCoordinateToDB(dbConnection);
+        public bool UpdateToDB(DBConnection dbConnection)
+        {
+            return UpdateCoordinateToDB(dbConnection);
+        }
 
-        public bool DeleteFromDB(DBConnection dbConnection) => DeleteCoordinateFromDB(dbConnection);
+        public bool DeleteFromDB(DBConnection dbConnection)
+        {
+            return DeleteCoordinateFromDB(dbConnection);
+        }
     }
 }

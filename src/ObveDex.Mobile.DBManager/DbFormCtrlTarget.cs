@@ -18,13 +18,13 @@ namespace ObveDex.Mobile.DBManager
 
         internal TblFormCtrlTarget Row { get; private set; }
 
-        public int FormCtrlTargetID => Row.ID;
+        public int FormCtrlTargetID { get { return Row.ID; } }
 
-        public int XSectionsID { get => DbRow.Int(Row["XSectionsID"]); set => Row["XSectionsID"] = value; }
+        public int XSectionsID { get { return DbRow.Int(Row["XSectionsID"]); } set { Row["XSectionsID"] = value; } }
 
-        public int ComposedPntID1 { get => DbRow.Int(Row["ComposedPntID1"]); set => Row["ComposedPntID1"] = value; }
+        public int ComposedPntID1 { get { return DbRow.Int(Row["ComposedPntID1"]); } set { Row["ComposedPntID1"] = value; } }
 
-        public int ComposedPntID2 { get => DbRow.Int(Row["ComposedPntID2"]); set => Row["ComposedPntID2"] = value; }
+        public int ComposedPntID2 { get { return DbRow.Int(Row["ComposedPntID2"]); } set { Row["ComposedPntID2"] = value; } }
 
         /// <summary>The targets on the composed points of a build form, in key order.</summary>
         public static List<DbFormCtrlTarget> GetFormCtrlTargetListFromDB(DBConnection dbConnection, int buildFormID)
@@ -34,8 +34,14 @@ namespace ObveDex.Mobile.DBManager
             return (TblFormCtrlTarget.SearchDB(dbConnection, condition, buildFormID) ?? new List<TblFormCtrlTarget>()).ConvertAll(row => new DbFormCtrlTarget(row));
         }
 
-        public bool AddToDB(DBConnection dbConnection) => TblFormCtrlTarget.AddToDB(dbConnection, new List<TblFormCtrlTarget> { Row });
+        public bool AddToDB(DBConnection dbConnection)
+        {
+            return TblFormCtrlTarget.AddToDB(dbConnection, new List<TblFormCtrlTarget> { Row });
+        }
 
-        public bool DeleteFromDB(DBConnection dbConnection) => TblFormCtrlTarget.DeleteFromDB(dbConnection, FormCtrlTargetID);
+        public bool DeleteFromDB(DBConnection dbConnection)
+        {
+            return TblFormCtrlTarget.DeleteFromDB(dbConnection, FormCtrlTargetID);
+        }
     }
 }

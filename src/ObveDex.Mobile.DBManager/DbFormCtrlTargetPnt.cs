@@ -18,13 +18,13 @@ namespace ObveDex.Mobile.DBManager
 
         internal TblFormCtrlTargetPnt Row { get; private set; }
 
-        public int FormCtrlTargetPntID => Row.ID;
+        public int FormCtrlTargetPntID { get { return Row.ID; } }
 
-        public int FormCtrlTargetID { get => DbRow.Int(Row["FormCtrlTargetID"]); set => Row["FormCtrlTargetID"] = value; }
+        public int FormCtrlTargetID { get { return DbRow.Int(Row["FormCtrlTargetID"]); } set { Row["FormCtrlTargetID"] = value; } }
 
-        public int BuildFormID { get => DbRow.Int(Row["BuildFormID"]); set => Row["BuildFormID"] = value; }
+        public int BuildFormID { get { return DbRow.Int(Row["BuildFormID"]); } set { Row["BuildFormID"] = value; } }
 
-        public int ComposedPntID { get => DbRow.Int(Row["ComposedPntID"]); set => Row["ComposedPntID"] = value; }
+        public int ComposedPntID { get { return DbRow.Int(Row["ComposedPntID"]); } set { Row["ComposedPntID"] = value; } }
 
         /// <summary>The target points of a build form, in key order.</summary>
         public static List<DbFormCtrlTargetPnt> GetFormCtrlTargetPntListBuildFormIDFromDB(DBConnection dbConnection, int buildFormID)
@@ -32,8 +32,14 @@ namespace ObveDex.Mobile.DBManager
             return (TblFormCtrlTargetPnt.SearchDB(dbConnection, "BuildFormID = @ID", buildFormID) ?? new List<TblFormCtrlTargetPnt>()).ConvertAll(row => new DbFormCtrlTargetPnt(row));
         }
 
-        public bool AddToDB(DBConnection dbConnection) => TblFormCtrlTargetPnt.AddToDB(dbConnection, new List<TblFormCtrlTargetPnt> { Row });
+        public bool AddToDB(DBConnection dbConnection)
+        {
+            return TblFormCtrlTargetPnt.AddToDB(dbConnection, new List<TblFormCtrlTargetPnt> { Row });
+        }
 
-        public bool DeleteFromDB(DBConnection dbConnection) => TblFormCtrlTargetPnt.DeleteFromDB(dbConnection, FormCtrlTargetPntID);
+        public bool DeleteFromDB(DBConnection dbConnection)
+        {
+            return TblFormCtrlTargetPnt.DeleteFromDB(dbConnection, FormCtrlTargetPntID);
+        }
     }
 }

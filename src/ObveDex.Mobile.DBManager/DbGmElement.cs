@@ -39,18 +39,17 @@ namespace ObveDex.Mobile.DBManager
             var list = new List<DbGmElement>();
             foreach (TblGmElement row in TblGmElement.SearchDB(dbConnection, "HorizontalID = @ID", horizontalID) ?? new List<TblGmElement>())
             {
-                list.Add(new DbGmElement
-                {
-                    LineType = (LineElementType)DbRow.Int(row["LineType"]),
-                    StartPntID = DbRow.Int(row["StartPntID"]),
-                    EndPntID = DbRow.Int(row["EndPntID"]),
-                    CumulativeDist = DbRow.Dist(row["CumulativeDist"]),
-                    Length = DbRow.Dist(row["Length"]),
-                    Direction = (DirectionType)DbRow.Int(row["Direction"]),
-                    R1 = DbRow.Dist(row["R1"]),
-                    R2 = DbRow.Dist(row["R2"]),
-                    A = DbRow.Dist(row["A"]),
-                });
+                DbGmElement element = new DbGmElement();
+                element.LineType = (LineElementType)DbRow.Int(row["LineType"]);
+                element.StartPntID = DbRow.Int(row["StartPntID"]);
+                element.EndPntID = DbRow.Int(row["EndPntID"]);
+                element.CumulativeDist = DbRow.Dist(row["CumulativeDist"]);
+                element.Length = DbRow.Dist(row["Length"]);
+                element.Direction = (DirectionType)DbRow.Int(row["Direction"]);
+                element.R1 = DbRow.Dist(row["R1"]);
+                element.R2 = DbRow.Dist(row["R2"]);
+                element.A = DbRow.Dist(row["A"]);
+                list.Add(element);
             }
             return list;
         }

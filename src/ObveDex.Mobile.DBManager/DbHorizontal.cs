@@ -42,15 +42,14 @@ namespace ObveDex.Mobile.DBManager
             {
                 return null;
             }
-            return new DbHorizontal
-            {
-                HorizontalID = row.ID,
-                Name = DbRow.Str(row["Name"]),
-                Method = (HorizontalMethod)DbRow.Int(row["Method"]),
-                CumulativeDist = DbRow.Dist(row["CumulativeDist"]),
-                Length = DbRow.Dist(row["Length"]),
-                IntervalSub = SubPitch(dbConnection, row.ID),
-            };
+            DbHorizontal horizontal = new DbHorizontal();
+            horizontal.HorizontalID = row.ID;
+            horizontal.Name = DbRow.Str(row["Name"]);
+            horizontal.Method = (HorizontalMethod)DbRow.Int(row["Method"]);
+            horizontal.CumulativeDist = DbRow.Dist(row["CumulativeDist"]);
+            horizontal.Length = DbRow.Dist(row["Length"]);
+            horizontal.IntervalSub = SubPitch(dbConnection, row.ID);
+            return horizontal;
         }
 
         private static Distance SubPitch(DBConnection dbConnection, int horizontalID)

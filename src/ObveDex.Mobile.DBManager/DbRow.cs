@@ -6,14 +6,29 @@ namespace ObveDex.Mobile.DBManager
     /// <summary>Column values of a table row (null is NULL) to and from the row classes' types.</summary>
     internal static class DbRow
     {
-        internal static int Int(object value) => value == null ? 0 : Convert.ToInt32(value);
+        internal static int Int(object value)
+        {
+            return value == null ? 0 : Convert.ToInt32(value);
+        }
 
-        internal static bool Bool(object value) => value != null && Convert.ToBoolean(value);
+        internal static bool Bool(object value)
+        {
+            return value != null && Convert.ToBoolean(value);
+        }
 
-        internal static string Str(object value) => value == null ? null : Convert.ToString(value);
+        internal static string Str(object value)
+        {
+            return value == null ? null : Convert.ToString(value);
+        }
 
-        internal static Distance Dist(object value) => value == null ? Distance.DataEmpty : new Distance(Convert.ToDouble(value));
+        internal static Distance Dist(object value)
+        {
+            return value == null ? Distance.DataEmpty : new Distance(Convert.ToDouble(value));
+        }
 
-        internal static object Value(Distance value) => value.HasValue ? (object)(double)value : null;
+        internal static object Value(Distance value)
+        {
+            return value.HasValue ? (object)(double)value : null;
+        }
     }
 }

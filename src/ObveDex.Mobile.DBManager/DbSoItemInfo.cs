@@ -19,15 +19,15 @@ namespace ObveDex.Mobile.DBManager
         internal TblSoItemInfo Row { get; private set; }
 
         /// <summary>The stakeout record of the point, null while it is not staked out.</summary>
-        public int? SO_ID { get => Row["SO_ID"] == null ? (int?)null : DbRow.Int(Row["SO_ID"]); set => Row["SO_ID"] = value; }
+        public int? SO_ID { get { return Row["SO_ID"] == null ? (int?)null : DbRow.Int(Row["SO_ID"]); } set { Row["SO_ID"] = value; } }
 
-        public int ComposedPntID { get => DbRow.Int(Row["ComposedPntID"]); set => Row["ComposedPntID"] = value; }
+        public int ComposedPntID { get { return DbRow.Int(Row["ComposedPntID"]); } set { Row["ComposedPntID"] = value; } }
 
         /// <summary>The point is chosen for stakeout.</summary>
-        public bool Checked { get => DbRow.Bool(Row["Checked"]); set => Row["Checked"] = value; }
+        public bool Checked { get { return DbRow.Bool(Row["Checked"]); } set { Row["Checked"] = value; } }
 
         /// <summary>The point has been measured.</summary>
-        public bool Measured { get => DbRow.Bool(Row["Measured"]); set => Row["Measured"] = value; }
+        public bool Measured { get { return DbRow.Bool(Row["Measured"]); } set { Row["Measured"] = value; } }
 
         /// <summary>The stakeout item of the composed point; null when none.</summary>
         public static DbSoItemInfo SearchDB(DBConnection dbConnection, int composedPntID)
@@ -36,10 +36,19 @@ namespace ObveDex.Mobile.DBManager
             return rows == null || rows.Count == 0 ? null : new DbSoItemInfo(rows[0]);
         }
 
-        public bool AddToDB(DBConnection dbConnection) => TblSoItemInfo.AddToDB(dbConnection, new List<TblSoItemInfo> { Row });
+        public bool AddToDB(DBConnection dbConnection)
+        {
+            return TblSoItemInfo.AddToDB(dbConnection, new List<TblSoItemInfo> { Row });
+        }
 
-        public bool UpdateToDB(DBConnection dbConnection) => Row.UpdateToDB(dbConnection);
+        public bool UpdateToDB(DBConnection dbConnection)
+        {
+            return Row.UpdateToDB(dbConnection);
+        }
 
-        public bool DeleteFromDB(DBConnection dbConnection) => TblSoItemInfo.DeleteFromDB(dbConnection, Row.ID);
+        public bool DeleteFromDB(DBConnection dbConnection)
+        {
+            return TblSoItemInfo.DeleteFromDB(dbConnection, Row.ID);
+        }
     }
 }

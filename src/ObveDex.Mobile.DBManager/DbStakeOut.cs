@@ -13,7 +13,7 @@ namespace ObveDex.Mobile.DBManager
         internal TblStakeOut Row { get; private set; }
 
         /// <summary>The observation of the stakeout, null when none.</summary>
-        public int? TSRawID => Row["TSRawID"] == null ? (int?)null : DbRow.Int(Row["TSRawID"]);
+        public int? TSRawID { get { return Row["TSRawID"] == null ? (int?)null : DbRow.Int(Row["TSRawID"]); } }
 
         /// <summary>The stakeout of the key; null when none.</summary>
         public static DbStakeOut SearchDB(DBConnection dbConnection, int soID)

@@ -15,7 +15,7 @@ namespace ObveDex.Mobile.DBManager
         internal TblStation Row { get; private set; }
 
         /// <summary>Horizontal angle given to the backsight.</summary>
-        public Angle BSInputAngle => Row["BSInputAngle"] == null ? Angle.DataEmpty : new Angle(Convert.ToDouble(Row["BSInputAngle"]));
+        public Angle BSInputAngle { get { return Row["BSInputAngle"] == null ? Angle.DataEmpty : new Angle(Convert.ToDouble(Row["BSInputAngle"])); } }
 
         /// <summary>The station of the key; null when none.</summary>
         public static DbStation SearchDB(DBConnection dbConnection, int stationID)

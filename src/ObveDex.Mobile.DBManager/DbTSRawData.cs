@@ -13,13 +13,13 @@ namespace ObveDex.Mobile.DBManager
 
         internal TblTSRawData Row { get; private set; }
 
-        public int TSRawID => Row.ID;
+        public int TSRawID { get { return Row.ID; } }
 
         /// <summary>The coordinate measured, null when none.</summary>
-        public int? CoordID => Row["CoordID"] == null ? (int?)null : DbRow.Int(Row["CoordID"]);
+        public int? CoordID { get { return Row["CoordID"] == null ? (int?)null : DbRow.Int(Row["CoordID"]); } }
 
         /// <summary>When it was measured.</summary>
-        public DateTime MsrDate => Row["MsrDate"] == null ? DateTime.MinValue : Convert.ToDateTime(Row["MsrDate"]);
+        public DateTime MsrDate { get { return Row["MsrDate"] == null ? DateTime.MinValue : Convert.ToDateTime(Row["MsrDate"]); } }
 
         /// <summary>The observation of the key; null when none.</summary>
         public static DbTSRawData SearchDB(DBConnection dbConnection, int tsRawID)

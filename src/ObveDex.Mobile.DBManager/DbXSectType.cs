@@ -18,11 +18,11 @@ namespace ObveDex.Mobile.DBManager
 
         internal TblXSectType Row { get; private set; }
 
-        public int XSectTypeID => Row.ID;
+        public int XSectTypeID { get { return Row.ID; } }
 
-        public int XSectionsID { get => DbRow.Int(Row["XSectionsID"]); set => Row["XSectionsID"] = value; }
+        public int XSectionsID { get { return DbRow.Int(Row["XSectionsID"]); } set { Row["XSectionsID"] = value; } }
 
-        public string Name { get => DbRow.Str(Row["Name"]); set => Row["Name"] = value; }
+        public string Name { get { return DbRow.Str(Row["Name"]); } set { Row["Name"] = value; } }
 
         /// <summary>The cross-section types of a cross-section set.</summary>
         public static List<DbXSectType> GetAllXSectTypeFromDB(DBConnection dbConnection, int xSectionsID)
@@ -30,6 +30,9 @@ namespace ObveDex.Mobile.DBManager
             return (TblXSectType.SearchDB(dbConnection, "XSectionsID = @ID", xSectionsID) ?? new List<TblXSectType>()).ConvertAll(row => new DbXSectType(row));
         }
 
-        public bool AddToDB(DBConnection dbConnection) => TblXSectType.AddToDB(dbConnection, new List<TblXSectType> { Row });
+        public bool AddToDB(DBConnection dbConnection)
+        {
+            return TblXSectType.AddToDB(dbConnection, new List<TblXSectType> { Row });
+        }
     }
 }

@@ -23,25 +23,25 @@ namespace ObveDex.Mobile.DBManager
 
         internal TblXSection Row { get; private set; }
 
-        public int XSectionID => Row.ID;
+        public int XSectionID { get { return Row.ID; } }
 
-        public int XSectionsID { get => DbRow.Int(Row["XSectionsID"]); set => Row["XSectionsID"] = value; }
+        public int XSectionsID { get { return DbRow.Int(Row["XSectionsID"]); } set { Row["XSectionsID"] = value; } }
 
-        public Distance CumulativeDist { get => DbRow.Dist(Row["CumulativeDist"]); set => Row["CumulativeDist"] = DbRow.Value(value); }
+        public Distance CumulativeDist { get { return DbRow.Dist(Row["CumulativeDist"]); } set { Row["CumulativeDist"] = DbRow.Value(value); } }
 
-        public string XSectionName { get => DbRow.Str(Row["XSectionName"]); set => Row["XSectionName"] = value; }
+        public string XSectionName { get { return DbRow.Str(Row["XSectionName"]); } set { Row["XSectionName"] = value; } }
 
         /// <summary>Name of the changed cross-section (XSectChg).</summary>
-        public string XSectionName2 { get => DbRow.Str(Row["XSectionName2"]); set => Row["XSectionName2"] = value; }
+        public string XSectionName2 { get { return DbRow.Str(Row["XSectionName2"]); } set { Row["XSectionName2"] = value; } }
 
         /// <summary>A cross-section of form control.</summary>
-        public bool ControlSect { get => DbRow.Bool(Row["ControlSect"]); set => Row["ControlSect"] = value; }
+        public bool ControlSect { get { return DbRow.Bool(Row["ControlSect"]); } set { Row["ControlSect"] = value; } }
 
         /// <summary>The cross-section is changed (its build forms hold the changed form too).</summary>
-        public bool XSectChg { get => DbRow.Bool(Row["XSectChg"]); set => Row["XSectChg"] = value; }
+        public bool XSectChg { get { return DbRow.Bool(Row["XSectChg"]); } set { Row["XSectChg"] = value; } }
 
         /// <summary>Attribute bits.</summary>
-        public int Attributes { get => DbRow.Int(Row["Attributes"]); set => Row["Attributes"] = value; }
+        public int Attributes { get { return DbRow.Int(Row["Attributes"]); } set { Row["Attributes"] = value; } }
 
         /// <summary>The cross-sections of a set, by cumulative distance.</summary>
         public static List<DbXSection> GetXSectionListFromDB(DBConnection dbConnection, int xSectionsID)
@@ -82,10 +82,19 @@ namespace ObveDex.Mobile.DBManager
             return true;
         }
 
-        public bool AddToDB(DBConnection dbConnection) => TblXSection.AddToDB(dbConnection, new List<TblXSection> { Row });
+        public bool AddToDB(DBConnection dbConnection)
+        {
+            return TblXSection.AddToDB(dbConnection, new List<TblXSection> { Row });
+        }
 
-        public bool UpdateToDB(DBConnection dbConnection) => Row.UpdateToDB(dbConnection);
+        public bool UpdateToDB(DBConnection dbConnection)
+        {
+            return Row.UpdateToDB(dbConnection);
+        }
 
-        public bool DeleteFromDB(DBConnection dbConnection) => TblXSection.DeleteFromDB(dbConnection, XSectionID);
+        public bool DeleteFromDB(DBConnection dbConnection)
+        {
+            return TblXSection.DeleteFromDB(dbConnection, XSectionID);
+        }
     }
 }

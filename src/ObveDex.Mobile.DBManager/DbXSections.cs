@@ -13,7 +13,7 @@ namespace ObveDex.Mobile.DBManager
         public string Name { get; set; }
 
         /// <summary>The centre line the set belongs to (its HorizontalID).</summary>
-        public int AlignmentID { get => HorizontalID; set => HorizontalID = value; }
+        public int AlignmentID { get { return HorizontalID; } set { HorizontalID = value; } }
 
         /// <summary>The vertical alignment used with the set, 0 when none.</summary>
         public int VerticalID { get; set; }
@@ -21,12 +21,14 @@ namespace ObveDex.Mobile.DBManager
         /// <summary>The cross-section sets of a centre line.</summary>
         public static List<DbXSections> GetXSectionsListFromDB(DBConnection dbConnection, int horizontalID)
         {
-            return (TblXSections.SearchDB(dbConnection, "HorizontalID = @ID", horizontalID) ?? new List<TblXSections>()).ConvertAll(row => new DbXSections
+            return (TblXSections.SearchDB(dbConnection, "HorizontalID = @ID", horizontalID) ?? new List<TblXSections>()).ConvertAll(row =>
             {
-                XSectionsID = row.ID,
-                HorizontalID = DbRow.Int(row["HorizontalID"]),
-                VerticalID = DbRow.Int(row["VerticalID"]),
-                Name = DbRow.Str(row["Name"]),
+                DbXSections xSections = new DbXSections();
+                xSections.XSectionsID = row.ID;
+                xSections.HorizontalID = DbRow.Int(row["HorizontalID"]);
+                xSections.VerticalID = DbRow.Int(row["VerticalID"]);
+                xSections.Name = DbRow.Str(row["Name"]);
+                return xSections;
             });
         }
 

@@ -32,7 +32,14 @@ namespace ObveDex.Mobile.DataExchange.Context
 			foreach (TblPI row in TblPI.SearchDB(connection, "HorizontalID = @ID", horizontal.HorizontalID) ?? new List<TblPI>())
 			{
 				DbCoordinate coord = DbCoordinate.SearchDB(connection, DbRow.Int(row["CoordID"]));
-				IPList.Add(new IPData { CoordID = coord.CoordID, Name = coord.PointCtrl.PointName, Value = coord.CoordValue, R = DbRow.Dist(row["R"]), A1 = DbRow.Dist(row["A1"]), A2 = DbRow.Dist(row["A2"]) });
+				IPData ip = new IPData();
+				ip.CoordID = coord.CoordID;
+				ip.Name = coord.PointCtrl.PointName;
+				ip.Value = coord.CoordValue;
+				ip.R = DbRow.Dist(row["R"]);
+				ip.A1 = DbRow.Dist(row["A1"]);
+				ip.A2 = DbRow.Dist(row["A2"]);
+				IPList.Add(ip);
 			}
 		}
 
@@ -100,7 +107,15 @@ namespace ObveDex.Mobile.DataExchange.Context
 		private static double AddElement(List<DbGmElement> elements, List<KeyValuePair<Coordinate, Distance>> points, LineElementType type,
 			Coordinate from, Coordinate to, double cum, double length, DirectionType direction, double r)
 		{
-			elements.Add(new DbGmElement { LineType = type, CumulativeDist = cum, Length = length, Direction = direction, R1 = r, R2 = r, A = 0.0 });
+			DbGmElement element = new DbGmElement();
+			element.LineType = type;
+			element.CumulativeDist = cum;
+			element.Length = length;
+			element.Direction = direction;
+			element.R1 = r;
+			element.R2 = r;
+			element.A = 0.0;
+			elements.Add(element);
 			points.Add(new KeyValuePair<Coordinate, Distance>(to, cum + length));
 			return cum + length;
 		}
@@ -128,7 +143,9 @@ namespace ObveDex.Mobile.DataExchange.Context
 			for (int i = 0; i < points.Count; i++)
 			{
 				string name = i == 0 ? data.IPList[0].Name : i == points.Count - 1 ? data.IPList[data.IPList.Count - 1].Name : "EM" + i;
-				var coord = new DbCoordinate { CoordValue = points[i].Key, PointType = PointTypeT.ElementPoint };
+				var coord = new DbCoordinate();
+				coord.CoordValue = points[i].Key;
+				coord.PointType = PointTypeT.ElementPoint;
 				coord.PointCtrl.PointName = name;
 				coord.AddToDB(data.Connection);
 				ids.Add(coord.CoordID);

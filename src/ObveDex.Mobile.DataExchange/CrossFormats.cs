@@ -49,7 +49,11 @@ namespace ObveDex.Mobile.DataExchange
 			{
 				DbTSRawData raw = DbTSRawData.SearchDB(connection, DbRow.Int(row["TSRawID"]));
 				DbCoordinate coord = raw != null && raw.CoordID.HasValue ? DbCoordinate.SearchDB(connection, raw.CoordID.Value) : null;
-				list.Add(new XMsrResult { PointName = coord == null ? string.Empty : coord.PointCtrl.PointName, Offset = DbRow.Dist(row["CLOffset"]), Height = DbRow.Dist(row["H"]) });
+				XMsrResult result = new XMsrResult();
+				result.PointName = coord == null ? string.Empty : coord.PointCtrl.PointName;
+				result.Offset = DbRow.Dist(row["CLOffset"]);
+				result.Height = DbRow.Dist(row["H"]);
+				list.Add(result);
 			}
 			return list;
 		}

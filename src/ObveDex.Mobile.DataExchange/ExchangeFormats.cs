@@ -175,7 +175,9 @@ namespace ObveDex.Mobile.DataExchange
 		/// <summary>座標をジョブへ加える</summary>
 		internal static DbCoordinate AddCoordinate(DBConnection connection, string name, string code, Coordinate value, int pointType)
 		{
-			var coord = new DbCoordinate { CoordValue = value, PointType = pointType };
+			var coord = new DbCoordinate();
+			coord.CoordValue = value;
+			coord.PointType = pointType;
 			coord.PointCtrl.PointName = name;
 			coord.PointCtrl.FCode = code;
 			coord.AddToDB(connection);

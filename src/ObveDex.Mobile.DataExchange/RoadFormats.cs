@@ -94,7 +94,13 @@ namespace ObveDex.Mobile.DataExchange
 			foreach (TblPI row in TblPI.SearchDB(connection, "HorizontalID = @ID", horizontalID) ?? new List<TblPI>())
 			{
 				DbCoordinate coord = DbCoordinate.SearchDB(connection, DbRow.Int(row["CoordID"]));
-				road.IPs.Add(new IP { Name = coord.PointCtrl.PointName, Value = coord.CoordValue, R = DbRow.Dist(row["R"]), A1 = DbRow.Dist(row["A1"]), A2 = DbRow.Dist(row["A2"]) });
+				IP ip = new IP();
+				ip.Name = coord.PointCtrl.PointName;
+				ip.Value = coord.CoordValue;
+				ip.R = DbRow.Dist(row["R"]);
+				ip.A1 = DbRow.Dist(row["A1"]);
+				ip.A2 = DbRow.Dist(row["A2"]);
+				road.IPs.Add(ip);
 			}
 			return road;
 		}
@@ -173,7 +179,8 @@ namespace ObveDex.Mobile.DataExchange
 			XDocument doc = XDocument.Parse(string.Join("\n", lines), LoadOptions.SetLineInfo);
 			foreach (XElement element in doc.Root.Elements("Road"))
 			{
-				var road = new Road { Name = (string)element.Attribute("Name") ?? string.Empty };
+				var road = new Road();
+				road.Name = (string)element.Attribute("Name") ?? string.Empty;
 				Distance start;
 				if (ExchangeFormats.TryDistance((string)element.Attribute("StartDist"), DistanceUnit.Meter, out start))
 				{
@@ -192,7 +199,8 @@ namespace ObveDex.Mobile.DataExchange
 		/// <summary>路線名と始点追加距離（f[index], f[index + 1]）から路線を作る</summary>
 		private static Road NewRoad(string[] f, int index, List<ErrorInfo> errors, int lineNumber)
 		{
-			var road = new Road { Name = ExchangeFormats.At(f, index) };
+			var road = new Road();
+			road.Name = ExchangeFormats.At(f, index);
 			Distance start;
 			if (ExchangeFormats.TryDistance(ExchangeFormats.At(f, index + 1), DistanceUnit.Meter, out start))
 			{
@@ -211,7 +219,11 @@ namespace ObveDex.Mobile.DataExchange
 			string n = null, e = null;
 			ExchangeFormats.SetXY(param, x, y, ref n, ref e);
 			Distance dn = Distance.DataEmpty, de = Distance.DataEmpty, dz = Distance.DataEmpty;
-			var ip = new IP { Name = name, R = 0.0, A1 = 0.0, A2 = 0.0 };
+			var ip = new IP();
+			ip.Name = name;
+			ip.R = 0.0;
+			ip.A1 = 0.0;
+			ip.A2 = 0.0;
 			bool ok = name.Length != 0 && ExchangeFormats.TryDistance(n, DistanceUnit.Meter, out dn) && ExchangeFormats.TryDistance(e, DistanceUnit.Meter, out de)
 				&& (string.IsNullOrEmpty(h) || ExchangeFormats.TryDistance(h, DistanceUnit.Meter, out dz))
 				&& Optional(ExchangeFormats.At(f, index), ref ip.R) && Optional(ExchangeFormats.At(f, index + 1), ref ip.A1) && Optional(ExchangeFormats.At(f, index + 2), ref ip.A2);

@@ -30,7 +30,11 @@ namespace ObveDex.Mobile.DataExchange
 					DbCoordinate coord = DbCoordinate.SearchDB(m_Dc.DBConnection, raw.CoordID.Value);
 					name = coord == null ? string.Empty : coord.PointCtrl.PointName;
 				}
-				list.Add(new XMsrResult { PointName = name, Offset = DbRow.Dist(row["CLOffset"]), Height = DbRow.Dist(row["H"]) });
+				XMsrResult result = new XMsrResult();
+				result.PointName = name;
+				result.Offset = DbRow.Dist(row["CLOffset"]);
+				result.Height = DbRow.Dist(row["H"]);
+				list.Add(result);
 			}
 			list.Sort((a, b) => ((double)a.Offset).CompareTo(b.Offset));
 			return list;

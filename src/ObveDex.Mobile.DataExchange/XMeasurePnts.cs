@@ -29,7 +29,11 @@ namespace ObveDex.Mobile.DataExchange
 			var list = new List<XMeasurePnts>();
 			foreach (TblXMeasurePnts row in TblXMeasurePnts.SearchDB(connection) ?? new List<TblXMeasurePnts>())
 			{
-				var item = new XMeasurePnts { XMeasurePntsID = row.ID, XSectionID = DbRow.Int(row["XSectionID"]), CumulativeDist = Distance.DataEmpty, XSectionName = string.Empty };
+				var item = new XMeasurePnts();
+				item.XMeasurePntsID = row.ID;
+				item.XSectionID = DbRow.Int(row["XSectionID"]);
+				item.CumulativeDist = Distance.DataEmpty;
+				item.XSectionName = string.Empty;
 				item.MsrDate = row["MsrDate"] == null ? DateTime.MinValue : Convert.ToDateTime(row["MsrDate"]);
 				TblXSection section = TblXSection.ReadFromDB(connection, item.XSectionID);
 				if (section != null)

@@ -63,10 +63,11 @@ namespace ObveDex.Mobile.Printer
 			PageScale scale = new PageScale(frame, start, end, minH, maxH, false);
 
 			g.SmoothingMode = SmoothingMode.AntiAlias;
-			using (Pen dotted = new Pen(Color.Black) { DashStyle = DashStyle.Dot })
+			using (Pen dotted = new Pen(Color.Black))
 			using (Pen pen = new Pen(Color.Red, 2f))
 			using (Font font = new Font(FontFamily.GenericSansSerif, TextFontSize))
 			{
+				dotted.DashStyle = DashStyle.Dot;
 				// 基準線
 				g.DrawLine(Pens.Black, frame.Left, frame.Bottom + 20f, frame.Right, frame.Bottom + 20f);
 

@@ -74,10 +74,11 @@ namespace ObveDex.Mobile.Printer
 				forms.Add(points);
 			}
 
-			using (Pen dotted = new Pen(Color.Black) { DashStyle = DashStyle.Dot })
+			using (Pen dotted = new Pen(Color.Black))
 			using (Pen pen = new Pen(Color.Red, 2f))
 			using (Font font = new Font(FontFamily.GenericSansSerif, TextFontSize))
 			{
+				dotted.DashStyle = DashStyle.Dot;
 				string name = !string.IsNullOrEmpty(xSection.XSectionName) ? xSection.XSectionName : XSectionControl.GetCenterName(DataCenter, xSection.CumulativeDist);
 				DrawText(g, name + "  " + xSection.CumulativeDist.ToString("M3"), font, Brushes.Black, box.Left, box.Top);
 				g.DrawLine(Pens.Gray, box.Left, box.Bottom, box.Right, box.Bottom);

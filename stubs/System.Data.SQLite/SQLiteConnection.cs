@@ -12,6 +12,6 @@ namespace System.Data.SQLite
         {
         }
 
-        internal override bool CreatesMissingFile => true;
+        internal override bool CreatesMissingFile { get { return true; } }
     }
 }

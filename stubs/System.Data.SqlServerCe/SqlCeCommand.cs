@@ -29,7 +29,7 @@ namespace System.Data.SqlServerCe
 
         public new SqlCeTransaction Transaction { get; set; }
 
-        public new SqlCeParameterCollection Parameters => parameters;
+        public new SqlCeParameterCollection Parameters { get { return parameters; } }
 
         protected override DbConnection DbConnection
         {
@@ -43,7 +43,7 @@ namespace System.Data.SqlServerCe
             set { Transaction = (SqlCeTransaction)value; }
         }
 
-        protected override DbParameterCollection DbParameterCollection => parameters;
+        protected override DbParameterCollection DbParameterCollection { get { return parameters; } }
 
         public override void Cancel()
         {
@@ -54,7 +54,10 @@ namespace System.Data.SqlServerCe
         {
         }
 
-        protected override DbParameter CreateDbParameter() => new SqlCeParameter();
+        protected override DbParameter CreateDbParameter()
+        {
+            return new SqlCeParameter();
+        }
 
         public override int ExecuteNonQuery()
         {
@@ -78,7 +81,10 @@ namespace System.Data.SqlServerCe
             return new SqlCeDataReader(command, command.ExecuteReader());
         }
 
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => ExecuteReader();
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
+        {
+            return ExecuteReader();
+        }
 
         private SqliteCommand CreateInner()
         {

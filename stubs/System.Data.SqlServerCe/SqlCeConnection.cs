@@ -33,14 +33,14 @@ namespace System.Data.SqlServerCe
             }
         }
 
-        public override string Database => DataSource;
+        public override string Database { get { return DataSource; } }
 
-        public override string ServerVersion => Inner != null ? Inner.ServerVersion : string.Empty;
+        public override string ServerVersion { get { return Inner != null ? Inner.ServerVersion : string.Empty; } }
 
-        public override ConnectionState State => Inner != null ? Inner.State : ConnectionState.Closed;
+        public override ConnectionState State { get { return Inner != null ? Inner.State : ConnectionState.Closed; } }
 
         /// <summary>Whether opening makes a missing file (SQLite does, SQL Server Compact does not).</summary>
-        internal virtual bool CreatesMissingFile => false;
+        internal virtual bool CreatesMissingFile { get { return false; } }
 
         public override void Open()
         {
@@ -75,7 +75,9 @@ namespace System.Data.SqlServerCe
 
         public new SqlCeCommand CreateCommand()
         {
-            return new SqlCeCommand { Connection = this };
+            SqlCeCommand command = new SqlCeCommand();
+            command.Connection = this;
+            return command;
         }
 
         protected override DbCommand CreateDbCommand()

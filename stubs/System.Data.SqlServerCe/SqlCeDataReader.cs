@@ -27,39 +27,69 @@ namespace System.Data.SqlServerCe
             return value;
         }
 
-        public override object this[int ordinal] => GetValue(ordinal);
+        public override object this[int ordinal] { get { return GetValue(ordinal); } }
 
-        public override object this[string name] => GetValue(GetOrdinal(name));
+        public override object this[string name] { get { return GetValue(GetOrdinal(name)); } }
 
-        public override int Depth => inner.Depth;
+        public override int Depth { get { return inner.Depth; } }
 
-        public override int FieldCount => inner.FieldCount;
+        public override int FieldCount { get { return inner.FieldCount; } }
 
-        public override bool HasRows => inner.HasRows;
+        public override bool HasRows { get { return inner.HasRows; } }
 
-        public override bool IsClosed => inner.IsClosed;
+        public override bool IsClosed { get { return inner.IsClosed; } }
 
-        public override int RecordsAffected => inner.RecordsAffected;
+        public override int RecordsAffected { get { return inner.RecordsAffected; } }
 
-        public override bool GetBoolean(int ordinal) => Convert.ToBoolean(GetValue(ordinal));
+        public override bool GetBoolean(int ordinal)
+        {
+            return Convert.ToBoolean(GetValue(ordinal));
+        }
 
-        public override byte GetByte(int ordinal) => inner.GetByte(ordinal);
+        public override byte GetByte(int ordinal)
+        {
+            return inner.GetByte(ordinal);
+        }
 
-        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length) => inner.GetBytes(ordinal, dataOffset, buffer, bufferOffset, length);
+        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length)
+        {
+            return inner.GetBytes(ordinal, dataOffset, buffer, bufferOffset, length);
+        }
 
-        public override char GetChar(int ordinal) => inner.GetChar(ordinal);
+        public override char GetChar(int ordinal)
+        {
+            return inner.GetChar(ordinal);
+        }
 
-        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length) => inner.GetChars(ordinal, dataOffset, buffer, bufferOffset, length);
+        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length)
+        {
+            return inner.GetChars(ordinal, dataOffset, buffer, bufferOffset, length);
+        }
 
-        public override string GetDataTypeName(int ordinal) => inner.GetDataTypeName(ordinal);
+        public override string GetDataTypeName(int ordinal)
+        {
+            return inner.GetDataTypeName(ordinal);
+        }
 
-        public override DateTime GetDateTime(int ordinal) => inner.GetDateTime(ordinal);
+        public override DateTime GetDateTime(int ordinal)
+        {
+            return inner.GetDateTime(ordinal);
+        }
 
-        public override decimal GetDecimal(int ordinal) => inner.GetDecimal(ordinal);
+        public override decimal GetDecimal(int ordinal)
+        {
+            return inner.GetDecimal(ordinal);
+        }
 
-        public override double GetDouble(int ordinal) => Convert.ToDouble(GetValue(ordinal));
+        public override double GetDouble(int ordinal)
+        {
+            return Convert.ToDouble(GetValue(ordinal));
+        }
 
-        public override IEnumerator GetEnumerator() => new DbEnumerator(this);
+        public override IEnumerator GetEnumerator()
+        {
+            return new DbEnumerator(this);
+        }
 
         public override Type GetFieldType(int ordinal)
         {
@@ -67,17 +97,35 @@ namespace System.Data.SqlServerCe
             return type == typeof(long) ? typeof(int) : type == typeof(float) ? typeof(double) : type;
         }
 
-        public override float GetFloat(int ordinal) => inner.GetFloat(ordinal);
+        public override float GetFloat(int ordinal)
+        {
+            return inner.GetFloat(ordinal);
+        }
 
-        public override Guid GetGuid(int ordinal) => inner.GetGuid(ordinal);
+        public override Guid GetGuid(int ordinal)
+        {
+            return inner.GetGuid(ordinal);
+        }
 
-        public override short GetInt16(int ordinal) => inner.GetInt16(ordinal);
+        public override short GetInt16(int ordinal)
+        {
+            return inner.GetInt16(ordinal);
+        }
 
-        public override int GetInt32(int ordinal) => Convert.ToInt32(GetValue(ordinal));
+        public override int GetInt32(int ordinal)
+        {
+            return Convert.ToInt32(GetValue(ordinal));
+        }
 
-        public override long GetInt64(int ordinal) => Convert.ToInt64(GetValue(ordinal));
+        public override long GetInt64(int ordinal)
+        {
+            return Convert.ToInt64(GetValue(ordinal));
+        }
 
-        public override string GetName(int ordinal) => inner.GetName(ordinal);
+        public override string GetName(int ordinal)
+        {
+            return inner.GetName(ordinal);
+        }
 
         /// <summary>The column's index; unknown names throw IndexOutOfRangeException.</summary>
         public override int GetOrdinal(string name)
@@ -90,7 +138,10 @@ namespace System.Data.SqlServerCe
             return ordinal;
         }
 
-        public override string GetString(int ordinal) => Convert.ToString(GetValue(ordinal));
+        public override string GetString(int ordinal)
+        {
+            return Convert.ToString(GetValue(ordinal));
+        }
 
         /// <summary>
         /// The value of the column; a "real" column (which Mono.Data.Sqlite gives as a float) as
@@ -139,11 +190,20 @@ namespace System.Data.SqlServerCe
             return count;
         }
 
-        public override bool IsDBNull(int ordinal) => inner.IsDBNull(ordinal);
+        public override bool IsDBNull(int ordinal)
+        {
+            return inner.IsDBNull(ordinal);
+        }
 
-        public override bool NextResult() => inner.NextResult();
+        public override bool NextResult()
+        {
+            return inner.NextResult();
+        }
 
-        public override bool Read() => inner.Read();
+        public override bool Read()
+        {
+            return inner.Read();
+        }
 
         public override void Close()
         {

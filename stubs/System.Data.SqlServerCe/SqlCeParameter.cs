@@ -80,9 +80,9 @@ namespace System.Data.SqlServerCe
     {
         private readonly List<DbParameter> list = new List<DbParameter>();
 
-        public override int Count => list.Count;
+        public override int Count { get { return list.Count; } }
 
-        public override object SyncRoot => ((ICollection)list).SyncRoot;
+        public override object SyncRoot { get { return ((ICollection)list).SyncRoot; } }
 
         public override int Add(object value)
         {
@@ -103,20 +103,35 @@ namespace System.Data.SqlServerCe
             list.Clear();
         }
 
-        public override bool Contains(object value) => list.Contains((DbParameter)value);
+        public override bool Contains(object value)
+        {
+            return list.Contains((DbParameter)value);
+        }
 
-        public override bool Contains(string value) => IndexOf(value) >= 0;
+        public override bool Contains(string value)
+        {
+            return IndexOf(value) >= 0;
+        }
 
         public override void CopyTo(Array array, int index)
         {
             ((ICollection)list).CopyTo(array, index);
         }
 
-        public override IEnumerator GetEnumerator() => list.GetEnumerator();
+        public override IEnumerator GetEnumerator()
+        {
+            return list.GetEnumerator();
+        }
 
-        public override int IndexOf(object value) => list.IndexOf((DbParameter)value);
+        public override int IndexOf(object value)
+        {
+            return list.IndexOf((DbParameter)value);
+        }
 
-        public override int IndexOf(string parameterName) => list.FindIndex(p => p.ParameterName == parameterName);
+        public override int IndexOf(string parameterName)
+        {
+            return list.FindIndex(p => p.ParameterName == parameterName);
+        }
 
         public override void Insert(int index, object value)
         {
@@ -138,7 +153,10 @@ namespace System.Data.SqlServerCe
             RemoveAt(IndexOf(parameterName));
         }
 
-        protected override DbParameter GetParameter(int index) => list[index];
+        protected override DbParameter GetParameter(int index)
+        {
+            return list[index];
+        }
 
         protected override DbParameter GetParameter(string parameterName)
         {

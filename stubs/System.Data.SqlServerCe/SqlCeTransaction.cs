@@ -17,9 +17,9 @@ namespace System.Data.SqlServerCe
 
         internal SqliteTransaction Inner { get; private set; }
 
-        public override IsolationLevel IsolationLevel => Inner.IsolationLevel;
+        public override IsolationLevel IsolationLevel { get { return Inner.IsolationLevel; } }
 
-        protected override DbConnection DbConnection => connection;
+        protected override DbConnection DbConnection { get { return connection; } }
 
         public override void Commit()
         {
