@@ -439,13 +439,9 @@ namespace ObveDex.Mobile.App
             if (DialogResult.Yes != MesBox.Show(message, MessageBoxIcon.Question))
                 return;
 
-            // The open job's database and log are closed so the job file can be copied. They are
-            // reopened at the end of this method.
-            dataCenter.DBConnection.Close();
-            if (dataCenter.LogWriter != null)
-            {
-                dataCenter.LogWriter.Close();
-            }
+            // The open job's database and log are closed while each file is copied (JobClose) and
+            // reopened after it (JobOpen).
+            this.DataCenter = dataCenter;
             
             // Rerunning the load handler rebuilds the PC, recycle and backup paths before copying.
             form_Load(this, new EventArgs());
@@ -456,9 +452,6 @@ namespace ObveDex.Mobile.App
             // Null list views mean one item, taken from m_ListViewText. This sends exactly the
             // current job, plus its .log because MOJ pairs with LOG.
             CopyModule(TypeInit.PC, _TypeExt.MOJ, null, null);
-
-            dataCenter.DBConnection.Open();
-            dataCenter.LogWriter = LogWriter.Create(JobInfoPrmIO.LogFileFullPath);
         }
 
         // リストビュー取得

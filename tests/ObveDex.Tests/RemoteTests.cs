@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ObveDex.Mobile.App;
+using ObveDex.Mobile.Common;
 using ObveDex.Mobile.UIParts;
 using Xunit;
 using TypeInit = ObveDex.Mobile.App.BaseRemoteJobForm.TypeInit;
@@ -162,6 +163,29 @@ namespace ObveDex.Tests
 			Assert.Equal(moj, File.ReadAllBytes(PC(".moj")));
 			Assert.True(File.Exists(PC(".log")));
 			Assert.Empty(Directory.GetFiles(recycle, "*@PC@" + m_Job + ".*"));
+		}
+
+		[Fact]
+		public void CurrentJobSentToADeviceWithTheProgramIsEqualAndStaysOpen()
+		{
+			DataCenter dc = MainDataCenter();
+			Assert.True(new JobManagerTool(dc).CreateJob("Sent"));
+			new LogRecord(dc.LogWriter, dc.CurrentStation).LogOutValue(1, "before");
+			// The program and a code in its registry; the office program asks only that they are there.
+			Directory.CreateDirectory(Path.Combine(m_Device, "Program Files", "LANDRiV"));
+			File.WriteAllText(Path.Combine(m_Device, "Program Files", "LANDRiV", "LANDRiV.exe"), "");
+			File.WriteAllText(Path.Combine(m_Device, ".registry"), "HKCU\\" + RemoteInfo.RegNomad + "\t" + RemoteInfo.RegAuthoCode + "\t1\tstand-in code\n");
+
+			Run(() => new Remote().AppMenu[1].Do(new AppInstanceData(dc, new StationSetup())), new FormDriver()
+				.On<Form>(f => f.DialogResult = DialogResult.Yes).Let<ToolProgressForm>());
+			foreach (string ext in new[] { ".moj", ".log" })
+			{
+				string device = Path.Combine(m_Device, "My Documents", "LANDRiV", "Sent" + ext);
+				Assert.Equal(File.ReadAllBytes(Path.Combine(m_PC, "Sent" + ext)), File.ReadAllBytes(device));
+			}
+			AddPoint(dc.DBConnection, "P1", 1, 2);
+			new LogRecord(dc.LogWriter, dc.CurrentStation).LogOutValue(2, "after");
+			Assert.Contains("after", File.ReadAllText(JobInfoPrmIO.LogFileFullPath));
 		}
 
 		[Fact]
