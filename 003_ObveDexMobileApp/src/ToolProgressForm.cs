@@ -77,7 +77,9 @@ namespace ObveDex.Mobile.App
                     MessageBox.Show(Properties.Resources.WarMes_FailedFunc);
                 }
 
-                this.Close();
+                // Mono ignores Close() while another modal form is active; DialogResult ends the
+                // dialog on both runtimes.
+                this.DialogResult = DialogResult.Cancel;
             }
         }
 

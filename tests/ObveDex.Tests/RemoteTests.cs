@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using ObveDex.Mobile.App;
@@ -42,6 +43,14 @@ namespace ObveDex.Tests
 			base.Dispose();
 			Directory.Delete(m_Device, true);
 			Directory.Delete(m_PC, true);
+		}
+
+		[DllImport("libX11")]
+		private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+
+		private static IntPtr Display
+		{
+			get { return (IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("DisplayHandle", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); }
 		}
 
 		private string PC(string ext) { return Path.Combine(m_PC, m_Job + ext); }
@@ -136,6 +145,10 @@ namespace ObveDex.Tests
 			byte[] moj = File.ReadAllBytes(PC(".moj"));
 			string recycle = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "LANDRiV Office", "System", "Recycle");
 			var data = new RemoteData();
+			bool stuck = false;
+			var watch = new System.Windows.Forms.Timer { Interval = 5000 };
+			watch.Tick += (s, e) => { foreach (Form f in Application.OpenForms.OfType<ToolProgressForm>().ToArray()) { stuck = true; f.DialogResult = DialogResult.Abort; } };
+			watch.Start();
 			using (var form = new RemoteJobSyncForm(data))
 			{
 				ShowConnected(form, () =>
@@ -153,6 +166,8 @@ namespace ObveDex.Tests
 						bin.Shown += (s, e) =>
 						{
 							Select(Field<ListView>(bin, "listView"), m_Job);
+							// A window manager may keep the recycle form active while the files move.
+							XSetInputFocus(Display, bin.Handle, 2, IntPtr.Zero);
 							Call(bin, "menuItem_RecycleToPC_Click", bin, EventArgs.Empty);
 							bin.Close();
 						};
@@ -160,6 +175,8 @@ namespace ObveDex.Tests
 					}
 				});
 			}
+			watch.Dispose();
+			Assert.False(stuck, "the progress window stayed open");
 			Assert.Equal(moj, File.ReadAllBytes(PC(".moj")));
 			Assert.True(File.Exists(PC(".log")));
 			Assert.Empty(Directory.GetFiles(recycle, "*@PC@" + m_Job + ".*"));
