@@ -47,6 +47,11 @@ namespace ObveDex.Mobile.App
             try
             {
                 base.OnMouseMove(e);
+                // Mono's PrintPreviewControl has neither member: the page is not dragged there.
+                if (m_PositionProp == null || m_SetPositionNoInvalidateMethod == null)
+                {
+                    return;
+                }
                 if (e.Button == MouseButtons.Left)
                 {
                     //m_CurrentPosition パラメータの後に移動する

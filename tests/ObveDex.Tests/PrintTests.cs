@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.Common;
@@ -118,6 +119,24 @@ namespace ObveDex.Tests
 			Assert.Contains("40.000", pages[0]);
 			Assert.DoesNotContain("X4", pages[0]);
 			Assert.Contains("X4", pages[1]);
+		}
+
+		[Fact]
+		public void Preview_TakesMouseMovesOverThePage()
+		{
+			AddPoint(m_Dc.DBConnection, "P1", 1000.0, 2000.0);
+			MesBox.IsTest = false;
+			MethodInfo move = typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance);
+
+			// The moves from the message loop: an error box is a form no step expects.
+			Run(() => new Printer().AppMenu[0].Do(new AppInstanceData(m_Dc, null) { PrinterNum = 0 }), new FormDriver().On<Form>(f => f.BeginInvoke((Action)(() =>
+			{
+				foreach (MouseButtons button in new[] { MouseButtons.None, MouseButtons.Left })
+				{
+					move.Invoke(Find<PrintPreviewControlEx>(f, "printPreviewControl"), new object[] { new MouseEventArgs(button, 0, 50, 50, 0) });
+				}
+				f.Close();
+			}))));
 		}
 
 		[Fact]
