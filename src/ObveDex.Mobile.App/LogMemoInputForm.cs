@@ -80,7 +80,8 @@ namespace ObveDex.Mobile.App
 			textBox_Memo.Text = string.Empty;
 			if (m_OnPageLoad != null)
 			{
-				m_OnPageLoad(this, EventArgs.Empty);
+				listView.Clear();
+				m_OnPageLoad(listView, EventArgs.Empty);
 			}
 		}
 

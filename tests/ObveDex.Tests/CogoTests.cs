@@ -147,9 +147,11 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void C7_AreaAndPerimeterOfASquare_NotWithFewerThanThreePoints()
+		public void C7_AreaAndPerimeter_EachRecordedWithItsList_NotWithFewerThanThreePoints()
 		{
 			Func<bool> list = Step<AreaForm>(p => Click(Find<Button>(p, "button_Second")));
+			// the memo page of each record lists that area and its perimeter
+			Func<bool> memo = Step<LogMemoInputForm>(p => { Assert.Equal(2, Field<BaseListView>(p, "listView").Items.Count); Next(p); });
 			Run(new Cogo().AppMenu[2],
 				list, ChooseFromList("A"),
 				list, ChooseFromList("D"),
@@ -161,8 +163,16 @@ namespace ObveDex.Tests
 				{
 					Assert.Equal(10000.0, (double)Field<Distance>(p, "m_Areas"), 3);
 					Assert.Equal(400.0, (double)Field<Distance>(p, "m_Length"), 3);
-					Cancel(p);
+					Next(p);
 				}),
+				memo,
+				// a second area: A, D, B
+				list, ChooseFromList("A"),
+				list, ChooseFromList("D"),
+				list, ChooseFromList("B"),
+				Step<AreaForm>(p => Next(p)),
+				Step<AreaForm>(p => { Assert.Equal(5000.0, (double)Field<Distance>(p, "m_Areas"), 3); Next(p); }),
+				memo,
 				Step<AreaForm>(p => Cancel(p)));
 		}
 
