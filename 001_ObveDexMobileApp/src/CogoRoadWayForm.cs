@@ -209,6 +209,7 @@ namespace ObveDex.Mobile.App
 			{
 				m_Data.CoordRef = m_CoordSelect.SurveyCoordinate;
 				m_CoordSelect.SetComboBoxItems(m_Data.CoordRef);
+				Event_ComboBoxRef_SelectedIndexChanged(sender, e);
 			}
 			catch (Exception ex) { ExceptionMessage.Show(ex); }
 		}

@@ -205,7 +205,7 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void C10_RoadPlane_StationAndOffsetOfAPoint_RecordedInTheLog_NotOutsideTheSectionSet()
+		public void C10_RoadPlane_StationAndOffsetOfAPoint_FromTheBoxOrTheList_RecordedInTheLog_NotOutsideTheSectionSet()
 		{
 			AddStraightRoad(m_Dc, 200);
 			Point("P", 120, -8);
@@ -225,8 +225,13 @@ namespace ObveDex.Tests
 				Step<CogoRoadWayForm>(p =>
 				{
 					Assert.Null(Field<RoadPosition>(p, "m_RoadPosition"));
-					// the section set to BP .. D (100 m) leaves P out
-					Pick(p, "comboBox_Ref", "P");
+					Click(Find<Button>(p, "button_List"));
+				}),
+				// P chosen from the list computes as from the drop-down; the section set to BP .. D (100 m) leaves it out
+				ChooseFromList("P"),
+				Step<CogoRoadWayForm>(p =>
+				{
+					Assert.Equal(120.0, (double)Field<RoadPosition>(p, "m_RoadPosition").CumulativeDist, 3);
 					Click(Find<Button>(p, "button_First"));
 				}),
 				Step<CalcAsBuildSectionForm>(p => { Pick(p, "comboBox_EP", "D"); Next(p); }),
