@@ -43,7 +43,7 @@ namespace ObveDex.Mobile.App
 		}
 
 		/// <summary>
-		/// 選択中の路線の縦断線形・縦断変化点・横断群・横断の種類と型板をデータベースから読む。
+		/// 選択中の路線の縦断線形・縦断変化点・ブレーキ・横断群・横断の種類と型板をデータベースから読む。
 		/// 縦断線形が無ければ ID 0 の縦断線形（未登録）にする。
 		/// </summary>
 		/// <param name="dc">データセンター</param>
@@ -61,6 +61,17 @@ namespace ObveDex.Mobile.App
 				{
 					dc.PVIPntList.Add(new DbPVIPnt { PVIPntID = row.ID, CumulativeDist = DbRow.Dist(row["CumulativeDist"]), Height = DbRow.Dist(row["Height"]), VCL = DbRow.Dist(row["VCL"]) });
 				}
+			}
+			dc.BrakeList = new List<DbBrake>();
+			foreach (TblBrake row in (TblBrake.SearchDB(dc.DBConnection) ?? new List<TblBrake>()).FindAll(r => DbRow.Int(r["HorizontalID"]) == horizontalID))
+			{
+				DbBrake brake = new DbBrake();
+				brake.CumulativeDist = DbRow.Dist(row["CumulativeDist"]);
+				brake.BeforStationNO = DbRow.Int(row["BeforStationNO"]);
+				brake.BeforAddDist = DbRow.Dist(row["BeforAddDist"]);
+				brake.AfterStationNO = DbRow.Int(row["AfterStationNO"]);
+				brake.AfterAddDist = DbRow.Dist(row["AfterAddDist"]);
+				dc.BrakeList.Add(brake);
 			}
 
 			List<DbXSections> sets = DbXSections.GetXSectionsListFromDB(dc.DBConnection, horizontalID);

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DBManager;
+using ObveDex.Mobile.DBManager.Tables;
 using ObveDex.Mobile.UIParts;
 using Xunit;
 
@@ -248,9 +249,19 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void C11_RoadWidthStakeWithLevel_IsRecorded()
+		public void C11_RoadWidthStakeWithLevel_IsRecorded_AlsoAtAStationNumberPastABreak()
 		{
 			AddStraightRoad(m_Dc, 200);
+			// a break at 100 m (NO.5) where the stations go on from NO.6, loaded with the road as when it is selected
+			TblBrake brake = new TblBrake();
+			brake["HorizontalID"] = 1;
+			brake["CumulativeDist"] = 100.0;
+			brake["BeforStationNO"] = 5;
+			brake["BeforAddDist"] = 0.0;
+			brake["AfterStationNO"] = 6;
+			brake["AfterAddDist"] = 0.0;
+			AddRows(m_Dc.DBConnection, brake);
+			RoadPlan.SetupDesignData(m_Dc);
 			Run(new Cogo().AppMenu[5],
 				Step<CogoRoadOffsetForm>(p =>
 				{
@@ -270,11 +281,16 @@ namespace ObveDex.Tests
 				}),
 				Step<CogoResultsForm>(p => Next(p)),
 				Record("W1"),
+				// NO.7+10 (150 m of stations) lies 30 m past the break
+				Step<CogoRoadOffsetForm>(p => { Find<ComboBox>(p, "comboBox_Center").Text = "NO.7+10"; Next(p); }),
+				Step<CogoResultsForm>(p => Next(p)),
+				Record("W2"),
 				Step<CogoRoadOffsetForm>(p => Cancel(p)));
 
 			SurveyCoordinate stake = Job("W1");
 			AssertPoint(50, 5, stake);
 			Assert.Equal(12.05, (double)stake.Coordinate.Z, 3);
+			AssertPoint(130, 5, Job("W2"));
 		}
 
 		// Circles of the radii given about A (0, 0) and C (0, 100).
