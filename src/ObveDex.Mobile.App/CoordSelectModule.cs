@@ -212,10 +212,6 @@ namespace ObveDex.Mobile.App
 		/// <returns>取得できれば true</returns>
 		public bool MsrForm(Station station, ref SurveyCoordinate coord)
 		{
-			if (station == null)
-			{
-				return false;
-			}
 			using (InputManualCoordinateForm form = new InputManualCoordinateForm(m_DataCenter, 1))
 			{
 				if (form.ShowDialog() != DialogResult.OK || form.CoordinateList.Count == 0)
