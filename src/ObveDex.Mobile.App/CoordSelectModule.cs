@@ -39,6 +39,7 @@ namespace ObveDex.Mobile.App
 		public delegate Station StationSetupDelegete();
 
 		private readonly DataCenter m_DataCenter;
+		private ComboBoxString m_ComboBox;
 		private SurveyCoordinate m_SurveyCoordinate = new SurveyCoordinate();
 
 		/// <summary>
@@ -54,8 +55,21 @@ namespace ObveDex.Mobile.App
 		/// <summary>コンボボックスの選択を処理中（選択変更の処理を止める）</summary>
 		public static bool SelectedIndexChangeBlock { get; private set; }
 
-		/// <summary>点名のコンボボックス</summary>
-		public ComboBoxString ComboBox { get; set; }
+		/// <summary>点名のコンボボックス（一覧から選ぶだけの箱には点名も入力できるようにする）</summary>
+		public ComboBoxString ComboBox
+		{
+			get { return m_ComboBox; }
+			set
+			{
+				m_ComboBox = value;
+				if (value.DropDownStyle == ComboBoxStyle.DropDownList)
+				{
+					value.DropDownStyle = ComboBoxStyle.DropDown;
+					value.CheckText = new Predicate<string>(IsJobPoint);
+					value.Validated += new EventHandler(ComboBox_Validated);
+				}
+			}
+		}
 
 		/// <summary>選べる点の種類</summary>
 		public Type SearchPointType { get; set; }
@@ -142,6 +156,27 @@ namespace ObveDex.Mobile.App
 			}
 			m_SurveyCoordinate = coord;
 			return coord;
+		}
+
+		/// <summary>
+		/// 入力した点名がジョブにある点か（ない点名は受け付けず、箱は前の点名に戻る）
+		/// </summary>
+		private bool IsJobPoint(string pointName)
+		{
+			return new CoordinateControl(m_DataCenter).SearchCoordinateByName(pointName).Count > 0;
+		}
+
+		/// <summary>
+		/// 入力した点名（ジョブにある点）を選ぶ（選択変更の処理をする）
+		/// </summary>
+		private void ComboBox_Validated(object sender, EventArgs e)
+		{
+			ComboBoxString box = (ComboBoxString)sender;
+			List<SurveyCoordinate> list = new CoordinateControl(m_DataCenter).SearchCoordinateByName(box.Text);
+			if (list.Count > 0 && !(box.SelectedIndex >= 0 && box.Text == (string)box.SelectedItem))
+			{
+				box.SetComboBoxItems(box.Text, list[0].CoordID);
+			}
 		}
 
 		/// <summary>

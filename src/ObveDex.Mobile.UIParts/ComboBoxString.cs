@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -18,6 +19,7 @@ namespace ObveDex.Mobile.UIParts
 		private bool m_CheckData = true;
 		private bool m_UseSIP_NTKeyPad = false;
 		private int m_CoordID = 0;
+		private Predicate<string> m_CheckText = null;
 
 		/// <summary>
 		/// コンストラクタ
@@ -61,6 +63,14 @@ namespace ObveDex.Mobile.UIParts
 		{
 			get { return m_UseSIP_NTKeyPad; }
 			set { m_UseSIP_NTKeyPad = value; }
+		}
+
+		/// <summary>入力を受け付けるかを確かめる処理(点名の箱ではジョブにある点か。null は確かめない)</summary>
+		[Browsable(false)]
+		public Predicate<string> CheckText
+		{
+			get { return m_CheckText; }
+			set { m_CheckText = value; }
 		}
 
 		/// <summary>表示中の点の座標ID(地図や一覧で選んだ点)</summary>
@@ -172,6 +182,7 @@ namespace ObveDex.Mobile.UIParts
 
 		protected override bool IsValidText(string text)
 		{
+			if (m_CheckText != null && !m_CheckText(text)) { return false; }
 			if (!m_CheckData) { return true; }
 			if (m_Type != ComboBoxStringType.Normal)
 			{
