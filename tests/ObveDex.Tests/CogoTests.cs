@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ObveDex.Mobile.App;
 using ObveDex.Mobile.Common;
 using ObveDex.Mobile.DBManager;
+using ObveDex.Mobile.DBManager.Tables;
 using ObveDex.Mobile.UIParts;
 using Xunit;
 
@@ -147,9 +148,11 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void C7_AreaAndPerimeterOfASquare_NotWithFewerThanThreePoints()
+		public void C7_AreaAndPerimeter_EachRecordedWithItsList_NotWithFewerThanThreePoints()
 		{
 			Func<bool> list = Step<AreaForm>(p => Click(Find<Button>(p, "button_Second")));
+			// the memo page of each record lists that area and its perimeter
+			Func<bool> memo = Step<LogMemoInputForm>(p => { Assert.Equal(2, Field<BaseListView>(p, "listView").Items.Count); Next(p); });
 			Run(new Cogo().AppMenu[2],
 				list, ChooseFromList("A"),
 				list, ChooseFromList("D"),
@@ -161,8 +164,16 @@ namespace ObveDex.Tests
 				{
 					Assert.Equal(10000.0, (double)Field<Distance>(p, "m_Areas"), 3);
 					Assert.Equal(400.0, (double)Field<Distance>(p, "m_Length"), 3);
-					Cancel(p);
+					Next(p);
 				}),
+				memo,
+				// a second area: A, D, B
+				list, ChooseFromList("A"),
+				list, ChooseFromList("D"),
+				list, ChooseFromList("B"),
+				Step<AreaForm>(p => Next(p)),
+				Step<AreaForm>(p => { Assert.Equal(5000.0, (double)Field<Distance>(p, "m_Areas"), 3); Next(p); }),
+				memo,
 				Step<AreaForm>(p => Cancel(p)));
 		}
 
@@ -195,7 +206,7 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void C10_RoadPlane_StationAndOffsetOfAPoint_RecordedInTheLog_NotOutsideTheSectionSet()
+		public void C10_RoadPlane_StationAndOffsetOfAPoint_FromTheBoxOrTheList_RecordedInTheLog_NotOutsideTheSectionSet()
 		{
 			AddStraightRoad(m_Dc, 200);
 			Point("P", 120, -8);
@@ -215,8 +226,13 @@ namespace ObveDex.Tests
 				Step<CogoRoadWayForm>(p =>
 				{
 					Assert.Null(Field<RoadPosition>(p, "m_RoadPosition"));
-					// the section set to BP .. D (100 m) leaves P out
-					Pick(p, "comboBox_Ref", "P");
+					Click(Find<Button>(p, "button_List"));
+				}),
+				// P chosen from the list computes as from the drop-down; the section set to BP .. D (100 m) leaves it out
+				ChooseFromList("P"),
+				Step<CogoRoadWayForm>(p =>
+				{
+					Assert.Equal(120.0, (double)Field<RoadPosition>(p, "m_RoadPosition").CumulativeDist, 3);
 					Click(Find<Button>(p, "button_First"));
 				}),
 				Step<CalcAsBuildSectionForm>(p => { Pick(p, "comboBox_EP", "D"); Next(p); }),
@@ -233,9 +249,19 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
-		public void C11_RoadWidthStakeWithLevel_IsRecorded()
+		public void C11_RoadWidthStakeWithLevel_IsRecorded_AlsoAtAStationNumberPastABreak()
 		{
 			AddStraightRoad(m_Dc, 200);
+			// a break at 100 m (NO.5) where the stations go on from NO.6, loaded with the road as when it is selected
+			TblBrake brake = new TblBrake();
+			brake["HorizontalID"] = 1;
+			brake["CumulativeDist"] = 100.0;
+			brake["BeforStationNO"] = 5;
+			brake["BeforAddDist"] = 0.0;
+			brake["AfterStationNO"] = 6;
+			brake["AfterAddDist"] = 0.0;
+			AddRows(m_Dc.DBConnection, brake);
+			RoadPlan.SetupDesignData(m_Dc);
 			Run(new Cogo().AppMenu[5],
 				Step<CogoRoadOffsetForm>(p =>
 				{
@@ -255,11 +281,16 @@ namespace ObveDex.Tests
 				}),
 				Step<CogoResultsForm>(p => Next(p)),
 				Record("W1"),
+				// NO.7+10 (150 m of stations) lies 30 m past the break
+				Step<CogoRoadOffsetForm>(p => { Find<ComboBox>(p, "comboBox_Center").Text = "NO.7+10"; Next(p); }),
+				Step<CogoResultsForm>(p => Next(p)),
+				Record("W2"),
 				Step<CogoRoadOffsetForm>(p => Cancel(p)));
 
 			SurveyCoordinate stake = Job("W1");
 			AssertPoint(50, 5, stake);
 			Assert.Equal(12.05, (double)stake.Coordinate.Z, 3);
+			AssertPoint(130, 5, Job("W2"));
 		}
 
 		// Circles of the radii given about A (0, 0) and C (0, 100).
