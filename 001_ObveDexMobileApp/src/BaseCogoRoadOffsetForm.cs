@@ -305,10 +305,12 @@ namespace ObveDex.Mobile.App
 			catch (BasicCalc2DException err)
 			{
 				MesBox.Show(err.Message, MessageBoxIcon.Error);
+				return false;
 			}
 			catch (Exception err)
 			{
 				ExceptionMessage.Show(err);
+				return false;
 			}
 			
 			return true;
