@@ -899,6 +899,7 @@ namespace ObveDex.Mobile.App
 						switch (AngleWay)
 						{
 								case AngleWay.HA:
+										m_Status = NcCalc.BasicCalc2D.Status.Normal;
 										if (m_Status == Nc.Calculation.BasicCalc2D.Status.Normal)
 										{
 												m_Status = NcCalc.BasicCalc2D.CalcRdmMain(CoordP1.Coordinate, CoordP2.Coordinate, ref ResultAngle);

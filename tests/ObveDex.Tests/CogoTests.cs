@@ -181,6 +181,8 @@ namespace ObveDex.Tests
 		public void C8_CoordinatesToAzimuthAndDistance()
 		{
 			Run(new Cogo().AppMenu[3].ChildMenu[0],
+				// an angle about A from B back to A itself fails; the page stays for the next try
+				Step<AngleDistance_AngleForm>(p => { Find<RadioButton>(p, "radioButton_dHA").Checked = true; Pick(p, "comboBox_P1", "A"); Pick(p, "comboBox_P2", "B"); Pick(p, "comboBox_P3", "A"); Next(p); }),
 				Step<AngleDistance_AngleForm>(p => { Find<RadioButton>(p, "radioButton_HA").Checked = true; Pick(p, "comboBox_P1", "A"); Pick(p, "comboBox_P2", "B"); Next(p); }),
 				Step<CogoResultsForm>(p =>
 				{
