@@ -118,15 +118,15 @@ namespace ObveDex.Mobile.App
 					if (bgiControl != null)
 					{
 						// 各レイヤ表示、非表示設定
-						BackGroundImageDataForm.SetCadLayerVisible(bgiControl, listView.Items[i].Checked, ref cadLayers);
+						BackGroundImageDataForm.SetCadLayerVisible(bgiControl, bgiControl.Visible, ref cadLayers);
 					}
 				}
 
 				// 全体表示
 				roadCadControl.ZoomExtent();
 
-				// On cancel the map is still reset from each row's checkbox, which AddList set
-				// from the stored Visible flag, undoing any per-image preview left by InitMap.
+				// On cancel the map is still reset from each entry's stored Visible flag,
+				// undoing any per-image preview left by InitMap.
 				return true;
 			}
 			return false;
