@@ -154,6 +154,8 @@ namespace ObveDex.Mobile.App
           e.Cancel = true;
           return;
         }
+
+        throw;
       }
 
       // This lets ProgressChanged see completion and stop the timer.
