@@ -144,11 +144,12 @@ namespace ObveDex.Mobile.App
 
             } catch (DataExchangeException ex) {
                 // A user cancel returns early and skips the fill to 100%. Other
-                // DataExchangeException ids fall through and finish like a success.
+                // DataExchangeException ids are rethrown and reported as a failure.
                 if (ex.Id == DataExchangeException.DeExceptionID.UserCancel) {
                     e.Cancel = true;
                     return;
                 }
+                throw;
             }
 
             // プログレスバーを100％にする
