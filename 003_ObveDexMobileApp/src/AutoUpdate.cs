@@ -137,9 +137,18 @@ namespace ObveDex.Mobile.App {
                     return -1;
             }
 
+            string prevCliProgPath = CliProgPath;
             CliProgPath = versionFilePath;
 
-            ProgInfo progInfo = CheckProgramVersion(DownloadPath);
+            ProgInfo progInfo;
+            try
+            {
+                progInfo = CheckProgramVersion(DownloadPath);
+            }
+            finally
+            {
+                CliProgPath = prevCliProgPath;
+            }
             if (!string.IsNullOrEmpty(progInfo.installerPath))
             {
                 var mesBoxResult = MesBox.Show(string.Format(Resources.QueMes_VersionUpFindSTN, progInfo.series,
