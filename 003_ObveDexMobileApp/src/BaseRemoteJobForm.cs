@@ -501,6 +501,9 @@ namespace ObveDex.Mobile.App
         // ファイルサイズ一覧
         private List<long> m_ListSize = new List<long>();
 
+        // Delete time of the item in progress, shared by a .moj and its .log
+        private DateTime? m_DeleteTime = null;
+
         // ファイルをコピーする
         protected void CopyModule(TypeInit type, _TypeExt typeExt, BaseListView listViewA, BaseListView listViewB)
         {
@@ -1023,6 +1026,9 @@ namespace ObveDex.Mobile.App
 
                 GetExt(typeExt, out a, out b);
 
+                // One timestamp per item, so a .moj and its .log get the same recycle date.
+                m_DeleteTime = DateTime.Now;
+
                 // m_ListSize holds two entries per selected item when a sub extension exists (the
                 // .moj and its .log), so item i uses slots 2*i and 2*i+1. For example, item 3
                 // reads slots 6 and 7. Without a sub extension it uses slot i.
@@ -1065,6 +1071,8 @@ namespace ObveDex.Mobile.App
                     m_SendFileTotalSize += m_ListSize[sizeIndex + 1];
                 }
             }
+
+            m_DeleteTime = null;
 
             return ret;
         }
@@ -1225,8 +1233,8 @@ namespace ObveDex.Mobile.App
 
             // The first try is the plain name. Then "-1" up to "-1000" is inserted before the
             // extension. If every candidate exists, an empty string is returned and the caller
-            // aborts the delete. The timestamp is taken again on each pass, so it can change
-            // between candidates.
+            // aborts the delete. Outside a run the timestamp is taken again on each pass, so it
+            // can change between candidates.
             for (int i = 0; i < 1000; i++)
             {
                 if (!File.Exists(bufPath))
@@ -1244,7 +1252,7 @@ namespace ObveDex.Mobile.App
         private string GetDeleteFileName(string fileName, TypeInit type)
         {
             // 2013-12-01 03_09_52@PC@test
-            string time = DateTime.Now.ToString(ConstTimeFormat_ToReal);
+            string time = (m_DeleteTime ?? DateTime.Now).ToString(ConstTimeFormat_ToReal);
             // The recycle name layout is time@device@name, which GetFileNameFromRecycle splits
             // back apart. The device is "CE" only for the instrument; every other type is recorded
             // as "PC".
