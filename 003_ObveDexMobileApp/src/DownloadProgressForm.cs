@@ -304,10 +304,12 @@ namespace ObveDex.Mobile.App
                 }
                 #endregion
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // An exception here ends the work without writing the log, so the entries gathered
-                // so far are dropped.
+                // An exception here ends the work as an error, and the log is still written.
+                this.States = DownloadStates.Error;
+                this.InsertLoglist(Properties.Resources.Download_Failure + ex.Message + Environment.NewLine);
+                this.Writelog();
                 return;
             }
             // Runs once per download, after a terminal state is reached, whichever state that is.

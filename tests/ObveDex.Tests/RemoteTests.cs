@@ -292,5 +292,13 @@ namespace ObveDex.Tests
 			Assert.Null(Offered(Xml("LANDRiV", "Office", "2.0.0", false), Xml("LANDRiV", "Office", "1.9.9")));
 			Assert.Null(Offered(Xml("LANDRiV", "Office", "1.0.0", false), Xml("LANDRiV", "NOMAD", "1.0.1")));
 		}
+
+		[Fact]
+		public void AnInstallerDownloadThatCannotStartIsAFailure()
+		{
+			// AutoUpdate downloads the installer the server names; an address that is not a URL fails.
+			MethodInfo download = typeof(AutoUpdate).GetMethod("ExecDownload", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string), typeof(string), typeof(bool) }, null);
+			Assert.Equal(-1, download.Invoke(new AutoUpdate(), new object[] { "setup.exe", Path.Combine(m_PC, "setup.exe"), true }));
+		}
 	}
 }
