@@ -437,9 +437,8 @@ namespace ObveDex.Mobile.App
         /// <returns>現在のディレクトリ内の、すべてのファイルとサブディレクトリを表す型指定のない FileSystemInfo 項目の配列。</returns>
         public FileSystemInfoCE[] GetFileSystemInfos()
         {
-            // This overload uses a different default pattern from GetFiles, and all results pass
-            // through the file-only filter.
-            return GetFileSystemInfos("*.");
+            // This overload uses the same default pattern as GetFiles.
+            return GetFileSystemInfos("*.*");
         }
 
         /// <summary>
@@ -449,14 +448,20 @@ namespace ObveDex.Mobile.App
         /// <returns>指定した検索条件に一致するすべてのファイルまたはサブディレクトリの、型指定のない配列。</returns>
         public FileSystemInfoCE[] GetFileSystemInfos(string searchPattern)
         {
-            // Only files are returned because GetFiles filters out directories.
+            // Directories are listed first, followed by files.
+            FileInfoCE[] dirList = GetFileInfoArr(searchPattern, true);
             FileInfoCE[] fileList = GetFiles(searchPattern);
 
-            FileSystemInfoCE[] infoList = new FileSystemInfoCE[fileList.Length];
+            FileSystemInfoCE[] infoList = new FileSystemInfoCE[dirList.Length + fileList.Length];
+
+            for (int i = 0; i < dirList.Length; i++)
+            {
+                infoList[i] = FileInfoCEtoDirectoryInfoCE(dirList[i]);
+            }
 
             for (int i = 0; i < fileList.Length; i++)
             {
-                infoList[i] = fileList[i];
+                infoList[dirList.Length + i] = fileList[i];
             }
 
             return infoList;
