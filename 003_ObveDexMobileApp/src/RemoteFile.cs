@@ -78,8 +78,8 @@ namespace ObveDex.Mobile.App
 		/// <param name="attrib">属性</param> 
 		/// <returns>True:Success, False:Failed</returns> 
 		public bool SetFileAttributes(string fileName, FileAttributes attrib) {
-			// Success is taken as a zero return from the native call.
-			return Win32RemoteAPI.CeSetFileAttributes(fileName, (uint)attrib) == 0;
+			// Success is taken as a nonzero return from the native call.
+			return Win32RemoteAPI.CeSetFileAttributes(fileName, (uint)attrib) != 0;
 		}
 
 		/// <summary>
@@ -308,13 +308,17 @@ namespace ObveDex.Mobile.App
 			FileStream fs = new FileStream(wkPathPC, FileMode.Create, FileAccess.Write);
 			// Reads in 1 MiB chunks; the callback fires after each chunk with the running total.
 			byte[] byteData = new byte[1024*1024];
+			bool readOk = true;
 			int readBytes;
 			SendData sendData = new SendData(srcFileSize);
 			while(true){
-				// A failed read or a zero-byte read both end the loop, so a read error still
-				// produces a shortened file that is moved into place.
+				// A failed read or a zero-byte read both end the loop; after a read error the
+				// work file is discarded.
 				if(!Win32RemoteAPI.CeReadFile(handle, byteData, byteData.Length, 
-					out readBytes, 0))break;
+					out readBytes, 0)){
+					readOk = false;
+					break;
+				}
 				if(readBytes == 0)break;
 
 				// 保存
@@ -327,6 +331,11 @@ namespace ObveDex.Mobile.App
 			Win32RemoteAPI.CeCloseHandle(handle);
 
 			fs.Close();
+
+			if(!readOk){
+				File.Delete(wkPathPC);
+				return false;
+			}
 
 			// The old target is removed only after the work file is complete; if it cannot be
 			// deleted the work file stays behind.
@@ -415,8 +424,9 @@ namespace ObveDex.Mobile.App
 				}
 
 				int writeBytes = 0;
-				// The bytes written are not checked; progress counts bytes read from the PC file.
-				Win32RemoteAPI.CeWriteFile(handle, byteData, readBytes, out writeBytes, 0);
+				// A failed or short write ends the copy; progress counts bytes read from the PC file.
+				if(!Win32RemoteAPI.CeWriteFile(handle, byteData, readBytes, out writeBytes, 0) ||
+					writeBytes != readBytes)break;
 
 				sendData.TotalSize += readBytes;
 				sendData.FullPath = pathCE;
@@ -425,6 +435,11 @@ namespace ObveDex.Mobile.App
 			Win32RemoteAPI.CeCloseHandle(handle);
 
 			st.Close();
+
+			if(!result){
+				FileCE.Delete(wkPathCE);
+				return false;
+			}
 
 			if(FileCE.Exists(pathCE)){
 				try{
