@@ -140,13 +140,13 @@ namespace ObveDex.Mobile.App
         /// <returns></returns>
         public bool RegDeleteKey(string key)
         {
-            // The key is opened under the parent and then the same name is deleted relative to
-            // that opened key, so the target is a subkey of that name beneath it.
+            // The key is opened under the parent to confirm it exists, and then deleted relative
+            // to the parent.
             if (!RegOpenKeyEx(key))
             {
                 return false;
             }
-            uint ret = Win32RemoteAPI.CeRegDeleteKey(m_hKey, key);
+            uint ret = Win32RemoteAPI.CeRegDeleteKey(m_hKeyParent, key);
 
             // A close failure reports false even when the delete itself succeeded.
             if (!RegClose())
