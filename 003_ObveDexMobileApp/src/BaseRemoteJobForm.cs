@@ -498,6 +498,9 @@ namespace ObveDex.Mobile.App
             set { m_TypeExt = value; }
         }
 
+        // Set when a conflict is skipped with "apply to all", so the run skips the later ones
+        private bool m_SkipAll = false;
+
         // ファイルサイズ一覧
         private List<long> m_ListSize = new List<long>();
 
@@ -738,6 +741,8 @@ namespace ObveDex.Mobile.App
         // 上書きコピー確認（上書き確認）
         private bool CheckOverWriteMessage(TypeInit typeDir, TypeInit type, string fullPathFrom, string fullPathTo, int count, ref bool flag)
         {
+            if (m_SkipAll)
+                return false;
             using (ToolCheckOverWriteForm form = new ToolCheckOverWriteForm(count))
             {
                 switch (type)
@@ -792,6 +797,7 @@ namespace ObveDex.Mobile.App
                 }
                 else
                 {
+                    m_SkipAll = form.AfterAll;
                     return false;
                 }
             }
@@ -804,6 +810,7 @@ namespace ObveDex.Mobile.App
                 progressBar.Value = 0;
 
             m_SendFileTotalSize = 0;
+            m_SkipAll = false;
         }
 
         // モジュールコピー終了後の後始末

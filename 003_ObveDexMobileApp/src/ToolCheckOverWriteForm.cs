@@ -113,6 +113,7 @@ namespace ObveDex.Mobile.App
             // is not set to OK here, so only the replace path returns OK.
             try
             {
+                this.AfterAll = this.checkBox_All.Checked;
                 this.Close();
             }
             catch (Exception ex)
