@@ -669,8 +669,12 @@ namespace ObveDex.Mobile.App
                 // 全未選択
                 for (int i = 0; i < m_MaxSelect; i++)
                 {
-                    // This assumes there are at least MaxSelect rows.
-                    Items[i].Checked = false;
+                    // Each slot is rebuilt as free (-1); rows beyond the list are skipped.
+                    m_ListSelectedIndex.Add(-1);
+                    if (i < Items.Count)
+                    {
+                        Items[i].Checked = false;
+                    }
                     SetBackColorRecover(i);
                 }
             }
@@ -1050,7 +1054,7 @@ namespace ObveDex.Mobile.App
         {
             // Once the limit is reached, a further selection is undone by deselecting the row, and
             // nothing is counted.
-            if ((value) && (m_Count >= m_MaxSelect))
+            if ((value) && (m_MaxSelect >= 0) && (m_Count >= m_MaxSelect))
             {
                 // 強制的にSelected をキャンセルする
                 buff.Selected = false;
@@ -1123,11 +1127,11 @@ namespace ObveDex.Mobile.App
             // Only the first slot holding this row is reset to -1, and the others keep their
             // positions. This keeps each slot tied to the same selection order that
             // GetSelectedCoord reports.
-            m_Count--;
             for (int i = 0; i < m_ListSelectedIndex.Count; i++)
             {
                 if (m_ListSelectedIndex[i] == index)
                 {
+                    m_Count--;
                     m_ListSelectedIndex[i] = -1;
                     return;
                 }
