@@ -110,8 +110,9 @@ namespace ObveDex.Mobile.App
         /// <param name="message">エラーメッセージ</param>
         public BasicCalc2DException(string message) : base(message)
         {
-            // The text goes only to base.Message; m_Message stays null here.
+            // The text goes to base.Message and to m_Message.
             m_MessageFlag = true;
+            m_Message = message;
         }
 
         /// <summary>
@@ -123,15 +124,15 @@ namespace ObveDex.Mobile.App
             : base(message, innerException)
         {
             m_MessageFlag = true;
+            m_Message = message;
         }
 
         /// <summary>
         /// [プロパティ]エラーメッセージ
         /// </summary>
-        public string Message
+        public override string Message
         {
-            // Hides Exception.Message rather than overriding it: through an Exception reference
-            // the base text is returned, and here it is null for the string constructors.
+            // Overrides Exception.Message, so an Exception reference also returns this text.
             get
             {
                 return m_Message;
