@@ -130,17 +130,23 @@ namespace ObveDex.Mobile.App
                 if (value != null)
                 {
                     bool PreLoad = false;
-                    if (m_CadControl != null)
+                    if (m_CadControl == value)
                     {
                         PreLoad = true;
+                    }
+                    else if (m_CadControl != null)
+                    {
+                        m_CadControl.Resize -= new EventHandler(cadControl_Resize);
+                        m_CadControl.ParentChanged -= new EventHandler(cadControl_ParentChanged);
+                        m_CadControl.Paint -= new PaintEventHandler(cadControl_Paint);
                     }
 
                     m_CadControl = value;
                     m_CadButtonForm.CadControl = value;
 
                     AddToParentCadButton();
-                    // Handlers are attached only on the first assignment, so assigning again does
-                    // not subscribe twice.
+                    // Handlers are attached only when the CAD control changes, so assigning the same
+                    // one again does not subscribe twice.
                     if (!PreLoad)
                     {
                         m_CadControl.Resize += new EventHandler(cadControl_Resize);
