@@ -252,9 +252,10 @@ namespace ObveDex.Mobile.App
         /// </summary>
         internal void SetInitVerticalRate()
         {
-            // Setting the index raises SelectedIndexChanged, which pushes 500 to the CAD control
-            // if it differs.
+            // The handler is also called directly, because SelectedIndexChanged is not raised when
+            // the index is already 2. It pushes 500 to the CAD control if it differs.
             comboBox_DisplayRate.SelectedIndex = 2;
+            comboBox_DisplayRate_SelectedIndexChanged(comboBox_DisplayRate, EventArgs.Empty);
         }
 
         /// <summary>
