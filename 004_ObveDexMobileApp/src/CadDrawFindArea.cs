@@ -90,9 +90,8 @@ namespace ObveDex.Mobile.App
     /// <summary>最小地を探す</summary>
     private void FindMin()
     {
-      // With no list, the previous corners are kept; a list that was created and then cleared has
-      // no element 0 and the indexer throws.
-      if (this.m_List == null)
+      // With no list, or a list that was created and then cleared, the previous corners are kept.
+      if (this.m_List == null || this.m_List.Count == 0)
       {
         return;
       }
@@ -112,7 +111,7 @@ namespace ObveDex.Mobile.App
     /// <summary>最大を探す</summary>
     private void FindMax()
     {
-      if (this.m_List == null)
+      if (this.m_List == null || this.m_List.Count == 0)
       {
         return;
       }
