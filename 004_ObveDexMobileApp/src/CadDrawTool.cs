@@ -30,7 +30,7 @@ namespace ObveDex.Mobile.App
     public static void ZoomWindowByViewPort(CadControl cadControl, Coordinate[] viewPort, bool cadVisibleDepend)
     {
       // Null
-      if (cadControl == null && viewPort == null)
+      if (cadControl == null || viewPort == null)
       {
         return;
       }
