@@ -270,7 +270,7 @@ namespace ObveDex.Mobile.App
 
 				// DoIt returns false for a folder after opening it. OK therefore closes the form
 				// only when a file is chosen.
-				if (selecteditem != null && DoIt(selecteditem.Text))
+				if (selecteditem != null && DoIt(CurrentPath == string.Empty ? selecteditem.Text + ":\\" : selecteditem.Text))
 				{
 					// Update the initial path of the FilerPrm
 					m_Prm.InitialDirectory = CurrentPath;
@@ -438,9 +438,6 @@ namespace ObveDex.Mobile.App
 		/// </summary>
 		private void FindDirInfo()
 		{
-			// Get directory
-			DirectoryInfo current = GetDirectoryInfo();
-
 			// Display error message when USB memory is not inserted
 			if (m_Prm.USBOnly)
 			{
@@ -452,6 +449,9 @@ namespace ObveDex.Mobile.App
 					return;
 				}
 			}
+
+			// Get directory
+			DirectoryInfo current = GetDirectoryInfo();
 
 			if (!FindFiles(current))
 			{
