@@ -114,10 +114,12 @@ namespace ObveDex.Mobile.App
 				}
 				else
 				{
-					// This fires the equipment handler, which sets USBOnly to false and rebuilds
-					// the tree once. The calls below then add the drives a second time, so the
-					// same roots can appear twice on load.
+					// The block flag makes the equipment handler skip its own tree rebuild, so
+					// USBOnly is set to false here and the calls below build the tree once.
+					this.m_Prm.USBOnly = false;
+					this.m_RadioButtonEquipmentBlock = true;
 					this.radioButton_Equipment.Checked = true;
+					this.m_RadioButtonEquipmentBlock = false;
 				}
 
 				this.FindDriveInfo();
@@ -679,7 +681,7 @@ namespace ObveDex.Mobile.App
 		/// <param name="fullPath"></param>
 		public void FillFoldersList(ListView listView, string fullPath)
 		{
-			// If changing into the folder fails, the previous current directory is listed instead.
+			// If changing into the folder fails, the list is left empty.
 			// This has a side effect: the process-wide current directory is changed.
 			fullPath += @"\";
 			try
@@ -688,7 +690,8 @@ namespace ObveDex.Mobile.App
 			}
 			catch
 			{
-				fullPath = Directory.GetCurrentDirectory();
+				this.m_Prm.InitializeListFolder(listView);
+				return;
 			}
 
 			DirectoryInfo d = new DirectoryInfo(".");
