@@ -41,6 +41,10 @@ namespace ObveDex.Mobile.App
 		/// </summary>
 		private SystemSound m_SystemSound = (SystemSound)(-1);
 		private CommonSound m_CommonSound = (CommonSound)(-1);
+		/// <summary>
+		/// Pins the buffer of the last asynchronous common sound until the next one replaces it.
+		/// </summary>
+		private static GCHandle s_SoundHandle;
         #endregion Local Variable
 
         #region Life Cycle
@@ -158,10 +162,16 @@ namespace ObveDex.Mobile.App
             {//共通の効果音が存在する
                 // With SND_MEMORY and SND_ASYNC, the byte array must stay alive until playback
                 // ends. The arrays come from the resource properties.
+                GCHandle previous = s_SoundHandle;
+                s_SoundHandle = GCHandle.Alloc(soundBytes, GCHandleType.Pinned);
                 WCE_PlaySoundBytes(
                             soundBytes,
                             IntPtr.Zero,
                             (Int32)Flags.SND_ASYNC | (Int32)Flags.SND_MEMORY);
+                if (previous.IsAllocated)
+                {
+                    previous.Free();
+                }
             }
         }
 
