@@ -139,9 +139,9 @@ namespace ObveDex.Mobile.App
     /// <summary>Read</summary>
     public void Read()
     {
-      // The default XY tolerance when the registry value is missing is 0.05 m, not the 0.03 m
-      // field initialiser, so the value differs before and after Read.
-      this.m_ToleranceXY = RegistryDistance.GetValue(m_Key, m_RegXY, (Distance)0.05);
+      // The default XY tolerance when the registry value is missing is 0.03 m, the same as the
+      // field initialiser, so the value does not change across Read.
+      this.m_ToleranceXY = RegistryDistance.GetValue(m_Key, m_RegXY, (Distance)0.03);
       this.m_ToleranceZ = RegistryDistance.GetValue(m_Key, m_RegZ, (Distance)0.05);
       this.m_ToleranceGuide = RegistryDistance.GetValue(m_Key, m_RegGuide, (Distance)0.1);
 
