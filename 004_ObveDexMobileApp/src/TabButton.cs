@@ -205,8 +205,8 @@ namespace ObveDex.Mobile.App
         /// </summary>
         private Size SizeSmall
         {
-            // The small size is 4 units narrower than the selected tab, passed through DPITool.
-            get { return DPITool.NewSize(m_Size.Width - 4, m_Size.Height); }
+            // The small size is 4 units, scaled by DPITool, narrower than the selected tab.
+            get { return new Size(m_Size.Width - DPITool.NewSize(4, 0).Width, m_Size.Height); }
         }
 
         /// <summary>
@@ -214,7 +214,7 @@ namespace ObveDex.Mobile.App
         /// </summary>
         private Size SizeBig
         {
-            get { return DPITool.NewSize(m_Size.Width, m_Size.Height); }
+            get { return m_Size; }
         }
 
         /// <summary>
