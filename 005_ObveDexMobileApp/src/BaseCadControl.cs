@@ -668,6 +668,7 @@ namespace ObveDex.Mobile.App
 
 			// NOTE: 座標表示
 			instance.CoordinateControlList.CadEntities.Clear();
+			m_PointEntities.Clear();
 
 			// NOTE: 中心線杭
 			foreach (DbCoordinate cc in instance.CoordinateControlList.ListCC)
