@@ -1055,7 +1055,7 @@ namespace ObveDex.Mobile.App
             string pt = comboBox_Name.Text;
 
             comboBox_Name.JobDepend = true;
-            comboBox_Name.ReadStack(RegKeyInputPointName, string.Empty);
+            comboBox_Name.ReadStack(IsInputInstrument ? RegKeyInputInstName : RegKeyInputPointName, string.Empty);
             // 最後にセットした点名
             comboBox_Name.Text = pt;
         }
