@@ -1055,7 +1055,7 @@ namespace ObveDex.Mobile.App
 				{
 					if (DialogResult.OK == f.ShowDialog())
 					{
-						this.m_CoordinatePrmIO.Read();
+						CheckListViewTitle();
 
 						// The order setting is re-read before the count is reassigned. Rows are
 						// rebuilt through DrawItem, which reads CoordListOrder.
