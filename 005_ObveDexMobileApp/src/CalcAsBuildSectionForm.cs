@@ -379,7 +379,7 @@ namespace ObveDex.Mobile.App
 				//EP
 				m_Data.CoordEP = m_CoordEP;
 				// 終了
-				CloseAll(true);
+				CloseAll(false);
 			}
 			catch (Exception ex)
 			{
