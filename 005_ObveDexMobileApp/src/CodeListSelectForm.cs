@@ -560,6 +560,7 @@ namespace ObveDex.Mobile.App
 						m_Prm.Path = fForm.InitialDirectory;
 						m_Prm.Write();
 						this.Initialize(m_Prm.FullPath);
+						m_DateTime = File.GetLastWriteTime(m_Prm.FullPath);
 					}
 					else
 					{
@@ -661,10 +662,9 @@ namespace ObveDex.Mobile.App
 						break;
 				}
 				// Elements other than "group" or "code" leave tn as a fresh TreeNode with no Tag,
-				// so this cast yields null and reading ni.Type throws; the exception is caught in
-				// LoadCodeFile, which shows it and leaves a partially filled tree.
+				// so this cast yields null and the node is skipped.
 				ni = (NodeInfo)tn.Tag; 
-				if (ni.Type == NodeInfo.NodeType.Null)
+				if (ni == null || ni.Type == NodeInfo.NodeType.Null)
 				{
 					tn = null;
 				}

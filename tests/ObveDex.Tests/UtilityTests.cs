@@ -206,7 +206,8 @@ namespace ObveDex.Tests
 		private string WriteCodeFile(string name, string code)
 		{
 			string path = Path.Combine(m_Dir, name);
-			File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><codeList><group name=\"Group\"><code remark=\"remark\">" + code + "</code></group></codeList>");
+			// the comment is skipped on loading, not taken for a node
+			File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><codeList><!-- codes --><group name=\"Group\"><code remark=\"remark\">" + code + "</code></group></codeList>");
 			return path;
 		}
 
