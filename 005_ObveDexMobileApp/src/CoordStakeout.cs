@@ -119,10 +119,10 @@ namespace ObveDex.Mobile.App
                     if (dbTSRawData.CoordID != null)
                     {
                         DbCoordinate dbCoord = DbCoordinate.SearchDB(m_Instance.DBConnection, dbTSRawData.CoordID.Value);
-                        // This coordinate is built and time stamped but never handed back; coord
-                        // comes from GetCoordSOCoordinate.
+                        // This coordinate is built, time stamped and handed back in coord.
                         SurveyCoordinate stkoutCoord = CoordinateControl.ConvertToSurveyCoordinate(dbCoord);
                         stkoutCoord.TimeStamp = dbTSRawData.MsrDate;
+                        coord = stkoutCoord;
                         tsRawData = RawDataControl.ConvertToDc(m_Instance, dbTSRawData);
 
                         // True only when the measurement has a coordinate and tsRawData was
