@@ -13,10 +13,6 @@ namespace ObveDex.Mobile.App {
 		/// <param name="dc">	データセンター	</param>
 		public CurrentRoadInfo(BaseDataCenter dc){
 			m_dc = dc;
-			if( dc.Horizontal.HorizontalID != 0 && dc.Horizontal == null ){
-				dc.Horizontal = DbHorizontal.SearchDB( dc.DBConnection, dc.Horizontal.HorizontalID );
-			}
-
 			// With no road chosen, construction fails with a DCException carrying the select-road
 			// warning.
 			if( dc.Horizontal != null ){
