@@ -367,7 +367,7 @@ namespace ObveDex.Mobile.App
 				{
 					List<DbBuildForm> dblist =
 						DbBuildForm.GetBuildFormListFromDB(
-							instance.DBConnection, xsecNew.DbXSection.XSectionID );
+							instance.DBConnection, dbXSec.XSectionID );
 					foreach( DbBuildForm dbBuild in dblist )
 					{
 						// A section already at the target chainage blocks the move if any build
@@ -397,7 +397,7 @@ namespace ObveDex.Mobile.App
 					if( dbXSec != null )
 					{
 						DbXSection.DeleteRelatedDataFromDB( instance.DBConnection, 
-							xsecNew.DbXSection.XSectionID, true );
+							dbXSec.XSectionID, true );
 					}
 
 					// 横断追加
@@ -442,6 +442,7 @@ namespace ObveDex.Mobile.App
 					// The new build form must already belong to the old section; otherwise nothing
 					// is written.
 					if( index < 0 ) return false;
+					instance.DBConnection.BeginTransaction();
 					buildNew.UpdateToDB( instance.DBConnection );
 					DbBuildForm buildOld = xsecOld.BuildForm[index];
 
