@@ -78,6 +78,8 @@ namespace ObveDex.Mobile.App
             // 
             // panel_Bottom
             // 
+            this.panel_Bottom.Controls.Add(this.cadButtonControl);
+            this.panel_Bottom.Controls.Add(this.roadCadControl);
             this.panel_Bottom.Location = new System.Drawing.Point(0, 41);
             this.panel_Bottom.Size = new System.Drawing.Size(240, 173);
             // 
