@@ -747,7 +747,7 @@ namespace ObveDex.Mobile.App {
 
                 roadCadControl.VisibleCenterLine = true;
 				roadCadControl.VisibleCoordinateCP = m_SortItem.UseCP;
-				roadCadControl.VisibleCoordinateBM = m_SortItem.UseEM;
+				roadCadControl.VisibleCoordinateBM = m_SortItem.UseBM;
 				break;
 			}
 
