@@ -1100,11 +1100,15 @@ namespace ObveDex.Mobile.App
         }
 
         /// <summary>
-        /// The section name is placed at its first composed point. The method indexes element 0
-        /// directly, so it expects at least one point.
+        /// The section name is placed at its first composed point. A section with no composed
+        /// points gets no name.
         /// </summary>
         private void AddToCadCtrl_XSectionName(XSection xSec)
         {
+            if (xSec.ComposedPoints.Count == 0)
+            {
+                return;
+            }
             CadPointEntity pointEntity = new CadPointEntity(
                 xSec.ComposedPoints[0].Coordinate, xSec.Name);
 
