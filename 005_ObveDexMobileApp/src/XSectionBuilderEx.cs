@@ -137,6 +137,7 @@ namespace ObveDex.Mobile.App
 			catch
 			{
 				conn.RollBackTransaction();
+				return false;
 			}
 
 			return true;
