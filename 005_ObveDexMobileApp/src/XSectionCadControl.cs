@@ -593,9 +593,11 @@ namespace ObveDex.Mobile.App
 
             if (icon != null)
             {
-                // Unlike the points, the icon position uses the raw offset without
-                // CLLengthDirection and the raw height without the empty-height substitution.
-                Coordinate Pos = new Coordinate(pt.Height, pt.CLLength);
+                // Like the points, the icon position applies CLLengthDirection to the offset
+                // and draws an empty height at 0.0.
+                Distance Height = pt.Height;
+                if (Height == Distance.DataEmpty) Height = 0.0;
+                Coordinate Pos = new Coordinate(Height, CLLengthDirection * pt.CLLength);
                 DrawIcon(Pos, icon, m_LayerSection);
             }
         }
