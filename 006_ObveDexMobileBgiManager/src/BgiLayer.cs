@@ -22,6 +22,7 @@ namespace ObveDex.Mobile.BgiManager
         public BgiLayer(BgiLayer rhs)
         {
             LayerID = rhs.LayerID;
+            BgiID = rhs.BgiID;
             Name = rhs.Name;
             ColorCode = rhs.ColorCode;
             LineStyle = rhs.LineStyle;
