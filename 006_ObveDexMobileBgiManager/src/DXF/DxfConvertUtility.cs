@@ -42,12 +42,12 @@ namespace ObveDex.Mobile.BgiManager.DXF {
 		}
 
 		/// <summary>
-		/// double.Parse uses the current culture, so the decimal separator depends on the thread's
-		/// culture.
+		/// double.Parse uses the invariant culture, so the decimal separator is always a point
+		/// whatever the thread's culture.
 		/// </summary>
 		public static double GetDouble(string src, int lineNumber) {
 			try {
-				return double.Parse(src);
+				return double.Parse(src, System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch {
 				throw DxfErrorUtility.CreateDxfException(DxfErrorCode.InvalidPairValue, lineNumber);
