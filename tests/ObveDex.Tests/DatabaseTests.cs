@@ -121,5 +121,26 @@ namespace ObveDex.Tests
 			Assert.Equal(3.5, (double)point.P.Z);
 			db.Close();
 		}
+
+		[Fact]
+		public void DxfFile_SplineEndingWithAnXYPointIsImported()
+		{
+			string dxf = Path.Combine(m_Dir, "spline.dxf");
+			File.WriteAllText(dxf, string.Join("\n", new[]
+			{
+				"0", "SECTION", "2", "ENTITIES",
+				"0", "SPLINE", "8", "0", "70", "8", "71", "1", "72", "4", "73", "2",
+				"40", "0.0", "40", "0.0", "40", "1.0", "40", "1.0", "10", "0.0", "20", "0.0", "30", "0.0", "10", "10.0", "20", "5.0",
+				"0", "ENDSEC", "0", "EOF", "",
+			}));
+			DBConnection db = CreateDB("spline.moj", DBConnection.DataBaseType.SqlCompact);
+			var manager = new ObveDex.Mobile.BgiManager.BgiManager(db);
+
+			Assert.True(manager.ImportFromDXF(dxf, false, true, null));
+
+			var spline = Assert.IsType<ObveDex.Mobile.BgiManager.BgiEntityPolyline>(Assert.Single(manager.ReadBackGroundImage().Entities));
+			Assert.Equal(5.0, (double)spline.Vertices[spline.Vertices.Count - 1].P.N, 6);
+			db.Close();
+		}
 	}
 }

@@ -171,6 +171,12 @@ namespace ObveDex.Mobile.BgiManager.DXF
                 }
             }
 
+            // 最後の座標が X, Y のみで終わった場合も格納する
+            if (inFieldFill && hasX & hasY)
+            {
+                controlPoints.Add(cp);
+            }
+
             // スプライン曲線のパラメータが不正な場合例外を発生する
             if (!ValidateSplineParameters(n, controlPoints, knots, weights, splineFlags))
             {
