@@ -175,7 +175,7 @@ namespace ObveDex.Mobile.BgiManager.DXF
                 halign = 0;
             }
 
-            if (valign < 0 || valign > 2)
+            if (valign < 0 || valign > 3)
             {
                 valign = 0;
             }
