@@ -123,6 +123,30 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
+		public void DxfFile_MirroredBlockCircleKeepsAPositiveRadius()
+		{
+			string dxf = Path.Combine(m_Dir, "mirror.dxf");
+			File.WriteAllText(dxf, string.Join("\n", new[]
+			{
+				"0", "SECTION", "2", "BLOCKS",
+				"0", "BLOCK", "8", "0", "2", "B1", "70", "0", "10", "0.0", "20", "0.0", "30", "0.0",
+				"0", "CIRCLE", "8", "0", "10", "1.0", "20", "0.0", "30", "0.0", "40", "2.0", "0", "ENDBLK", "8", "0", "0", "ENDSEC",
+				"0", "SECTION", "2", "ENTITIES",
+				"0", "INSERT", "8", "0", "2", "B1", "10", "10.0", "20", "0.0", "30", "0.0", "41", "-1.0", "42", "1.0",
+				"0", "ENDSEC", "0", "EOF", "",
+			}));
+			DBConnection db = CreateDB("mirror.moj", DBConnection.DataBaseType.SqlCompact);
+			var manager = new ObveDex.Mobile.BgiManager.BgiManager(db);
+
+			Assert.True(manager.ImportFromDXF(dxf, true, true, null));
+
+			var circle = Assert.IsType<ObveDex.Mobile.BgiManager.BgiEntityCircle>(Assert.Single(manager.ReadBackGroundImage().Entities));
+			Assert.Equal(9.0, (double)circle.Center.E);
+			Assert.Equal(2.0, circle.Radius);
+			db.Close();
+		}
+
+		[Fact]
 		public void DxfFile_SplineEndingWithAnXYPointIsImported()
 		{
 			string dxf = Path.Combine(m_Dir, "spline.dxf");

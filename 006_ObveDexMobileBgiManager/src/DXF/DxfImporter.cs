@@ -1153,8 +1153,8 @@ namespace ObveDex.Mobile.BgiManager.DXF
                     DxfEntityCircle ec = (DxfEntityCircle)en;
                     ec.Center = ((ec.Center - block.BasePoint) * ie.ScaleFactor).Rotate(ie.RotationAngle) + ie.InsertionPoint;
                     // Only one radius can be stored, so a circle under non-uniform scale keeps the
-                    // smaller factor. Example: radius 3 with scale (2,0.5) is stored as 1.5.
-                    ec.Radius = ec.Radius * Math.Min(ie.ScaleFactor.X, ie.ScaleFactor.Y);
+                    // smaller absolute factor. Example: radius 3 with scale (2,0.5) is stored as 1.5.
+                    ec.Radius = ec.Radius * Math.Min(Math.Abs(ie.ScaleFactor.X), Math.Abs(ie.ScaleFactor.Y));
                 }
                 else if (en.Type == DxfEntityType.ARC)
                 {
@@ -1164,7 +1164,7 @@ namespace ObveDex.Mobile.BgiManager.DXF
                     // change them, and a negative scale does not mirror them.
                     ea.StartAngle = Angle.Normalization(ie.RotationAngle + ea.StartAngle);
                     ea.EndAngle   = Angle.Normalization(ie.RotationAngle + ea.EndAngle  );
-                    ea.Radius     = ea.Radius * Math.Min(ie.ScaleFactor.X, ie.ScaleFactor.Y);
+                    ea.Radius     = ea.Radius * Math.Min(Math.Abs(ie.ScaleFactor.X), Math.Abs(ie.ScaleFactor.Y));
                 }
                 else if (en.Type == DxfEntityType.TEXT)
                 {
