@@ -38,7 +38,7 @@ namespace ObveDex.Mobile.BgiManager.DXF
         {
             AutoCadVersion = "";
             AngleUnit = DxfAngleUnit.Deg;
-            AngleCCW  = false;
+            AngleCCW  = true;
         }
         private DxfPair FindNextVariable(DxfReader dr)
         {
