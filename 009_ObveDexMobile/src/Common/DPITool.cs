@@ -76,9 +76,9 @@ namespace ObveDex.Mobile.Common
 		/// <returns>変更後のサイズ</returns>
 		public static System.Drawing.Size NewSize(int width, int height)
 		{
-			// There is no design-mode check here, so this calls MiscParts.dll even in the
+			// This goes through ChangeSizeX/ChangeSizeY, so MiscParts.dll is not loaded in the
 			// designer.
-			return new System.Drawing.Size(DllImportMiscParts.ChangeSizeX(width), DllImportMiscParts.ChangeSizeY(height));
+			return new System.Drawing.Size(ChangeSizeX(width), ChangeSizeY(height));
 		}
 		/// <summary>
 		/// 解像度誤差対応用に変更します。
@@ -87,7 +87,7 @@ namespace ObveDex.Mobile.Common
 		/// <returns>変更後のサイズ</returns>
 		public static System.Drawing.Size NewSize(System.Drawing.Size size)
 		{
-			return new System.Drawing.Size(DllImportMiscParts.ChangeSizeX(size.Width), DllImportMiscParts.ChangeSizeY(size.Height));
+			return new System.Drawing.Size(ChangeSizeX(size.Width), ChangeSizeY(size.Height));
 		}
 		/// <summary>
 		/// 解像度誤差対応用に幅、高さを変更します。
@@ -97,7 +97,7 @@ namespace ObveDex.Mobile.Common
 		/// <returns>変更後の座標</returns>
 		public static System.Drawing.Point NewLocation(int x, int y)
 		{
-			return new System.Drawing.Point(DllImportMiscParts.ChangeSizeX(x), DllImportMiscParts.ChangeSizeY(y));
+			return new System.Drawing.Point(ChangeSizeX(x), ChangeSizeY(y));
 		}
 		/// <summary>
 		/// 解像度誤差対応用に変更します。
@@ -106,7 +106,7 @@ namespace ObveDex.Mobile.Common
 		/// <returns>変更後の座標</returns>
 		public static System.Drawing.Point NewLocation(System.Drawing.Point point)
 		{
-			return new System.Drawing.Point(DllImportMiscParts.ChangeSizeX(point.X), DllImportMiscParts.ChangeSizeY(point.Y));
+			return new System.Drawing.Point(ChangeSizeX(point.X), ChangeSizeY(point.Y));
 		}
 		/// <summary>
 		/// 表示領域ディスプレイの DPI を取得します。
