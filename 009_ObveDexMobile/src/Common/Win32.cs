@@ -104,9 +104,9 @@ namespace ObveDex.Mobile.Common
         public const int SM_CXVSCROLL = 2;
         public const uint LVM_FIRST = 0x1000;
         /// <summary>
-        /// Offsets from LVM_FIRST: 0x1017 here and 0x1028 below.
+        /// Offsets from LVM_FIRST: 0x1027 here and 0x1028 below.
         /// </summary>
-        public const uint LVM_GETTOPINDEX = LVM_FIRST + 23;
+        public const uint LVM_GETTOPINDEX = LVM_FIRST + 39;
         public const uint LVM_GETCOUNTPERPAGE = (LVM_FIRST + 40);
         public const int VK_UP = 0x26;
         public const int VK_DOWN = 0x28;
