@@ -511,6 +511,10 @@ namespace ObveDex.Mobile.App
 				WindowPrmIO prm = new WindowPrmIO();
 				prm.Read();
 
+				if (this.WindowState == WindowState.Minimized)
+				{
+					return;
+				}
 				prm.Width = (int)this.Width;
 				prm.Height = (int)this.Height;
 				prm.Left = (int)this.Left;
