@@ -178,14 +178,19 @@ namespace ObveDex.Mobile.App
             try
             {
                 in_devmode = this.m_data.LoadPrinterSetting(ps.PrinterName, this.printDocument);
-                // The output buffer is sized from the current document's DEVMODE, which is assumed
-                // to be large enough for the selected printer's DEVMODE as well.
-                user_devmode = Marshal.AllocHGlobal(this.printDocument.PrinterSettings.GetHdevmode());
-
                 if (!OpenPrinter(ps.PrinterName, out hPrinter, IntPtr.Zero))
                 {
                     return;
                 }
+
+                // The output buffer is sized by asking the driver for the selected printer's
+                // DEVMODE size.
+                int devmodeSize = DocumentProperties(this.Handle, hPrinter, ps.PrinterName, IntPtr.Zero, IntPtr.Zero, 0);
+                if (devmodeSize <= 0)
+                {
+                    return;
+                }
+                user_devmode = Marshal.AllocHGlobal(devmodeSize);
 
                 // Shows the driver's settings dialog seeded with the stored DEVMODE; the user's
                 // choices land in user_devmode, and a return of 1 means the dialog was closed with
