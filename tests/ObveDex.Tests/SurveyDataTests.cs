@@ -271,6 +271,27 @@ namespace ObveDex.Tests
 		}
 
 		[Fact]
+		public void J14_SurveyTsuikai_ReadingsStraddlingZeroGiveSmallOpenings()
+		{
+			string[] shown = null;
+
+			// B is 5" right of A on face left and 5" left of it on face right (359°59'55"). From
+			// 359°59' the openings are 65" and 55": double angle 120", difference 10".
+			Run(() => Menu(3),
+				f => On<TsuikaiInputForm>(f, x =>
+				{
+					x.numericUpDown_Sets.Value = 1;
+					x.dataGridView.Rows.Add("A", "0.0000", "180.0010");
+					x.dataGridView.Rows.Add("B", "0.0005", "180.0005");
+					x.button_Calc.PerformClick();
+					shown = x.listView_Result.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
+					x.Close();
+				}));
+
+			Assert.Equal(new[] { "B", "120.0", "10.0", "", "", "OK" }, shown);
+		}
+
+		[Fact]
 		public void NoRoad_XSecRoadWarnsOnceAndOpensNothing()
 		{
 			MesBox.IsTest = false;

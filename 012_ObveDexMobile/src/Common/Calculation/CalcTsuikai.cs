@@ -266,6 +266,16 @@ namespace ObveDex.Mobile.Common.Calculation
                         if (tmpParam_Result[cVert, cHoz + 1] < 180 * 60 * 60 * 10)
                         {
                             tmpParam_Result[cVert, cHoz + 1] = tmpParam_Result[cVert, cHoz + 1] + 360 * 60 * 60 * 10;
+                            tmpParam_Degree[cVert, cHoz + 1] = tmpParam_Degree[cVert, cHoz + 1] + 360;
+                        }
+                    }
+                    tmpParam_RMin[cHoz] = null;
+                    for (int cVert = 0; cVert < angleArray.GetLength(0); cVert++)
+                    {
+                        if (tmpParam_Result[cVert, cHoz + 1] != null &&
+                            (tmpParam_RMin[cHoz] == null || tmpParam_Result[cVert, cHoz + 1] < tmpParam_RMin[cHoz]))
+                        {
+                            tmpParam_RMin[cHoz] = tmpParam_Result[cVert, cHoz + 1];
                         }
                     }
                 }
