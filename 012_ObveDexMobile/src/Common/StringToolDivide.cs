@@ -36,7 +36,7 @@ namespace ObveDex.Mobile.Common
         /// <returns>変換の成否</returns>
         public static bool DivideDoubleString(string input, ref string strHead, ref string strSep, ref string strNum)
         {
-            string pattern = @"(?<NUM>[0-9]+(\.?)([0-9]+)?)(?<SEP>[+-]?)";
+            string pattern = @"(?<NUM>^[0-9]+(\.?)([0-9]+)?)(?<SEP>[+-]?)";
             return DivideString(input, pattern, ref strHead, ref strSep, ref strNum);
         }
 
