@@ -30,7 +30,7 @@ namespace ObveDex.Mobile.Common
             }
             else
             {
-                retStr = AddNumNormalEx(input, addNum);
+                retStr = sepalater + AddNumNormalEx(input, addNum);
             }
 
             return retStr;
@@ -223,6 +223,10 @@ namespace ObveDex.Mobile.Common
             if (data.AddData.DataNum > 0)
             {
                 data.AddData.DataStr = data.AddData.DataNum.ToString();
+                if (!data.InputData.AddFlag)
+                {
+                    data.AddData.DataStr = data.AddData.DataStr.PadLeft(data.InputData.DataStr.Length, '0');
+                }
             }
             else
             {
