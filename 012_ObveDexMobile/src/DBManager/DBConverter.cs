@@ -1021,6 +1021,10 @@ namespace ObveDex.Mobile.DBManager
         {
             // Open the convert source DB (SQLCE) file.
             DBConnection dbConnectionFrom = OpenDB(fileNameFrom, DBConnection.DataBaseType.SqlCompact);
+            if (dbConnectionFrom == null)
+            {
+                return false;
+            }
 
             // Create a convert destination DB (SQLite) file.
             DBConnection dbConnectionTo = CreateDB(fileNameTo, DBConnection.DataBaseType.SQLight);
