@@ -32,8 +32,12 @@ namespace ObveDex.Mobile.DBManager
 		/// <returns>【成功】true/【失敗】false</returns>
 		public static bool AddPrimaryKey(ref List<SqlCreate> list, string name, SqlTool.DBItemType type, bool IDENTITY)
 		{
-			// Unlike the other Add* methods, this one neither checks the name nor creates a
-			// missing list, so a null list throws here.
+			// Unlike the other Add* methods, this one does not check the name.
+			if (list == null)
+			{
+				list = new List<SqlCreate>();
+			}
+
 			SqlCreate item = new SqlCreate();
 			item.DBItemType = type;
 			item.IsPrimaryKey = true;
