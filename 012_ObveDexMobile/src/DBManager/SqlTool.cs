@@ -383,8 +383,8 @@ namespace ObveDex.Mobile.DBManager
         return SqlTool.SetParameters(dbConnection, ref sqlCommand, name, type, 255, isNull);
       if (sqlCommand == null || string.IsNullOrEmpty(name))
         return false;
-      // On the non-SQLite branch of CreateSQLiteParameter, the second constructor argument is a
-      // boxed SqlDbType, so it is taken as the parameter value instead of as a DbType.
+      // On the non-SQLite branch, CreateSQLiteParameter builds a SqlParameter typed by its
+      // SqlDbType.
       sqlCommand.Parameters.Add(SqlTool.CreateSQLiteParameter(dbConnection, name, type));
       if (isNull)
         sqlCommand.Parameters[name].IsNullable = true;
@@ -400,7 +400,7 @@ namespace ObveDex.Mobile.DBManager
         return (object) null;
       if (dbConnection.DBType == DBConnection.DataBaseType.SQLight)
         return (object) new SQLiteParameter(name, SqlTool.ConvertDBTypeToDbType(type));
-      return (object) new SQLiteParameter(name, (object) SqlTool.ConvertDBTypeToSqlDbType(type));
+      return (object) new SqlParameter(name, SqlTool.ConvertDBTypeToSqlDbType(type));
     }
 
     public static bool SetParameters(
