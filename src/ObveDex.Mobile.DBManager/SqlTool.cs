@@ -161,14 +161,13 @@ namespace ObveDex.Mobile.DBManager
       ref int index,
       ref bool isNull)
     {
-      string str1 = name;
-      if (reader != null && !string.IsNullOrEmpty(str1))
+      if (reader != null && !string.IsNullOrEmpty(name))
       {
         try
         {
           // GetOrdinal throws IndexOutOfRangeException for an unknown column, so the exception is
           // turned into -1 here to allow the second lookup.
-          index = reader.GetOrdinal(str1);
+          index = reader.GetOrdinal(name);
         }
         catch (IndexOutOfRangeException)
         {
@@ -179,7 +178,7 @@ namespace ObveDex.Mobile.DBManager
           isNull = reader.IsDBNull(index);
           return true;
         }
-        string str2 = string.Format("{0}.{1}", (object) key, (object) str1);
+        string str2 = string.Format("{0}.{1}", (object) key, (object) name);
         try
         {
           index = reader.GetOrdinal(str2);
