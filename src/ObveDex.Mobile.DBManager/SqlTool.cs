@@ -178,10 +178,10 @@ namespace ObveDex.Mobile.DBManager
           isNull = reader.IsDBNull(index);
           return true;
         }
-        string str2 = string.Format("{0}.{1}", (object) key, (object) name);
+        string qualifiedName = string.Format("{0}.{1}", (object) key, (object) name);
         try
         {
-          index = reader.GetOrdinal(str2);
+          index = reader.GetOrdinal(qualifiedName);
         }
         catch (IndexOutOfRangeException)
         {
