@@ -47,8 +47,8 @@ namespace ObveDex.Mobile.DBManager
     {
       if (dbConnection == null || sqlCommand == null)
         return false;
-      if ((object) dbConnection.Transaction != null)
-        sqlCommand.Transaction = (DbTransaction) dbConnection.Transaction;
+      if (dbConnection.Transaction != null)
+        sqlCommand.Transaction = dbConnection.Transaction;
       return true;
     }
 
@@ -64,7 +64,7 @@ namespace ObveDex.Mobile.DBManager
       if (data != null)
         sqlCommand.Parameters[name].Value = data;
       else
-        sqlCommand.Parameters[name].Value = (object) DBNull.Value;
+        sqlCommand.Parameters[name].Value = DBNull.Value;
       return true;
     }
 
@@ -77,9 +77,9 @@ namespace ObveDex.Mobile.DBManager
       if (sqlCommand == null)
         return false;
       if (data.HasValue)
-        sqlCommand.Parameters[name].Value = (object) data;
+        sqlCommand.Parameters[name].Value = data;
       else
-        sqlCommand.Parameters[name].Value = (object) DBNull.Value;
+        sqlCommand.Parameters[name].Value = DBNull.Value;
       return true;
     }
 
@@ -88,9 +88,9 @@ namespace ObveDex.Mobile.DBManager
       if (sqlCommand == null)
         return false;
       if (data.HasValue)
-        sqlCommand.Parameters[name].Value = (object) data;
+        sqlCommand.Parameters[name].Value = data;
       else
-        sqlCommand.Parameters[name].Value = (object) DBNull.Value;
+        sqlCommand.Parameters[name].Value = DBNull.Value;
       return true;
     }
 
@@ -99,9 +99,9 @@ namespace ObveDex.Mobile.DBManager
       if (sqlCommand == null)
         return false;
       if (data.HasValue)
-        sqlCommand.Parameters[name].Value = (object) data;
+        sqlCommand.Parameters[name].Value = data;
       else
-        sqlCommand.Parameters[name].Value = (object) DBNull.Value;
+        sqlCommand.Parameters[name].Value = DBNull.Value;
       return true;
     }
 
@@ -110,9 +110,9 @@ namespace ObveDex.Mobile.DBManager
       if (sqlCommand == null)
         return false;
       if (data.HasValue)
-        sqlCommand.Parameters[name].Value = (object) data;
+        sqlCommand.Parameters[name].Value = data;
       else
-        sqlCommand.Parameters[name].Value = (object) DBNull.Value;
+        sqlCommand.Parameters[name].Value = DBNull.Value;
       return true;
     }
 
@@ -127,9 +127,9 @@ namespace ObveDex.Mobile.DBManager
       if (sqlCommand == null || string.IsNullOrEmpty(name))
         return false;
       if (data.HasValue)
-        sqlCommand.Parameters[name].Value = (object) data.Value.ToString("yyyy-MM-dd HH:mm:ss");
+        sqlCommand.Parameters[name].Value = data.Value.ToString("yyyy-MM-dd HH:mm:ss");
       else
-        sqlCommand.Parameters[name].Value = (object) DBNull.Value;
+        sqlCommand.Parameters[name].Value = DBNull.Value;
       return true;
     }
 
@@ -178,7 +178,7 @@ namespace ObveDex.Mobile.DBManager
           isNull = reader.IsDBNull(index);
           return true;
         }
-        string qualifiedName = string.Format("{0}.{1}", (object) key, (object) name);
+        string qualifiedName = string.Format("{0}.{1}", key, name);
         try
         {
           index = reader.GetOrdinal(qualifiedName);
@@ -350,9 +350,9 @@ namespace ObveDex.Mobile.DBManager
         int index = 0;
         bool isNull = false;
         if (SqlTool.GetReaderInfo(reader, key, name, ref index, ref isNull) && 0 <= index)
-          return isNull ? (object) null : reader.GetValue(index);
+          return isNull ? null : reader.GetValue(index);
       }
-      return (object) null;
+      return null;
     }
 
     /// <summary>
@@ -396,10 +396,10 @@ namespace ObveDex.Mobile.DBManager
       SqlTool.DBItemType type)
     {
       if (string.IsNullOrEmpty(name))
-        return (object) null;
+        return null;
       if (dbConnection.DBType == DBConnection.DataBaseType.SQLight)
-        return (object) new SQLiteParameter(name, SqlTool.ConvertDBTypeToDbType(type));
-      return (object) new SqlParameter(name, SqlTool.ConvertDBTypeToSqlDbType(type));
+        return new SQLiteParameter(name, SqlTool.ConvertDBTypeToDbType(type));
+      return new SqlParameter(name, SqlTool.ConvertDBTypeToSqlDbType(type));
     }
 
     public static bool SetParameters(
@@ -439,11 +439,11 @@ namespace ObveDex.Mobile.DBManager
       int parameterSize)
     {
       if (string.IsNullOrEmpty(name))
-        return (object) null;
+        return null;
       SqlTool.DBItemType type = SqlTool.DBItemType.String;
       if (dbConnection.DBType == DBConnection.DataBaseType.SQLight)
-        return (object) new SQLiteParameter(name, SqlTool.ConvertDBTypeToDbType(type), parameterSize);
-      return (object) new SqlParameter(name, SqlTool.ConvertDBTypeToSqlDbType(type), parameterSize);
+        return new SQLiteParameter(name, SqlTool.ConvertDBTypeToDbType(type), parameterSize);
+      return new SqlParameter(name, SqlTool.ConvertDBTypeToSqlDbType(type), parameterSize);
     }
 
     /// <summary>
