@@ -382,15 +382,15 @@ namespace ObveDex.Mobile.DBManager
         return SqlTool.SetParameters(dbConnection, ref sqlCommand, name, type, 255, isNull);
       if (sqlCommand == null || string.IsNullOrEmpty(name))
         return false;
-      // On the non-SQLite branch, CreateSQLiteParameter builds a SqlParameter typed by its
+      // On the non-SQLite branch, CreateParameter builds a SqlParameter typed by its
       // SqlDbType.
-      sqlCommand.Parameters.Add(SqlTool.CreateSQLiteParameter(dbConnection, name, type));
+      sqlCommand.Parameters.Add(SqlTool.CreateParameter(dbConnection, name, type));
       if (isNull)
         sqlCommand.Parameters[name].IsNullable = true;
       return true;
     }
 
-    private static object CreateSQLiteParameter(
+    private static object CreateParameter(
       DBConnection dbConnection,
       string name,
       SqlTool.DBItemType type)
