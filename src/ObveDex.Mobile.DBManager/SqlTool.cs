@@ -425,15 +425,15 @@ namespace ObveDex.Mobile.DBManager
     {
       if (sqlCommand == null || string.IsNullOrEmpty(name) || type != SqlTool.DBItemType.String)
         return false;
-      // CreateSQLParameter builds a SqlParameter rather than an SQLiteParameter when the
+      // CreateStringParameter builds a SqlParameter rather than an SQLiteParameter when the
       // connection is not SQLite.
-      sqlCommand.Parameters.Add(SqlTool.CreateSQLParameter(dbConnection, name, parameterSize));
+      sqlCommand.Parameters.Add(SqlTool.CreateStringParameter(dbConnection, name, parameterSize));
       if (isNull)
         sqlCommand.Parameters[name].IsNullable = true;
       return true;
     }
 
-    private static object CreateSQLParameter(
+    private static object CreateStringParameter(
       DBConnection dbConnection,
       string name,
       int parameterSize)
