@@ -18,46 +18,46 @@ namespace ObveDex.Mobile.DBManager
 
     /// <summary>
     /// Turns user text into a comparison suffix. Null gives " IS NULL". Text without * or ? gives
-    /// "= 'text'", or "LIKE 'text'" when flag is true. Otherwise * becomes %, ? becomes _, and
+    /// "= 'text'", or "LIKE 'text'" when useLike is true. Otherwise * becomes %, ? becomes _, and
     /// literal % or _ are escaped with a backslash. Example: "a*b_c" becomes " LIKE 'a%b\_c' ESCAPE
     /// '\'".
     /// </summary>
-    private static string ConvertWildCard(string text, bool flag)
+    private static string ConvertWildCard(string text, bool useLike)
     {
       if (text == null)
         return " IS NULL";
       text = SqlHelper.ConvertSpecialChar(text);
       if (text.IndexOfAny(new char[2]{ '*', '?' }) < 0)
-        return !flag ? " = '" + text + "'" : " LIKE '" + text + "'";
+        return !useLike ? " = '" + text + "'" : " LIKE '" + text + "'";
       // Twice the input length is enough, because each input character produces at most two output
       // characters.
-      char[] chArray = new char[text.Length * 2];
-      int index1 = 0;
-      bool flag1 = false;
-      for (int index2 = 0; index2 < text.Length; ++index2)
+      char[] buffer = new char[text.Length * 2];
+      int length = 0;
+      bool escapeNext = false;
+      for (int i = 0; i < text.Length; ++i)
       {
         // A backslash makes the next character literal and is itself dropped, so "\*" matches a
         // real asterisk. A backslash at the very end of the text is silently discarded.
-        if (flag1)
+        if (escapeNext)
         {
-          chArray[index1++] = text[index2];
-          flag1 = false;
+          buffer[length++] = text[i];
+          escapeNext = false;
         }
-        else if (text[index2] == '\\')
-          flag1 = true;
-        else if (text[index2] == '%' || text[index2] == '_')
+        else if (text[i] == '\\')
+          escapeNext = true;
+        else if (text[i] == '%' || text[i] == '_')
         {
-          chArray[index1++] = '\\';
-          chArray[index1++] = text[index2];
+          buffer[length++] = '\\';
+          buffer[length++] = text[i];
         }
-        else if (text[index2] == '*')
-          chArray[index1++] = '%';
-        else if (text[index2] == '?')
-          chArray[index1++] = '_';
+        else if (text[i] == '*')
+          buffer[length++] = '%';
+        else if (text[i] == '?')
+          buffer[length++] = '_';
         else
-          chArray[index1++] = text[index2];
+          buffer[length++] = text[i];
       }
-      return " LIKE '" + new string(chArray, 0, index1) + "' ESCAPE '\\'";
+      return " LIKE '" + new string(buffer, 0, length) + "' ESCAPE '\\'";
     }
 
     public static string ConvertWildCardLike(string text)
@@ -84,9 +84,9 @@ namespace ObveDex.Mobile.DBManager
     /// </summary>
     public static string MakeID(string input, int? searchID)
     {
-      string str = string.Format("{0} = {1}", (object) input, (object) searchID.ToString());
-      string andNoLock = string.Format("{0} IS NULL", (object) input);
-      return !searchID.HasValue ? andNoLock : str;
+      string equalsCondition = string.Format("{0} = {1}", (object) input, (object) searchID.ToString());
+      string isNullCondition = string.Format("{0} IS NULL", (object) input);
+      return !searchID.HasValue ? isNullCondition : equalsCondition;
     }
 
     public static string MakeString(string input, string searchName)
