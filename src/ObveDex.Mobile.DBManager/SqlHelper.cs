@@ -75,7 +75,7 @@ namespace ObveDex.Mobile.DBManager
 
     public static string MakeID(string input, int searchID)
     {
-      return string.Format("{0} = {1}", (object) input, (object) searchID.ToString());
+      return string.Format("{0} = {1}", input, searchID.ToString());
     }
 
     /// <summary>
@@ -84,19 +84,19 @@ namespace ObveDex.Mobile.DBManager
     /// </summary>
     public static string MakeID(string input, int? searchID)
     {
-      string equalsCondition = string.Format("{0} = {1}", (object) input, (object) searchID.ToString());
-      string isNullCondition = string.Format("{0} IS NULL", (object) input);
+      string equalsCondition = string.Format("{0} = {1}", input, searchID.ToString());
+      string isNullCondition = string.Format("{0} IS NULL", input);
       return !searchID.HasValue ? isNullCondition : equalsCondition;
     }
 
     public static string MakeString(string input, string searchName)
     {
-      return string.Format("{0}{1}", (object) input, (object) SqlHelper.ConvertWildCard(searchName));
+      return string.Format("{0}{1}", input, SqlHelper.ConvertWildCard(searchName));
     }
 
     public static string MakeLike(string input, string searchName)
     {
-      return string.Format("{0}{1}", (object) input, (object) SqlHelper.ConvertWildCardLike(searchName));
+      return string.Format("{0}{1}", input, SqlHelper.ConvertWildCardLike(searchName));
     }
 
     /// <summary>
@@ -110,12 +110,12 @@ namespace ObveDex.Mobile.DBManager
 
     private static string SqlCommandAdd(string inputA, string inputB)
     {
-      return string.Format("{0} AND {1}", (object) inputA, (object) inputB);
+      return string.Format("{0} AND {1}", inputA, inputB);
     }
 
     private static string SqlCommandOr(string inputA, string inputB)
     {
-      return string.Format("{0} OR {1}", (object) inputA, (object) inputB);
+      return string.Format("{0} OR {1}", inputA, inputB);
     }
 
     /// <summary>
@@ -135,7 +135,7 @@ namespace ObveDex.Mobile.DBManager
     {
       if (pointType == 0)
         return "PointType = 0";
-      return string.Format("(PointType & {0}) != 0", (object) pointType);
+      return string.Format("(PointType & {0}) != 0", pointType);
     }
 
     public static string CommandPointName(string name)
