@@ -105,10 +105,10 @@ namespace ObveDex.Mobile.DBManager
     /// </summary>
     public static string CommandLink(string inputA, string inputB, bool mode)
     {
-      return !mode ? SqlHelper.SqlCommandOr(inputA, inputB) : SqlHelper.SqlCommandAdd(inputA, inputB);
+      return !mode ? SqlHelper.SqlCommandOr(inputA, inputB) : SqlHelper.SqlCommandAnd(inputA, inputB);
     }
 
-    private static string SqlCommandAdd(string inputA, string inputB)
+    private static string SqlCommandAnd(string inputA, string inputB)
     {
       return string.Format("{0} AND {1}", inputA, inputB);
     }
