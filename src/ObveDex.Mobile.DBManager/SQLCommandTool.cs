@@ -29,11 +29,11 @@ namespace ObveDex.Mobile.DBManager
 
     private static bool ExecuteNonQueryMain(DbCommand sqlCommand, ref int data)
     {
-      bool flag = false;
+      bool succeeded = false;
       try
       {
         data = sqlCommand.ExecuteNonQuery();
-        flag = true;
+        succeeded = true;
       }
       catch
       {
@@ -45,9 +45,9 @@ namespace ObveDex.Mobile.DBManager
         sqlCommand.ExecuteNonQuery();
         sqlCommand.CommandText = commandText;
         data = sqlCommand.ExecuteNonQuery();
-        flag = true;
+        succeeded = true;
       }
-      return flag;
+      return succeeded;
     }
 
     internal static int ExecuteNonQuery(DbConnection sqlconnection, string commandText)
@@ -77,16 +77,16 @@ namespace ObveDex.Mobile.DBManager
     /// </summary>
     private static bool ExecuteReaderMain(DbCommand sqlCommand, ref DbDataReader data)
     {
-      bool flag = false;
+      bool succeeded = false;
       try
       {
         data = sqlCommand.ExecuteReader();
-        flag = true;
+        succeeded = true;
       }
       catch
       {
       }
-      return flag;
+      return succeeded;
     }
 
     internal static void Open(DbConnection sqlconnection)
@@ -104,20 +104,20 @@ namespace ObveDex.Mobile.DBManager
     /// When opening fails, runs SqlServerCeClean.exe on the database and waits for it to exit, then
     /// returns false so the caller retries. Both paths are quoted so that spaces in them survive.
     /// </summary>
-    private static bool OpenMain(DbConnection sqlcommand)
+    private static bool OpenMain(DbConnection sqlConnection)
     {
-      bool flag = false;
+      bool succeeded = false;
       try
       {
-        sqlcommand.Open();
-        flag = true;
+        sqlConnection.Open();
+        succeeded = true;
       }
       catch
       {
-        string command = SQLCommandTool.CreateCommand(sqlcommand.Database);
-        Process.Start(SQLCommandTool.CreateCommand(SQLCommandTool.SqlServerCeCleanPath), command).WaitForExit();
+        string databasePath = SQLCommandTool.CreateCommand(sqlConnection.Database);
+        Process.Start(SQLCommandTool.CreateCommand(SQLCommandTool.SqlServerCeCleanPath), databasePath).WaitForExit();
       }
-      return flag;
+      return succeeded;
     }
 
     private static string SqlServerCeCleanPath
@@ -150,16 +150,16 @@ namespace ObveDex.Mobile.DBManager
 
     private static bool CreateDatabaseMain(SQLiteConnection engine)
     {
-      bool flag = false;
+      bool succeeded = false;
       try
       {
         engine.Open();
-        flag = true;
+        succeeded = true;
       }
       catch
       {
       }
-      return flag;
+      return succeeded;
     }
   }
 }
