@@ -114,8 +114,8 @@ namespace ObveDex.Mobile.DBManager
       }
       catch
       {
-        string databasePath = SQLCommandTool.CreateCommand(sqlConnection.Database);
-        Process.Start(SQLCommandTool.CreateCommand(SQLCommandTool.SqlServerCeCleanPath), databasePath).WaitForExit();
+        string databasePath = SQLCommandTool.QuotePath(sqlConnection.Database);
+        Process.Start(SQLCommandTool.QuotePath(SQLCommandTool.SqlServerCeCleanPath), databasePath).WaitForExit();
       }
       return succeeded;
     }
@@ -131,7 +131,7 @@ namespace ObveDex.Mobile.DBManager
       }
     }
 
-    private static string CreateCommand(string path) => $"\"{path}\"";
+    private static string QuotePath(string path) => $"\"{path}\"";
 
     /// <summary>
     /// Opening the SQLite connection creates the database file. It makes two quiet attempts, then a
