@@ -61,7 +61,7 @@ namespace ObveDex.Mobile.DBManager
 
     internal static DbDataReader ExecuteReader(DbCommand sqlCommand)
     {
-      DbDataReader data = (DbDataReader) null;
+      DbDataReader data = null;
       for (int index = 0; index < 2; ++index)
       {
         if (SQLCommandTool.ExecuteReaderMain(sqlCommand, ref data))
