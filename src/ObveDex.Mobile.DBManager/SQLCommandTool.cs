@@ -23,8 +23,7 @@ namespace ObveDex.Mobile.DBManager
           return data;
         Thread.Sleep(500);
       }
-      data = sqlCommand.ExecuteNonQuery();
-      return data;
+      return sqlCommand.ExecuteNonQuery();
     }
 
     private static bool ExecuteNonQueryMain(DbCommand sqlCommand, ref int data)
@@ -68,8 +67,7 @@ namespace ObveDex.Mobile.DBManager
           return data;
         Thread.Sleep(500);
       }
-      data = sqlCommand.ExecuteReader();
-      return data;
+      return sqlCommand.ExecuteReader();
     }
 
     /// <summary>
