@@ -439,7 +439,7 @@ namespace ObveDex.Mobile.DBManager.Tables
         /// </summary>
         private static T ReadItem<T>(List<TblJobInfo> list, string term)
         {
-            T temp1 = default(T);
+            T value = default(T);
 
             if ((list != null) && (!String.IsNullOrEmpty(term)))
             {
@@ -452,26 +452,26 @@ namespace ObveDex.Mobile.DBManager.Tables
 
                             // Converts from the nullable field; how a null IntData maps into T
                             // depends on Util.Convert.
-                            temp1 = Util.Convert<int?, T>(item.IntData);
+                            value = Util.Convert<int?, T>(item.IntData);
 
                             break;
 
                         case TypeCode.Double:
 
-                            temp1 = Util.Convert<double?, T>(item.FloatData);
+                            value = Util.Convert<double?, T>(item.FloatData);
 
                             break;
 
                         case TypeCode.String:
 
-                            temp1 = Util.Convert<string, T>(item.StrData);
+                            value = Util.Convert<string, T>(item.StrData);
 
                             break;
                     }
                 }
             }
 
-            return temp1;
+            return value;
         }
 
         #endregion
