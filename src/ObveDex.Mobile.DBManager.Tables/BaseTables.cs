@@ -79,12 +79,12 @@ namespace ObveDex.Mobile.DBManager.Tables
                         {
                             SetupDatas(dbConnection, sqlCommand, false, item);
 
-                            int num = SQLCommandTool.ExecuteNonQuery(sqlCommand);
+                            int affectedRows = SQLCommandTool.ExecuteNonQuery(sqlCommand);
 
 
                             // -1 is the failure result here. A row that fails keeps Modified true
                             // and gets no identity read back.
-                            if (-1 != num)
+                            if (-1 != affectedRows)
                             {
                                 OnSetupLastIndentity(dbConnection, item);
                                 item.Modified = false;
@@ -217,14 +217,14 @@ namespace ObveDex.Mobile.DBManager.Tables
                     {
                         SetupDatas(dbConnection, sqlCommand, true, this);
 
-                        int num = SQLCommandTool.ExecuteNonQuery(sqlCommand);
+                        int affectedRows = SQLCommandTool.ExecuteNonQuery(sqlCommand);
 
-                        if (num > 0)
+                        if (affectedRows > 0)
                         {
                             modifiedField = false;
                         }
 
-                        return (num > 0);
+                        return (affectedRows > 0);
                     }
                 }
             }
@@ -251,9 +251,9 @@ namespace ObveDex.Mobile.DBManager.Tables
                         {
                             SetupDatas(dbConnection, sqlCommand, true, item);
 
-                            int num = SQLCommandTool.ExecuteNonQuery(sqlCommand);
+                            int affectedRows = SQLCommandTool.ExecuteNonQuery(sqlCommand);
 
-                            if (num > 0)
+                            if (affectedRows > 0)
                             {
                                 modifiedField = false;
                                 updateFlag = true;
