@@ -425,8 +425,7 @@ namespace ObveDex.Mobile.DBManager
 		{
 			if (!string.IsNullOrEmpty(input))
 			{
-				string temp = string.Format(" {0}" , input);
-				return temp;
+				return string.Format(" {0}" , input);
 			}
 
 			return string.Empty;
