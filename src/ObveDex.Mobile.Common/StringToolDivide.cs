@@ -59,20 +59,20 @@ namespace ObveDex.Mobile.Common
             // reversed back afterwards.
             string inputRev = StrRev(input);
 
-            Regex r = new Regex(pattern);
-            Match m = r.Match(inputRev);
-            if (m.Success)
+            Regex regex = new Regex(pattern);
+            Match match = regex.Match(inputRev);
+            if (match.Success)
             {
-                string num = m.Groups["NUM"].Value;
+                string num = match.Groups["NUM"].Value;
                 strNum = StrRev(num);
 
-                string sep = m.Groups["SEP"].Value;
+                string sep = match.Groups["SEP"].Value;
                 strSep = sep;
 
       
-                // m.Length covers NUM and SEP, so the separator is left out of the head. For
+                // match.Length covers NUM and SEP, so the separator is left out of the head. For
                 // example, "A-12" reversed is "21-A", the match is "21-", and the head is "A".
-                string head = inputRev.Substring(m.Length, inputRev.Length - m.Length);
+                string head = inputRev.Substring(match.Length, inputRev.Length - match.Length);
                 strHead = StrRev(head);
                 return true;
             }
