@@ -384,8 +384,7 @@ namespace ObveDex.Mobile.Common.Calculation
             int[] tmpValue = new int[angleArray.GetLength(1) - 1];
             for (int cntK2 = 0; cntK2 < angleArray.GetLength(1) - 1; cntK2++)
             {
-                int cnt3 = 0;
-                for (cnt3 = 0; cnt3 < angleArray.GetLength(0) / 2; cnt3++)
+                for (int cnt3 = 0; cnt3 < angleArray.GetLength(0) / 2; cnt3++)
                 {
                     if (tmpParam_KaiSa_Result[cnt3, cntK2] != null)
                     {
@@ -400,7 +399,7 @@ namespace ObveDex.Mobile.Common.Calculation
                 }
                 else
                 {
-                    for (cnt3 = 0; cnt3 < angleArray.GetLength(0) / 2; cnt3++)
+                    for (int cnt3 = 0; cnt3 < angleArray.GetLength(0) / 2; cnt3++)
                     {
                         if (tmpParam_KaiSa_Result[cnt3, cntK2] != null)
                         {
@@ -413,7 +412,7 @@ namespace ObveDex.Mobile.Common.Calculation
                             break;
                         }
                     }
-                    for (cnt3 = 0; cnt3 < angleArray.GetLength(0) / 2; cnt3++)
+                    for (int cnt3 = 0; cnt3 < angleArray.GetLength(0) / 2; cnt3++)
                     {
                         if (tmpParam_KaiSa_Result[cnt3, cntK2] != null)
                         {
