@@ -109,16 +109,16 @@ namespace ObveDex.Mobile.Common.Calculation
 
             // Pre-fills every output with null so that columns or pairs lacking data read as "not
             // computed".
-            for (int cnt1 = 0; cnt1 < angleArray.GetLength(0) / 2; cnt1++)
+            for (int cVert = 0; cVert < angleArray.GetLength(0) / 2; cVert++)
             {
-                for (int cnt2 = 0; cnt2 < angleArray.GetLength(1) - 1; cnt2++)
+                for (int cHoz = 0; cHoz < angleArray.GetLength(1) - 1; cHoz++)
                 {
-                    result.Baikaku[cnt1, cnt2] = null;
-                    result.Kakusa[cnt1, cnt2] = null;
-                    if (cnt1 == 0)
+                    result.Baikaku[cVert, cHoz] = null;
+                    result.Kakusa[cVert, cHoz] = null;
+                    if (cVert == 0)
                     {
-                        result.BaikatuSa[cnt2] = null;
-                        result.KansokuSa[cnt2] = null;
+                        result.BaikatuSa[cHoz] = null;
+                        result.KansokuSa[cHoz] = null;
                     }
                 }
             }
@@ -322,14 +322,14 @@ namespace ObveDex.Mobile.Common.Calculation
             Int32?[,] tmpParam_KaiSa_Degree = new Int32?[angleArray.GetLength(0) / 2, angleArray.GetLength(1) - 1];
             Int32?[] tmpParam_HSA_Result = new Int32?[angleArray.GetLength(1) - 1];
             Int32?[] tmpParam_HSA_Degree = new Int32?[angleArray.GetLength(1) - 1];
-            for (int cnt1 = 0; cnt1 < angleArray.GetLength(0) / 2; cnt1++)
+            for (int cVert = 0; cVert < angleArray.GetLength(0) / 2; cVert++)
             {
-                for (int cnt2 = 0; cnt2 < angleArray.GetLength(1) - 1; cnt2++)
+                for (int cHoz = 0; cHoz < angleArray.GetLength(1) - 1; cHoz++)
                 {
-                    tmpParam_KaiSa_Result[cnt1, cnt2] = null;
-                    tmpParam_KaiSa_Degree[cnt1, cnt2] = null;
-                    tmpParam_HSA_Result[cnt2] = null;
-                    tmpParam_HSA_Degree[cnt2] = null;
+                    tmpParam_KaiSa_Result[cVert, cHoz] = null;
+                    tmpParam_KaiSa_Degree[cVert, cHoz] = null;
+                    tmpParam_HSA_Result[cHoz] = null;
+                    tmpParam_HSA_Degree[cHoz] = null;
                 }
             }
 
@@ -384,9 +384,9 @@ namespace ObveDex.Mobile.Common.Calculation
             int[] tmpValue = new int[angleArray.GetLength(1) - 1];
             for (int cntK2 = 0; cntK2 < angleArray.GetLength(1) - 1; cntK2++)
             {
-                for (int cnt3 = 0; cnt3 < angleArray.GetLength(0) / 2; cnt3++)
+                for (int cVert = 0; cVert < angleArray.GetLength(0) / 2; cVert++)
                 {
-                    if (tmpParam_KaiSa_Result[cnt3, cntK2] != null)
+                    if (tmpParam_KaiSa_Result[cVert, cntK2] != null)
                     {
                         tmpValue[cntK2]++;
                     }
@@ -399,38 +399,38 @@ namespace ObveDex.Mobile.Common.Calculation
                 }
                 else
                 {
-                    for (int cnt3 = 0; cnt3 < angleArray.GetLength(0) / 2; cnt3++)
+                    for (int cVert = 0; cVert < angleArray.GetLength(0) / 2; cVert++)
                     {
-                        if (tmpParam_KaiSa_Result[cnt3, cntK2] != null)
+                        if (tmpParam_KaiSa_Result[cVert, cntK2] != null)
                         {
                             // The first usable pair seeds all four extremes. Kakusa is non-null
                             // exactly where Baikaku is.
-                            tmpParam_KaiSa_Max[cntK2] = tmpParam_KaiSa_Result[cnt3, cntK2];
-                            tmpParam_KaiSa_Min[cntK2] = tmpParam_KaiSa_Result[cnt3, cntK2];
-                            tmpParam_KansokuSa_Max[cntK2] = tmpParam_KaiSa_Degree[cnt3, cntK2];
-                            tmpParam_KansokuSa_Min[cntK2] = tmpParam_KaiSa_Degree[cnt3, cntK2];
+                            tmpParam_KaiSa_Max[cntK2] = tmpParam_KaiSa_Result[cVert, cntK2];
+                            tmpParam_KaiSa_Min[cntK2] = tmpParam_KaiSa_Result[cVert, cntK2];
+                            tmpParam_KansokuSa_Max[cntK2] = tmpParam_KaiSa_Degree[cVert, cntK2];
+                            tmpParam_KansokuSa_Min[cntK2] = tmpParam_KaiSa_Degree[cVert, cntK2];
                             break;
                         }
                     }
-                    for (int cnt3 = 0; cnt3 < angleArray.GetLength(0) / 2; cnt3++)
+                    for (int cVert = 0; cVert < angleArray.GetLength(0) / 2; cVert++)
                     {
-                        if (tmpParam_KaiSa_Result[cnt3, cntK2] != null)
+                        if (tmpParam_KaiSa_Result[cVert, cntK2] != null)
                         {
-                            if (tmpParam_KaiSa_Result[cnt3, cntK2] > tmpParam_KaiSa_Max[cntK2])
+                            if (tmpParam_KaiSa_Result[cVert, cntK2] > tmpParam_KaiSa_Max[cntK2])
                             {
-                                tmpParam_KaiSa_Max[cntK2] = tmpParam_KaiSa_Result[cnt3, cntK2];
+                                tmpParam_KaiSa_Max[cntK2] = tmpParam_KaiSa_Result[cVert, cntK2];
                             }
-                            if (tmpParam_KaiSa_Result[cnt3, cntK2] < tmpParam_KaiSa_Min[cntK2])
+                            if (tmpParam_KaiSa_Result[cVert, cntK2] < tmpParam_KaiSa_Min[cntK2])
                             {
-                                tmpParam_KaiSa_Min[cntK2] = tmpParam_KaiSa_Result[cnt3, cntK2];
+                                tmpParam_KaiSa_Min[cntK2] = tmpParam_KaiSa_Result[cVert, cntK2];
                             }
-                            if (tmpParam_KaiSa_Degree[cnt3, cntK2] > tmpParam_KansokuSa_Max[cntK2])
+                            if (tmpParam_KaiSa_Degree[cVert, cntK2] > tmpParam_KansokuSa_Max[cntK2])
                             {
-                                tmpParam_KansokuSa_Max[cntK2] = tmpParam_KaiSa_Degree[cnt3, cntK2];
+                                tmpParam_KansokuSa_Max[cntK2] = tmpParam_KaiSa_Degree[cVert, cntK2];
                             }
-                            if (tmpParam_KaiSa_Degree[cnt3, cntK2] < tmpParam_KansokuSa_Min[cntK2])
+                            if (tmpParam_KaiSa_Degree[cVert, cntK2] < tmpParam_KansokuSa_Min[cntK2])
                             {
-                                tmpParam_KansokuSa_Min[cntK2] = tmpParam_KaiSa_Degree[cnt3, cntK2];
+                                tmpParam_KansokuSa_Min[cntK2] = tmpParam_KaiSa_Degree[cVert, cntK2];
                             }
                         }
                     }
