@@ -280,8 +280,7 @@ namespace ObveDex.Mobile.App
         /// <returns>補正パス</returns>
         private string GetFullPath(string fullPath)
         {
-            string path = fullPath;
-            return path;
+            return fullPath;
         }
 
         private void form_ButtonCancel_Click(object sender, EventArgs e)
@@ -439,8 +438,7 @@ namespace ObveDex.Mobile.App
         /// <returns>補正パス</returns>
         private string AdjPath(string initPath)
         {
-            string path = initPath;
-            return path;
+            return initPath;
         }
 
         /// <summary>
