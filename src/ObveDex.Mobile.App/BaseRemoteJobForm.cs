@@ -581,17 +581,17 @@ namespace ObveDex.Mobile.App
 
                 // If the file being sent is the open job, its database and log are closed. JobOpen
                 // must run on every exit path after this, or they stay closed.
-                bool flag = JobClose(fullPathPC);
+                bool jobWasClosed = JobClose(fullPathPC);
 
                 if (FileCE.Exists(fullPathCE))
                     if (!DeleteFile(TypeInit.CE, fileName))
                     {
-                        JobOpen(flag);
+                        JobOpen(jobWasClosed);
                         return false;
                     }
 
                 bool ret = file.CopyFilePCtoCE(fullPathPC, fullPathCE, callBackProgressBar);
-                JobOpen(flag);
+                JobOpen(jobWasClosed);
                 return ret;
             }
         }
@@ -631,10 +631,10 @@ namespace ObveDex.Mobile.App
         }
 
         // 開いているJOBをもとに戻す
-        private void JobOpen(bool flag)
+        private void JobOpen(bool jobWasClosed)
         {
             // The job is reopened only when JobClose actually closed it.
-            if (flag)
+            if (jobWasClosed)
             {
                 this.DataCenter.DBConnection.Open();
                 this.DataCenter.LogWriter = LogWriter.Create(JobInfoPrmIO.LogFileFullPath);
