@@ -1810,14 +1810,14 @@ namespace ObveDex.Mobile.App
         // 選択データチェック
         protected bool CheckSelected(BaseListView listView)
         {
-            bool flag = (GetListViewSelectedItems(listView) != 0);
+            bool hasSelection = (GetListViewSelectedItems(listView) != 0);
 
-            if (!flag)
+            if (!hasSelection)
             {
                 MesBox.Show("データを選択してください。", MessageBoxIcon.Exclamation);
             }
 
-            return flag;
+            return hasSelection;
         }
 
         // ファイルの上書き確認
