@@ -622,9 +622,8 @@ namespace ObveDex.Mobile.App
         }
 
         // パスを文字列化する
-        private string ToStringPath(string input)
+        private string ToStringPath(string path)
         {
-            string path = input;
             string directoryName = Path.GetDirectoryName(path);
             string withoutExt = Path.GetFileNameWithoutExtension(path);
             return Path.Combine(directoryName, withoutExt).ToUpper();
