@@ -2277,7 +2277,7 @@ namespace ObveDex.Mobile.App
                 // the UI thread.
                 if (remoteControl.IsThreadStart)
                 {
-                    this.InvokeA(new EventHandlerA(ConnectionChanged), remoteControl.ConnectionState);
+                    this.InvokeConnectionChanged(new ConnectionChangedHandler(ConnectionChanged), remoteControl.ConnectionState);
                 }
             }
             catch (Exception ex)
@@ -2292,12 +2292,12 @@ namespace ObveDex.Mobile.App
         }
 
         // 非同期でメソッドを運ぶ
-        private void InvokeA(EventHandlerA method, RemoteControl.ConnectionEventType info)
+        private void InvokeConnectionChanged(ConnectionChangedHandler method, RemoteControl.ConnectionEventType info)
         {
             // Invoke blocks the monitoring thread until the UI has handled the event.
             if (this.InvokeRequired)
             {
-                EventHandlerA _method = new EventHandlerA(method);
+                ConnectionChangedHandler _method = new ConnectionChangedHandler(method);
                 this.Invoke(_method, new object[] { info });
             }
             else
@@ -2307,7 +2307,7 @@ namespace ObveDex.Mobile.App
         }
 
         //非同期用デリゲート
-        private delegate void EventHandlerA(RemoteControl.ConnectionEventType info);
+        private delegate void ConnectionChangedHandler(RemoteControl.ConnectionEventType info);
 
         // CE側の空き容量 変更ハンドラ
         private void remoteControl_StorageFreeSizeChanged(object sender, EventArgs e)

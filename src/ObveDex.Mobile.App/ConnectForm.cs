@@ -120,7 +120,7 @@ namespace ObveDex.Mobile.App
                 {
                     // The state is read here on the calling thread and then passed to the UI
                     // thread.
-                    this.InvokeA(this.ConnectionChanged, this.remoteControl.ConnectionState);
+                    this.InvokeConnectionChanged(this.ConnectionChanged, this.remoteControl.ConnectionState);
                 }
             }
             catch (Exception exception)
@@ -134,7 +134,7 @@ namespace ObveDex.Mobile.App
         /// 接続コンポーネントが変更された際の処理
         /// </summary>
         /// <param name="input">変更後の状態</param>
-        private delegate void EventHandlerA(RemoteControl.ConnectionEventType input);
+        private delegate void ConnectionChangedHandler(RemoteControl.ConnectionEventType input);
         private void ConnectionChanged(RemoteControl.ConnectionEventType input)
         {
             this.OnRemoteControlConnectionChanged();
@@ -145,11 +145,11 @@ namespace ObveDex.Mobile.App
         /// ワーカースレッドからの操作のためInvoke
         /// </summary>
         /// <param name="method"></param>
-        private void InvokeA(EventHandlerA method, RemoteControl.ConnectionEventType info)
+        private void InvokeConnectionChanged(ConnectionChangedHandler method, RemoteControl.ConnectionEventType info)
         {
             if (this.InvokeRequired)
             {
-                EventHandlerA call = new EventHandlerA(method.Invoke);
+                ConnectionChangedHandler call = new ConnectionChangedHandler(method.Invoke);
                 this.Invoke(call, new object[] { info });
             }
             else
