@@ -2318,7 +2318,7 @@ namespace ObveDex.Mobile.App
                 {
                     // The event sender is the storage information itself, not the control.
                     Win32RemoteAPI.STORE_INFORMATION info = (Win32RemoteAPI.STORE_INFORMATION)sender;
-                    this.InvokeB(new EventHandlerB(OnRemoteControlStorageFreeSizeChanged), info);
+                    this.InvokeStorageFreeSizeChanged(new StorageFreeSizeChangedHandler(OnRemoteControlStorageFreeSizeChanged), info);
                 }
             }
             catch (Exception ex)
@@ -2328,11 +2328,11 @@ namespace ObveDex.Mobile.App
         }
 
         // 非同期でメソッドを運ぶ
-        private void InvokeB(EventHandlerB method, Win32RemoteAPI.STORE_INFORMATION info)
+        private void InvokeStorageFreeSizeChanged(StorageFreeSizeChangedHandler method, Win32RemoteAPI.STORE_INFORMATION info)
         {
             if (this.InvokeRequired)
             {
-                EventHandlerB _method = new EventHandlerB(method);
+                StorageFreeSizeChangedHandler _method = new StorageFreeSizeChangedHandler(method);
                 this.Invoke(_method, new object[] { info });
             }
             else
@@ -2341,7 +2341,7 @@ namespace ObveDex.Mobile.App
             }
         }
 
-        private delegate void EventHandlerB(Win32RemoteAPI.STORE_INFORMATION info);
+        private delegate void StorageFreeSizeChangedHandler(Win32RemoteAPI.STORE_INFORMATION info);
 
         // ファイル処理用デリゲート
         private delegate bool EventHandlerCallback(TypeInit type, string fileName);
