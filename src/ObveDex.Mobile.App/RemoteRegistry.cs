@@ -237,9 +237,9 @@ namespace ObveDex.Mobile.App
         public bool WriteDWORD(string entry, uint data)
         {
             // BitConverter uses the host byte order, little-endian on Windows desktops.
-            byte[] tmp = System.BitConverter.GetBytes(data);
+            byte[] bytes = System.BitConverter.GetBytes(data);
 
-            if (Win32RemoteAPI.CeRegSetValueEx(m_hKey, entry, 0, (uint)RegType.REG_DWORD, tmp, 4) == 0)
+            if (Win32RemoteAPI.CeRegSetValueEx(m_hKey, entry, 0, (uint)RegType.REG_DWORD, bytes, 4) == 0)
             {
                 return true;
             }
@@ -257,16 +257,16 @@ namespace ObveDex.Mobile.App
         public bool ReadDWORD(string entry, out uint data)
         {
             uint type = 0;
-            byte[] tmp = new byte[4];
-            Int32 size = tmp.Length;
+            byte[] buffer = new byte[4];
+            Int32 size = buffer.Length;
 
-            if (Win32RemoteAPI.CeRegQueryValueEx(m_hKey, entry, 0, ref type, tmp, ref size) == 0)
+            if (Win32RemoteAPI.CeRegQueryValueEx(m_hKey, entry, 0, ref type, buffer, ref size) == 0)
             {
                 if (type == (uint)RegType.REG_DWORD)
                 {
                     // Signed conversion then cast back keeps the exact bit pattern for values
                     // above int.MaxValue.
-                    data = (uint)BitConverter.ToInt32(tmp, 0);
+                    data = (uint)BitConverter.ToInt32(buffer, 0);
                     return true;
                 }
             }
@@ -415,10 +415,10 @@ namespace ObveDex.Mobile.App
             // UTF-16 gives two bytes per character, plus one trailing zero byte, e.g. "ab" gives 4
             // + 1 = 5 bytes.
             byte[] ret = new byte[System.Text.Encoding.Unicode.GetByteCount(input) + 1];
-            byte[] tmp = System.Text.Encoding.Unicode.GetBytes(input);
-            for (int i = 0; i < tmp.Length; i++)
+            byte[] bytes = System.Text.Encoding.Unicode.GetBytes(input);
+            for (int i = 0; i < bytes.Length; i++)
             {
-                ret[i] = tmp[i];
+                ret[i] = bytes[i];
             }
 
             ret[ret.Length - 1] = Convert.ToByte('\0');
