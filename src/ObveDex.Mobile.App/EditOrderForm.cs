@@ -442,23 +442,23 @@ namespace ObveDex.Mobile.App
 		/// </summary>
 		private bool CheckOederFormat()
 		{
-			bool flag1 = false, flag2 = false, flag3 = false, flag4 = false;
+			bool hasPointName = false, hasFirstLabel = false, hasSecondLabel = false, hasThirdLabel = false;
 			foreach (object o in listBoxSelectItems.Items)
 			{
-				if((string)o == m_itemlist[0]) flag1 = true;
-				if((string)o == AppResources.GetLabelFirst()) flag2 = true;
-				if((string)o == AppResources.GetLabelSecond()) flag3 = true;
-				if((string)o == AppResources.GetLabelThird()) flag4 = true;
+				if((string)o == m_itemlist[0]) hasPointName = true;
+				if((string)o == AppResources.GetLabelFirst()) hasFirstLabel = true;
+				if((string)o == AppResources.GetLabelSecond()) hasSecondLabel = true;
+				if((string)o == AppResources.GetLabelThird()) hasThirdLabel = true;
 			}
 
 			//可出力オーダーの判定
-			if(!m_PointNameDeletable && flag1 && (flag2 && flag3 || flag4))
+			if(!m_PointNameDeletable && hasPointName && (hasFirstLabel && hasSecondLabel || hasThirdLabel))
 			{
 				return true;
 			}
 			else
 			{
-				if(m_PointNameDeletable && (flag2 && flag3 || flag4))
+				if(m_PointNameDeletable && (hasFirstLabel && hasSecondLabel || hasThirdLabel))
 				{
 					return true;
 				}
