@@ -258,8 +258,8 @@ namespace ObveDex.Mobile.App
             {
                 // WriteDelayCheck of 0 forces a fixed 200 delay. Any other value uses
                 // WriteDelayTime, which defaults to 2000 when missing.
-                var i = (int)ObveDex.Mobile.Common.RegistryMgr.GetValue("Settings\\IO", "WriteDelayCheck", 0);
-                if (i == 0)
+                var writeDelayCheck = (int)ObveDex.Mobile.Common.RegistryMgr.GetValue("Settings\\IO", "WriteDelayCheck", 0);
+                if (writeDelayCheck == 0)
                 {
                     param.CommObject.WriteDelay = 200;
                 }
