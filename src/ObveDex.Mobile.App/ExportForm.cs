@@ -777,14 +777,14 @@ namespace ObveDex.Mobile.App
             {
                 if (jobInfo != null)
                 {
-                    var t = jobInfo.JobType;
+                    var jobType = jobInfo.JobType;
                     // Job types other than Survey and Sub get no survey formats. The method
                     // returns false, and the format combo is not refilled.
-                    if (t == JobType.Survey)
+                    if (jobType == JobType.Survey)
                     {
                         return SetComboType_SurveyMain(ref comboBox);
                     }
-                    else if (t == JobType.Sub)
+                    else if (jobType == JobType.Sub)
                     {
                         if (SetComboType_SurveyMain(ref comboBox))
                         {
