@@ -157,13 +157,13 @@ namespace ObveDex.Mobile.App
             // The animated fill runs only when the bar is below 90. Otherwise the single report
             // below jumps straight to 100.
             if (progressValueField < 90) {              // 終了するので、90％の位置を最小に速度を調整する
-                int tmp = progressValueField;
+                int progress = progressValueField;
                 // Rounds up so the bar reaches 100 in about ten steps. From 40, the step is (60 +
                 // 9) / 10 = 6, giving 46, 52, … 100. From 0, the step is 10.
-                int sa = (100 - progressValueField + 9) / 10;   // 切り上げで、ほぼ10で終了する刻みにする
-                while( tmp < 100 ) {
-                    tmp = Math.Min( tmp + sa, 100 );    // 余ることはないが念のため
-                    tinyBackgroundWorker1.ReportProgress( tmp );
+                int stepSize = (100 - progressValueField + 9) / 10;   // 切り上げで、ほぼ10で終了する刻みにする
+                while( progress < 100 ) {
+                    progress = Math.Min( progress + stepSize, 100 );    // 余ることはないが念のため
+                    tinyBackgroundWorker1.ReportProgress( progress );
                     System.Threading.Thread.Sleep( 100 );
                 }
             }
