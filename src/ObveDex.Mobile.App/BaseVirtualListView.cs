@@ -85,8 +85,7 @@ namespace ObveDex.Mobile.App
         /// <returns>アイテムが選択されていない場合は-1</returns>
         public int GetSelectedIndex()
         {
-            ListViewItem item = new ListViewItem();
-            item = this.FocusedItem;
+            ListViewItem item = this.FocusedItem;
             // FocusedItem is null when no row has focus.
             if (item == null)
             {
