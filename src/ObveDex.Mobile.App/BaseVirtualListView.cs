@@ -94,7 +94,7 @@ namespace ObveDex.Mobile.App
             // A row that has focus but is not selected also gives -1, so only a focused and
             // selected row counts.
             if(item.Selected == true){
-                return (int)item.Index;
+                return item.Index;
             }else{
                 return -1;
             }
