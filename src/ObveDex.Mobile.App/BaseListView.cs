@@ -591,8 +591,7 @@ namespace ObveDex.Mobile.App
                 if (!m_SelectMode)// Windows標準処理?
                 {
                     // 標準処理
-                    ListViewItem item = new ListViewItem();
-                    item = FocusedItem;
+                    ListViewItem item = FocusedItem;
                     if (item == null)
                     {
                         return -1;
@@ -828,8 +827,7 @@ namespace ObveDex.Mobile.App
         {
             // The standard selection on the focused row is cleared so the check colours set below
             // stay visible.
-            ListViewItem item = new ListViewItem();
-            item = FocusedItem;
+            ListViewItem item = FocusedItem;
             if ((item != null) && (item.Selected))
             {
                 item.Selected = false;
@@ -1020,8 +1018,7 @@ namespace ObveDex.Mobile.App
         private bool ListViewSelectedItems()
         {
             // Selectされていた行を取得
-            ListViewItem item = new ListViewItem();
-            item = FocusedItem;
+            ListViewItem item = FocusedItem;
             if (item == null)
             {
                 return false;
