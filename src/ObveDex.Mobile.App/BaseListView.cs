@@ -707,22 +707,22 @@ namespace ObveDex.Mobile.App
 
         public void SetSelectedCoord(List<SurveyCoordinate> listCoordSelect)
         {
-            SurveyCoordinate temp = null;
+            SurveyCoordinate coord = null;
             for (int i = 0; i < listCoordSelect.Count; i++)
             {
-                temp = listCoordSelect[i];
-                m_ListSelectedCoordID.Add(temp.CoordID);
+                coord = listCoordSelect[i];
+                m_ListSelectedCoordID.Add(coord.CoordID);
                 // A CoordID of 0 is treated as a blank slot. A negative CoordID is stored as is in
                 // the slot and also added as a new row.
-                if (temp.CoordID == 0)
+                if (coord.CoordID == 0)
                 {
                     SelectBlank(i);
                 }
-                else if (temp.CoordID < 0)
+                else if (coord.CoordID < 0)
                 {
-                    SelectNotSaveDBData(i, temp.CoordID);
+                    SelectNotSaveDBData(i, coord.CoordID);
                     // 座標値リストにないもの
-                    AddList(temp);
+                    AddList(coord);
                 }
             }
         }
