@@ -106,7 +106,7 @@ namespace ObveDex.Mobile.App
             // to 0 and slot 0 is read.
             if (result.AverageCount < 0)
             {
-                RegistryMgr.SetValue(m_RegRoot, regCurrent, (int)0);
+                RegistryMgr.SetValue(m_RegRoot, regCurrent, 0);
                 result = ReadHead();
                 result.RecordType = ReadCurrentRecordType();
                 return result;
@@ -320,7 +320,7 @@ namespace ObveDex.Mobile.App
                     break;
             }
 
-            return (TargetSetData.TargetRecordType)RegistryMgr.GetValue(m_RegRoot, valueName, (int)0);
+            return (TargetSetData.TargetRecordType)RegistryMgr.GetValue(m_RegRoot, valueName, 0);
         }
 
         public static void WriteRecordType(TargetSetData.TargetType type, TargetSetData.TargetRecordType data)
@@ -355,7 +355,7 @@ namespace ObveDex.Mobile.App
         /// </summary>
         public static int CurrentSelected
         {
-            get { return (int)RegistryMgr.GetValue(m_RegRoot, regCurrentSelected, (int)0); }
+            get { return (int)RegistryMgr.GetValue(m_RegRoot, regCurrentSelected, 0); }
             set { RegistryMgr.SetValue(m_RegRoot, regCurrentSelected, value); }
         }
         /// <summary>
@@ -364,7 +364,7 @@ namespace ObveDex.Mobile.App
         /// </summary>
         public static int Target1Selected
         {
-            get { return (int)RegistryMgr.GetValue(m_RegRoot, regTarget1Selected, (int)0); }
+            get { return (int)RegistryMgr.GetValue(m_RegRoot, regTarget1Selected, 0); }
             set { RegistryMgr.SetValue(m_RegRoot, regTarget1Selected, value); }
         }
         /// <summary>
