@@ -178,9 +178,9 @@ namespace ObveDex.Mobile.App
 		/// </summary>
 		private void FindFolderInfo()
 		{
-			DirectoryInfo o = new DirectoryInfo("\\");
-            int j = 0;
-			foreach (DirectoryInfo d in o.GetDirectories())
+			DirectoryInfo root = new DirectoryInfo("\\");
+            int nodeIndex = 0;
+			foreach (DirectoryInfo d in root.GetDirectories())
 			{
 				// In USB-only mode only the folder named USBMemoryPath under the current drive
 				// root survives. Its node is labelled with the display name instead, so
@@ -194,15 +194,15 @@ namespace ObveDex.Mobile.App
 				{
 					continue;
 				}
-                string s = d.Name;
+                string nodeText = d.Name;
 				if(this.m_Prm.USBOnly == true)
 				{
-					s = PathUtility.USBMemoryName;
+					nodeText = PathUtility.USBMemoryName;
 				}
-                this.treeView_Folder.Nodes.Add(s);
-                this.treeView_Folder.Nodes[j].ImageIndex = this.m_Prm.IconIndex(d.Name);
-                this.treeView_Folder.Nodes[j].SelectedImageIndex = this.m_Prm.OpenIconIndex(d.Name);
-                j++;
+                this.treeView_Folder.Nodes.Add(nodeText);
+                this.treeView_Folder.Nodes[nodeIndex].ImageIndex = this.m_Prm.IconIndex(d.Name);
+                this.treeView_Folder.Nodes[nodeIndex].SelectedImageIndex = this.m_Prm.OpenIconIndex(d.Name);
+                nodeIndex++;
 			}
 		}
 
