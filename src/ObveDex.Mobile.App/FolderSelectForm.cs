@@ -694,8 +694,8 @@ namespace ObveDex.Mobile.App
 				return;
 			}
 
-			DirectoryInfo d = new DirectoryInfo(".");
-			fullPath = d.FullName;
+			DirectoryInfo currentDir = new DirectoryInfo(".");
+			fullPath = currentDir.FullName;
 
 			// The same array is refilled for every file. This relies on ListViewItem copying the
 			// strings when it is built.
@@ -707,7 +707,7 @@ namespace ObveDex.Mobile.App
 			string filter = this.m_Prm.GetFilterExtend(this.m_Prm.FilterIndex);
 
 			// 設定された拡張子のファイルを取得する
-			foreach (FileInfo f in d.GetFiles(filter))
+			foreach (FileInfo f in currentDir.GetFiles(filter))
 			{
 
 				// Only files with the Archive attribute are listed.
