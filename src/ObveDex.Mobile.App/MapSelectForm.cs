@@ -475,14 +475,14 @@ namespace ObveDex.Mobile.App {
 		private void Event_RoadCadControl_SelectEntity(object sender, CadControl.SelectEntityEventArgs e) {
 			try {
 				bool flag = false;
-				foreach (CadEntity ty in e.EntityList) {
-					if (ty == null || ty.Type != CadEntity.EntityType.Point) {
+				foreach (CadEntity entity in e.EntityList) {
+					if (entity == null || entity.Type != CadEntity.EntityType.Point) {
 						continue;
 					}
 
 					// ポイント選択
 					CadPointEntity pt = new CadPointEntity(new Coordinate(), "");
-					pt = (CadPointEntity)ty;
+					pt = (CadPointEntity)entity;
 
 					// 座標を検索する
 					SurveyCoordinate svy = this.FindSureyCoordinate(pt, ref flag);
