@@ -481,8 +481,7 @@ namespace ObveDex.Mobile.App {
 					}
 
 					// ポイント選択
-					CadPointEntity pt = new CadPointEntity(new Coordinate(), "");
-					pt = (CadPointEntity)entity;
+					CadPointEntity pt = (CadPointEntity)entity;
 
 					// 座標を検索する
 					SurveyCoordinate svy = this.FindSureyCoordinate(pt, ref flag);
