@@ -474,7 +474,7 @@ namespace ObveDex.Mobile.App {
 		/// <param name="e"></param>
 		private void Event_RoadCadControl_SelectEntity(object sender, CadControl.SelectEntityEventArgs e) {
 			try {
-				bool flag = false;
+				bool onUnusedLayer = false;
 				foreach (CadEntity entity in e.EntityList) {
 					if (entity == null || entity.Type != CadEntity.EntityType.Point) {
 						continue;
@@ -484,7 +484,7 @@ namespace ObveDex.Mobile.App {
 					CadPointEntity pt = (CadPointEntity)entity;
 
 					// 座標を検索する
-					SurveyCoordinate svy = this.FindSureyCoordinate(pt, ref flag);
+					SurveyCoordinate svy = this.FindSureyCoordinate(pt, ref onUnusedLayer);
 					if (svy != null) {
 						// イベントがある時
 						if (this.CadControl_SelectEntity != null) {
@@ -503,7 +503,7 @@ namespace ObveDex.Mobile.App {
 				} // endforeach
 
 				// レイヤー座標ではない座標を見つけた時の警告
-				if (flag) {
+				if (onUnusedLayer) {
 					ObveDex.Mobile.UIParts.MesBox.Show(Properties.Resources.WarMes_NoSelectPoint, MessageBoxIcon.Warning);
 				}
 			}
@@ -516,10 +516,10 @@ namespace ObveDex.Mobile.App {
 		/// 座標を検索する
 		/// </summary>
 		/// <param name="pt">選択したポイントオブジェクト</param>
-		/// <param name="flag">座標が無い</param>
+		/// <param name="onUnusedLayer">座標が無い</param>
 		/// <returns></returns>
-		private SurveyCoordinate FindSureyCoordinate(CadPointEntity pt, ref bool flag) {
-			flag = false;
+		private SurveyCoordinate FindSureyCoordinate(CadPointEntity pt, ref bool onUnusedLayer) {
+			onUnusedLayer = false;
 			if (pt.Layer == m_LayerName) {
 				// 選択座標の点なので
 				if (pt.DataHandle == m_SelectData.SurveyCoordinate.CoordID) {
@@ -536,7 +536,7 @@ namespace ObveDex.Mobile.App {
 			}
 			// Set only when the point lies on a layer whose category is switched off in the sort
 			// settings. Points on the MapSelect layer return null without raising the warning.
-			flag = true;
+			onUnusedLayer = true;
 			return null;
 		}
 
@@ -602,8 +602,8 @@ namespace ObveDex.Mobile.App {
 			this.m_SelectData.CadPointEntity = pt;
 
 			// 測点の追加
-			bool flag = false;
-			SurveyCoordinate tmp = this.FindSureyCoordinate(pt, ref flag);
+			bool onUnusedLayer = false;
+			SurveyCoordinate tmp = this.FindSureyCoordinate(pt, ref onUnusedLayer);
 			if (tmp != null) {
 				this.m_SelectData.SurveyCoordinate = tmp;
 				return true;
