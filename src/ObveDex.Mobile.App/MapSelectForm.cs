@@ -603,9 +603,9 @@ namespace ObveDex.Mobile.App {
 
 			// 測点の追加
 			bool onUnusedLayer = false;
-			SurveyCoordinate tmp = this.FindSureyCoordinate(pt, ref onUnusedLayer);
-			if (tmp != null) {
-				this.m_SelectData.SurveyCoordinate = tmp;
+			SurveyCoordinate surveyCoord = this.FindSureyCoordinate(pt, ref onUnusedLayer);
+			if (surveyCoord != null) {
+				this.m_SelectData.SurveyCoordinate = surveyCoord;
 				return true;
 			}
 
