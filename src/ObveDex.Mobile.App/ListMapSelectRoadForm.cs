@@ -208,8 +208,7 @@ namespace ObveDex.Mobile.App
 
                 foreach(CadEntity entity in e.EntityList) {
                     if(entity != null && entity.Type == CadEntity.EntityType.POINT) {
-                        CadPointEntity pt = new CadPointEntity(new Coordinate(), "");
-                        pt = (CadPointEntity)entity;
+                        CadPointEntity pt = (CadPointEntity)entity;
 
                         // Each call resets the flag, so the warning depends on the last point
                         // examined. A successful match breaks out with the flag false.
