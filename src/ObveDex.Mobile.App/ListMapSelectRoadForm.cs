@@ -231,9 +231,9 @@ namespace ObveDex.Mobile.App
             }
         }
 
-        private RoadPosition FindRoadPosition(CadPointEntity pt, ref bool flag)
+        private RoadPosition FindRoadPosition(CadPointEntity pt, ref bool onOtherLayer)
         {
-            flag = false;
+            onOtherLayer = false;
             // The flag is set only for points on other layers. A point on this layer with no
             // MapData returns null without raising the warning.
             if(pt.Layer == m_LayerName) {
@@ -246,7 +246,7 @@ namespace ObveDex.Mobile.App
                 }
                 return null;
             } else {
-                flag = true;
+                onOtherLayer = true;
                 return null;
             }
         }
