@@ -240,8 +240,7 @@ namespace ObveDex.Mobile.App
 				{
 					if (ent != null && ent.Type == CadEntity.EntityType.Point)
 					{
-						CadPointEntity pt = new CadPointEntity(new Coordinate(), "");
-						pt = (CadPointEntity)ent;
+						CadPointEntity pt = (CadPointEntity)ent;
 						SelectEntity_Point(pt);
 						break;
 					}
