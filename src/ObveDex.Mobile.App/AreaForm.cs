@@ -636,8 +636,7 @@ namespace ObveDex.Mobile.App
                     {
                         if (entity.Type == CadEntity.EntityType.PointEntity)
                         {
-                            CadPointEntity cadPoint = new CadPointEntity(new Coordinate(), "");
-                            cadPoint = (CadPointEntity)entity;
+                            CadPointEntity cadPoint = (CadPointEntity)entity;
 
                             SelectEntity_Point(cadPoint);
                             break;
