@@ -404,8 +404,7 @@ namespace ObveDex.Mobile.App
 					{
 						// The new entity built here is discarded at once by the cast on the next
 						// line.
-						CadPointEntity pointEntity = new CadPointEntity(new Coordinate(), "");
-						pointEntity = (CadPointEntity)entity;
+						CadPointEntity pointEntity = (CadPointEntity)entity;
 						SelectEntity_Point(pointEntity);
 						// Only the first point entity in the selection is used; any others are
 						// ignored.
