@@ -477,12 +477,12 @@ namespace ObveDex.Mobile.App
 			if (list != null)
 			{
 				// 座標が同じで点名があるなら
-				foreach (var tmp2 in list)
+				foreach (var surveyCoord in list)
 				{
-					if (tmp2.Coordinate.Equals(coord))
+					if (surveyCoord.Coordinate.Equals(coord))
 					{
 						// 選択した変換後座標データ(SurveyCoordinate)を返す
-						return tmp2;
+						return surveyCoord;
 					}
 				}
 			}
