@@ -781,8 +781,7 @@ namespace ObveDex.Mobile.App
 			}
 			foreach (TreeNode node in t)
 			{
-				NodeInfo ni = new NodeInfo();
-				ni = (NodeInfo)node.Tag;
+				NodeInfo ni = (NodeInfo)node.Tag;
 				XmlElement targetNode;
 				switch (ni.Type)
 				{
