@@ -770,16 +770,16 @@ namespace ObveDex.Mobile.App
 		private void RecursiveShowToXml(TreeNode Parentnode, XmlNode ParentXmlNode, XmlDocument exportXmlDocument)
 		{
 
-			TreeNodeCollection t;
+			TreeNodeCollection nodes;
 			if (Parentnode == null)
 			{
-				t = treeView_Code.Nodes;
+				nodes = treeView_Code.Nodes;
 			}
 			else
 			{
-				t = Parentnode.Nodes;
+				nodes = Parentnode.Nodes;
 			}
-			foreach (TreeNode node in t)
+			foreach (TreeNode node in nodes)
 			{
 				NodeInfo ni = (NodeInfo)node.Tag;
 				XmlElement targetNode;
