@@ -464,8 +464,7 @@ namespace ObveDex.Mobile.App
         /// <returns>XSection</returns>
         internal static List<XSection> DbXSectionToXSections(DataCenter instance, DbXSection dbXSection, bool mode, XSectType xsectType)
         {
-            List<XSection> list = new List<XSection>();
-            list = XSectionControl.XSectionByXSectType(instance, dbXSection, xsectType);
+            List<XSection> list = XSectionControl.XSectionByXSectType(instance, dbXSection, xsectType);
             if (mode == true)
             {
                 foreach (var item in list)
