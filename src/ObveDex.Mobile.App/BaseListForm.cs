@@ -1263,11 +1263,10 @@ namespace ObveDex.Mobile.App
 			get
 			{
                 //Listの分母
-                int num = 4;
 				// The default column width is a quarter of the list view's width, passed through
 				// FormLocation.GetWidth. For example, a 400-pixel list gives 100 before
 				// conversion.
-				return this.FormLocation.GetWidth(virtualListView.Width / num);
+				return this.FormLocation.GetWidth(virtualListView.Width / 4);
 			}
 		}
 
