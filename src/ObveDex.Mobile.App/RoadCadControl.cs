@@ -2326,7 +2326,7 @@ namespace ObveDex.Mobile.App
         {
             private XSection m_XSection;
             private List<DbBuildForm> m_BuildForm;
-            private CadControl.SelectEntityEventArgs m_e;
+            private CadControl.SelectEntityEventArgs m_SelectEventArgs;
 
             public XSection XSection
             {
@@ -2339,15 +2339,15 @@ namespace ObveDex.Mobile.App
                 set { this.m_BuildForm = value; }
             }
 
-            public CadControl.SelectEntityEventArgs e
+            public CadControl.SelectEntityEventArgs SelectEventArgs
             {
-                get { return this.m_e; }
+                get { return this.m_SelectEventArgs; }
             }
 
             public void Set(XSection xSec, CadControl.SelectEntityEventArgs e)
             {
                 this.m_XSection = xSec;
-                this.m_e = e;
+                this.m_SelectEventArgs = e;
             }
         }
 #endregion
@@ -2413,9 +2413,9 @@ namespace ObveDex.Mobile.App
                     m_ContextMenuData.Add(data);
                 }
                 Point mousePoint = new Point();
-                if (input.e != null)
+                if (input.SelectEventArgs != null)
                 {
-                    mousePoint = new Point(input.e.mea.X, input.e.mea.Y);
+                    mousePoint = new Point(input.SelectEventArgs.mea.X, input.SelectEventArgs.mea.Y);
                 }
                 else
                 {
