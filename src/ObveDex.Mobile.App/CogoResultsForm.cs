@@ -1314,8 +1314,7 @@ namespace ObveDex.Mobile.App
             {
                 string pointName = Resources.Point_Calc + no.ToString();
                 cadDraw.DrawPoint(pointName, point);
-                CadIconEntity iconEntity = cadDraw.DrawIcon(IconType.StakeoutPoint, point);
-                return iconEntity;
+                return cadDraw.DrawIcon(IconType.StakeoutPoint, point);
             }
             return null;
         }
