@@ -145,8 +145,7 @@ namespace ObveDex.Mobile.App
             BaseDataCenter instance, XSection xsec)
         {
             // Always returns an empty list; neither argument is read.
-            List<XSectionLineInfoEx> xlistEx = new List<XSectionLineInfoEx>();
-            return xlistEx;
+            return new List<XSectionLineInfoEx>();
         }
     }
 }
