@@ -93,7 +93,7 @@ namespace ObveDex.Mobile.BgiManager.DXF
             int valign; // グループ コード 73
             double rot; // グループ コード 50
             string str; // グループ コード 1
-            uint flag;
+            uint readFields;
 
             // The flag bits record that text (1), height (2), X (4) and Y (8) were all read. A
             // complete entity gives 15, and Z is optional.
@@ -101,7 +101,7 @@ namespace ObveDex.Mobile.BgiManager.DXF
             halign = valign = 0;
             rot = 0;
             str = "";
-            flag = 0;
+            readFields = 0;
 
             DxfPair pair;
             while ((pair = DxfEntityBase.ReadPairInEntity(dr)) != null)
@@ -110,22 +110,22 @@ namespace ObveDex.Mobile.BgiManager.DXF
                 {
                     case 1:
                         str = pair.Data;
-                        flag |= 1;
+                        readFields |= 1;
                         break;
 
                     case 40:
                         Height = DxfConvertUtility.GetDouble(pair.Data, dr.LineNumber);
-                        flag |= 2;
+                        readFields |= 2;
                         break;
 
                     case 10:
                         bp1.X = DxfConvertUtility.GetDouble(pair.Data, dr.LineNumber);
-                        flag |= 4;
+                        readFields |= 4;
                         break;
 
                     case 20:
                         bp1.Y = DxfConvertUtility.GetDouble(pair.Data, dr.LineNumber);
-                        flag |= 8;
+                        readFields |= 8;
                         break;
 
                     case 30:
@@ -164,7 +164,7 @@ namespace ObveDex.Mobile.BgiManager.DXF
 
             // Text, height, insertion X/Y and a layer name are all required; otherwise the error
             // points at the entity's signature line.
-            if (flag != 15 || string.IsNullOrEmpty(LayerName))
+            if (readFields != 15 || string.IsNullOrEmpty(LayerName))
             {
                 throw DxfErrorUtility.CreateDxfException(DxfErrorCode.MissingParamsInEntity, LineOfSignature);
             }
