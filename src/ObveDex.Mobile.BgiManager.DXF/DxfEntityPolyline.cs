@@ -108,15 +108,15 @@ namespace ObveDex.Mobile.BgiManager.DXF {
 			// Vertices without Z take the Z of the nearest earlier vertex that has one. Those
 			// before the first such vertex take the first found Z. For example, Z values [empty,
 			// 5, empty, 7] become [5, 5, 5, 7].
-			int hasZindex = Vertices.FindIndex((v => { return v.P.HasZ; }));
-			if (hasZindex >= 0) {
-				double hasZvalue = Vertices[hasZindex].P.Z;
+			int firstZIndex = Vertices.FindIndex((v => { return v.P.HasZ; }));
+			if (firstZIndex >= 0) {
+				double lastZ = Vertices[firstZIndex].P.Z;
 				for (int i = 0; i < Vertices.Count; i++) {
 					if (Vertices[i].P.HasZ)
-						hasZvalue = Vertices[i].P.Z;
+						lastZ = Vertices[i].P.Z;
 					else {
 						Value3D p = Vertices[i].P;
-						p.Z = hasZvalue;
+						p.Z = lastZ;
 						Vertices[i].P = p;
 					}
 				}
