@@ -715,10 +715,7 @@ namespace ObveDex.Mobile.App
 		{
 			get
 			{
-				// Returns true for River and Road structure types and false for every other
-				// type.
-				if (m_Data.DataCenter.JobInfo.StructureType == StructureType.River
-					|| m_Data.DataCenter.JobInfo.StructureType == StructureType.Road)
+				if (m_Data.DataCenter.JobInfo.StructureType == StructureType.River)
 				{
 					return true;
 				}

@@ -221,6 +221,8 @@ namespace ObveDex.Tests
 					Assert.Equal(120.0, (double)position.CumulativeDist, 3);
 					Assert.Equal(-8.0, (double)position.OffsetDist, 3);
 					AssertPoint(120, 0, new SurveyCoordinate(position.CenterCoord));
+					// a road job lists the width with the offset's sign (left of the centre line negative)
+					Assert.Equal(AppResources.ToString((Distance)(-8.0)), Field<BaseListView>(p, "listView").Items[1].SubItems[1].Text);
 					Next(p);
 				}),
 				// the record goes back to the road-plane page, cleared for the next point
