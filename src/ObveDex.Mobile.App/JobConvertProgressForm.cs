@@ -252,8 +252,8 @@ namespace ObveDex.Mobile.App
                 dbController.ProgressReport += DbProgressReportCallback;
                 dbController.ProgressCancel += DbProgressCanceledCallback;
 
-                // Both a false return here and any exception caught below end as Cancel, not
-                // Abort, because e.Error stays null.
+                // A false return ends as Cancel; an exception is passed on and ends as Abort
+                // through e.Error.
                 if (!dbController.SqlCEToSQLiteConverter(LocalPath, ConvertPath))
                 {
                     //バックグラウンド処理をキャンセルとしてマークする
@@ -281,8 +281,7 @@ namespace ObveDex.Mobile.App
             }
             catch (Exception)
             {
-                // バックグラウンド処理をキャンセルとしてマークする
-                e.Cancel = true;
+                throw;
             }
             finally
             {

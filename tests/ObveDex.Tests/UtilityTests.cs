@@ -201,6 +201,25 @@ namespace ObveDex.Tests
 					db.Close();
 				}
 			}
+
+			// a job that is no database fails: the error is shown, not taken for a cancel
+			File.WriteAllText(Path.Combine(m_Dir, "Bad.moj"), "not a job");
+			MesBox.IsTest = false;
+			string shown = null;
+			Do(m => m.AppMenu[5], new FormDriver()
+				.On<JobConvertFormO>(f =>
+				{
+					foreach (ListViewItem item in Find<ListView>(f, "listViewPC").Items)
+					{
+						item.Selected = item.Text == "Bad";
+					}
+					Click(Find<Button>(f, "button_Convert"));
+				})
+				.Let<JobConvertProgressForm>()
+				.On<Form>(f => { shown = f.Text; f.Close(); })
+				.On<JobConvertFormO>(f => f.Close()));
+			Assert.Equal("Error", shown);
+			Assert.False(File.Exists(Path.Combine(m_Dir, "Bad.db")));
 		}
 
 		private string WriteCodeFile(string name, string code)
