@@ -126,11 +126,10 @@ namespace ObveDex.Mobile.App
 		{
 			try
 			{
-				// Subscribers run before the input is read, so inside ClickOK the properties still
-				// hold the previous values.
-				if( ClickOK != null ) ClickOK( sender, e );
-				
+				// The input is read first, so ClickOK subscribers see the entered values.
 				GetCurrentData();
+				
+				if( ClickOK != null ) ClickOK( sender, e );
 				
 				this.CloseOK();
 			}
