@@ -467,6 +467,12 @@ namespace ObveDex.Mobile.App.Properties
             }
         }
 
+        internal static string TitleJobConvert {
+            get {
+                return ResourceManager.GetString("TitleJobConvert", resourceCulture);
+            }
+        }
+
         internal static string TitleJobManager {
             get {
                 return ResourceManager.GetString("TitleJobManager", resourceCulture);

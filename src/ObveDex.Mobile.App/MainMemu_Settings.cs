@@ -72,7 +72,8 @@ namespace ObveDex.Mobile.App
 			AppMenu[4].ExecFunc = RegCode;
 
 			AppMenu[5] = new AppMenuItem();
-			// This entry sets only ExecFunc, with no Title or LargeIcon.
+			AppMenu[5].LargeIcon = AppResources.LoadIcon(IconType.Menu_JobConvert);
+			AppMenu[5].Title = ObveDex.Mobile.App.Properties.Resources.TitleJobConvert;
 			AppMenu[5].ExecFunc = JobConvert;
 
 
